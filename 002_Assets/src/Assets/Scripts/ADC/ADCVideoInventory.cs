@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public enum ADCVideoZoneType
+{
+	None,Interstitial,V4VC
+}

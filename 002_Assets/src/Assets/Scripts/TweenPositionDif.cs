@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TweenPositionDif : MonoBehaviour
+{
+	public TweenPosition[] positions;
+}

@@ -1,0 +1,11 @@
+namespace SponsorPay
+{
+	public class DeltaOfCoins
+	{
+		public string ltid { get; set; }
+		/// <summary>
+		/// Delta of coins
+		/// </summary>
+		public double deltaOfCoins { get; set; }
+	}
+}

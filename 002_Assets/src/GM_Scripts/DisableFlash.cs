@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DisableFlash : MonoBehaviour 
+{
+	
+
+    public void DisableSelf()
+	{ 
+		transform.gameObject.SetActive(false);	
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class CowDHolder : MonoBehaviour
+{
+
+	public GameObject ChildCow;
+
+}

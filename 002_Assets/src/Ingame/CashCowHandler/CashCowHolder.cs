@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class CashCowHolder : MonoBehaviour
+{
+
+	public CowAnimation CCH;
+
+}

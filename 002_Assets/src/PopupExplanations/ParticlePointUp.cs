@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ParticlePointUp : MonoBehaviour 
+{
+	void Start () 
+	{
+	}
+	
+	void Update () 
+	{
+	}
+}

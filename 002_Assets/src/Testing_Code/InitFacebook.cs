@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class InitFacebook : MonoBehaviour {
+
+	void Awake()
+	{
+	}
+	
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class AutoPlayScaleTween : MonoBehaviour 
+{
+	public TweenScale ThisToPlay;
+	
+	void OnDisable()
+	{
+		ThisToPlay.ResetToBeginning();
+	}
+	
+	void OnEnable()
+	{
+		ThisToPlay.PlayForward();
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class PlaneFly : MonoBehaviour 
+{
+	public Animation FlyAnim;
+	
+	void OnEnable()
+	{
+		Invoke ("Fly",Random.Range(5,10));
+	}
+	
+	
+	void Fly()
+	{
+		FlyAnim.Play ();
+		Invoke ("Fly",Random.Range(10,20));
+	}
+	
+	
+	
+}
