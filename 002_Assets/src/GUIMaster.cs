@@ -341,11 +341,11 @@ public GameObject AdventurePanel;
 		public UISprite OptionsLeague;
 		
 		
-		public GameObject PreALLCAPSFBLike;
-		public GameObject PostALLCAPSFBLike;
+		public GameObject PreOBDARIXFBLike;
+		public GameObject PostOBDARIXFBLike;
 		
-		public GameObject PreBrateVoFBLike;
-		public GameObject PostBrateVoFBLike;
+		public GameObject PreBlockAmokFBLike;
+		public GameObject PostBlockAmokFBLike;
 		
 		
 		

@@ -1938,7 +1938,7 @@ public class GUINGUIMENU : MonoBehaviour
 	private void ShareFB()
 	{
 		Loads.HasInternet = false;
-		Ping rPing = new Ping(Loads.webPing);
+		Ping rPing = new Ping(Loads.AlterPingMain);
 		StartCoroutine(tryPing2(rPing));
 	}
 
@@ -2023,7 +2023,7 @@ public class GUINGUIMENU : MonoBehaviour
 	{
 		FBListener.loginFailed = false;
 		Loads.HasInternet = false;
-		Ping rPing = new Ping(Loads.webPing);
+		Ping rPing = new Ping(Loads.AlterPingMain);
 		StartCoroutine(tryPing(rPing));
 	}
 
@@ -2480,7 +2480,7 @@ public class GUINGUIMENU : MonoBehaviour
 	{
 		CacheString = TryCacheThis;
 		Loads.HasInternet = false;
-		Ping rPing = new Ping(Loads.webPing);
+		Ping rPing = new Ping(Loads.AlterPingMain);
 		StartCoroutine(tryPingCache(rPing));
 	}
 
@@ -3064,7 +3064,7 @@ public class GUINGUIMENU : MonoBehaviour
 		else if (!Loads.HasInternet)
 		{
 			Loads.HasInternet = false;
-			Ping rPing = new Ping(Loads.webPing);
+			Ping rPing = new Ping(Loads.AlterPingMain);
 			StartCoroutine(tryPingShow(rPing));
 		}
 	}
@@ -3087,7 +3087,7 @@ public class GUINGUIMENU : MonoBehaviour
 		else if (!Loads.HasInternet)
 		{
 			Loads.HasInternet = false;
-			Ping rPing = new Ping(Loads.webPing);
+			Ping rPing = new Ping(Loads.AlterPingMain);
 			StartCoroutine(tryPingShow(rPing));
 		}
 	}

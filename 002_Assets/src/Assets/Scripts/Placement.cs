@@ -325,7 +325,7 @@ public class Placement : MonoBehaviour
 					{
                         i.GetComponent<CowSpawner>().Cow.GetComponent<RocketCowHolder>().RC.rigidbody.isKinematic = false;
 					}
-					else if (i.GetComponent<CowSpawner>().ThisCow == CowSpawner.CowType.SlimeCow)
+					else if (i.GetComponent<CowSpawner>().ThisCow == CowSpawner.CowType.DefaultCow)
 					{
 						i.GetComponent<CowSpawner>().Cow.GetComponent<CowDHolder>().ChildCow.rigidbody.isKinematic = false;
 					}

@@ -1478,4 +1478,11 @@ public partial class GUIMaster : MonoBehaviour
 			PanelStockPower.SetActive (true);
 		}
 	}
+
+	void CHecktry(){
+		if (GameMemory.IsConnectedTime && LastMenuOpened == Menus.Daily){
+			ListOfMenusOpened.Remove (Menus.Daily);
+			MenuOpen (Menus.Daily);
+		}
+	}
 }

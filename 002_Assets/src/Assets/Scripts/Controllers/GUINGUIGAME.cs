@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Playscape.Ads;
 using Playscape.Analytics;
+using Prime31;
 using UnityEngine;
 
 public class GUINGUIGAME : MonoBehaviour
@@ -944,7 +945,7 @@ public class GUINGUIGAME : MonoBehaviour
 	private void PostBrag()
 	{
 		Loads.HasInternet = false;
-		Ping RPing = new Ping(Loads.webPing);
+		Ping RPing = new Ping(Loads.AlterPingMain);
 		StartCoroutine(tryPingFB(RPing));
 	}
 

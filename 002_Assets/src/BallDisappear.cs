@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BallDisappear : MonoBehaviour
+{
+	public void Vanish()
+	{
+		Destroy(gameObject);
+	}
+}

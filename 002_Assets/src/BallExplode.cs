@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BallExplode : MonoBehaviour
+{
+	public void Vanish()
+	{
+		Destroy(gameObject);
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BallGrow : MonoBehaviour
+{
+	public void Vanish()
+	{
+		Destroy(gameObject);
+	}
+}

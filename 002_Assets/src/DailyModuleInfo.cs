@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DailyModuleInfo : MonoBehaviour
+{
+	public int BallAmount;
+}
