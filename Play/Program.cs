@@ -40,7 +40,7 @@ namespace Play
 			Engine.PrefsFile = prefsFile;
 			Scenes.Register(pingAddress);
 			Engine.LoadScene(0);
-			return Show(null);
+			return Show(null) + NewLog();
 		}
 
 		// Carries out one typed command; answers what it printed.
@@ -55,8 +55,16 @@ namespace Play
 			else if (w[0] == "hit" && w.Length == 3) { Engine.Collide(Find(w[1]), Find(w[2])); Engine.Frame(); }
 			else if (w.Length >= 2 && Find(w[0]) != null) { Tap(Find(w[0]), w[1], w.Length > 2 ? w[2] : null); Engine.Frame(); }
 			else o.AppendLine("unknown: " + line);
-			for (; logged < Engine.Log.Count; logged++)
-				o.AppendLine("log: " + Engine.Log[logged]);
+			return o.Append(NewLog()).ToString();
+		}
+
+		// What the game logged since the last command, each message once.
+		static string NewLog()
+		{
+			StringBuilder o = new StringBuilder();
+			foreach (var g in Engine.Log.Skip(logged).GroupBy(l => l))
+				o.AppendLine("log: " + g.Key + (g.Count() > 1 ? " (" + g.Count() + " times)" : ""));
+			logged = Engine.Log.Count;
 			return o.ToString();
 		}
 

@@ -90,14 +90,14 @@ public class AndroidBuy : MonoBehaviour {
 
 		bool Consumable = true;
 		switch (Item) {
-		case "sb12014": GameMemory.StartPack1Boubht = 1; GameMemory.GetCoin(10000); GameMemory.BuyBallPouch(3); GameMemory.BuyMetalAway(3); GameMemory.BuyPowerAmmo(3); Consumable = false; break;
+		case "sb12014": GameMemory.StartPack1Boubht = 1; GameMemory.FreeCoin(10000); GameMemory.BuyBallPouch(3); GameMemory.BuyMetalAway(3); GameMemory.BuyPowerAmmo(3); Consumable = false; break;
 		case "adremove2014": GameMemory.AdBoughtAway = 1; Consumable = false; break;
 		case "gdd2014": GameMemory.GoldDoubleBought = 2; Consumable = false; break;
-		case "sgpp2014": GameMemory.GetCoin(5000); break;
-		case "bgpp2014": GameMemory.GetCoin(25000); break;
-		case "pgpp2014": GameMemory.GetCoin(60000); break;
-		case "mgpp2014": GameMemory.GetCoin(350000); break;
-		case "oggp2014": GameMemory.GetCoin(1000000); break;
+		case "sgpp2014": GameMemory.FreeCoin(5000); break;
+		case "bgpp2014": GameMemory.FreeCoin(25000); break;
+		case "pgpp2014": GameMemory.FreeCoin(60000); break;
+		case "mgpp2014": GameMemory.FreeCoin(350000); break;
+		case "oggp2014": GameMemory.FreeCoin(1000000); break;
 		case "igac2014": GameMemory.BuyBallPouch(3); break;
 		case "igac2t2014": GameMemory.BuyBallPouch(10); break;
 		case "igac3t2014": GameMemory.BuyBallPouch(25); break;

@@ -25,6 +25,8 @@ namespace UnityEngine
 		static readonly Dictionary<int, Action> scenes = new Dictionary<int, Action>();
 		static readonly Dictionary<string, GameObject> placeholders = new Dictionary<string, GameObject>();
 		static List<Component> built;
+		// Objects that a scene build makes stand for the scene file's objects, whose engine and NGUI parts are not here: they answer as placeholders.
+		internal static bool building => built != null;
 		static int pendingLoad = -1;
 		static AsyncOperation pendingOp;
 		internal static int frameCount;

@@ -15,6 +15,7 @@ namespace UnityEngine
 		public GameObject(string name)
 		{
 			this.name = name;
+			placeholder = Engine.building;
 			Engine.all.Add(this);
 			tr = new Transform();
 			Engine.Attach(this, tr, false);

@@ -51,11 +51,12 @@ namespace UnityEngine
 	public class AndroidJavaObject : IDisposable
 	{
 		public AndroidJavaObject(string className, params object[] args) { }
-		public FieldType Get<FieldType>(string fieldName) => default;
-		public FieldType GetStatic<FieldType>(string fieldName) => default;
-		public ReturnType Call<ReturnType>(string methodName, params object[] args) => default;
-		public void Call(string methodName, params object[] args) { }
-		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) => default;
+		// Answers nothing: default values, and a blank Java object where one is asked for.
+		static T Answer<T>() => typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject("") : default;
+		public FieldType Get<FieldType>(string fieldName) => Answer<FieldType>();
+		public FieldType GetStatic<FieldType>(string fieldName) => Answer<FieldType>();
+		public ReturnType Call<ReturnType>(string methodName, params object[] args) => Answer<ReturnType>();
+		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) => Answer<ReturnType>();
 		public void CallStatic(string methodName, params object[] args) { }
 		public void Dispose() { }
 	}
