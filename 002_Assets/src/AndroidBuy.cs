@@ -23,10 +23,6 @@ public class AndroidBuy : MonoBehaviour {
 
 	private string[] ItemList = {"gdd2014", "gdd2014b", "adremove2014", "adremove2014b", "bgpp2014", "bgpp2014b", "mgpp2014", "mgpp2014b", "oggp2014", "oggp2014b", "pgpp2014", "pgpp2014b", "sgpp2014", "sgpp2014b", "sb12014", "sb12014b", "igac2014", "igac2014b", "igac2t2014", "igac2t2014b", "igac3t2014", "igac3t2014b", "igz2014", "igz2014b", "igz2014t2", "igz2014t2b", "igz2014t3", "igz2014t3b", "igps", "igpsb", "igps2t", "igps2tb", "igps3t", "igps3tb", "ulabra2015", "ulshad2015", "uljugg2015"};
 
-	void Awake() {
-		DontDestroyOnLoad(gameObject);
-	}
-
 	void OnEnable() {
 		GoogleIABManager.billingSupportedEvent += billingSupported;
 		GoogleIABManager.billingNotSupportedEvent += billingNotSupported;

@@ -194,6 +194,10 @@ public class CheckingBlocks : MonoBehaviour
 
 	private void StageClear()
 	{
+		if (!GUIMaster.CurrentlyIngame)
+		{
+			return;
+		}
 		bool perfect = NumOfBlocksToppled >= NumOfBlocks;
 		GameMemory.GMRoundsCompleted++;
 		if (oneShotWin)

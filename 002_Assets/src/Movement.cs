@@ -116,23 +116,21 @@ public class Movement : MonoBehaviour
 		bool power = ProjActivation.PowerShotON;
 		ProjActivation.PowerShotON = false;
 		ProjActivation.ShotON = power;
-		GameObject ball;
-		if (power)
-		{
-			CurrentPowerUpEffect.SetActive(ProjActivation.NextPowerShotON);
-			SoundMusic.PlayEffect(SoundMusic.EffectType.ShootPowerWagon);
-			ball = (GameObject)Instantiate(PowerBall, SpawnLock.transform.position, SpawnLock.transform.rotation);
-		}
-		else
-		{
-			SoundMusic.PlayEffect(SoundMusic.EffectType.ShootWagon);
-			ball = (GameObject)Instantiate(Ball, SpawnLock.transform.position, SpawnLock.transform.rotation);
-		}
+		GameObject ball = (GameObject)Instantiate(power ? PowerBall : Ball, SpawnLock.transform.position, SpawnLock.transform.rotation);
 		if (ball.rigidbody != null)
 		{
 			ball.rigidbody.velocity = SpawnLock.transform.forward * ShotSpeed;
 		}
 		MasterMenu.Shoot();
+		if (power)
+		{
+			CurrentPowerUpEffect.SetActive(ProjActivation.NextPowerShotON);
+			SoundMusic.PlayEffect(SoundMusic.EffectType.ShootPowerWagon);
+		}
+		else
+		{
+			SoundMusic.PlayEffect(SoundMusic.EffectType.ShootWagon);
+		}
 	}
 
 	public static void ResetStatics()
