@@ -68,9 +68,12 @@ namespace Play
 			return o.ToString();
 		}
 
+		// An object by name, the active ones first; "name#n" is the n-th of several copies.
 		public static GameObject Find(string name)
 		{
-			return Engine.Objects.Where(o => o.name == name).OrderBy(o => o.activeInHierarchy ? 0 : 1).FirstOrDefault();
+			int n = 1, i = name.LastIndexOf('#');
+			if (i > 0 && int.TryParse(name.Substring(i + 1), out n)) name = name.Substring(0, i);
+			return Engine.Objects.Where(o => o.name == name).OrderBy(o => o.activeInHierarchy ? 0 : 1).Skip(n - 1).FirstOrDefault();
 		}
 
 		// What an NGUI button does: sends the method name, with its argument in the type the method takes.

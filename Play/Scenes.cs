@@ -27,6 +27,7 @@ namespace Play
 		{
 			LoadGame load = Add("LoadGame", typeof(LoadGame)).GetComponent<LoadGame>();
 			load.TipsToChoseFrom = (string[])typeof(LoadGame).GetField("TipsText", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(load);
+			load.CantLoadP = Off(Add("Panel NotSupported"));
 			GameObject loads = Add("Loads", typeof(Loads));
 			Add("PreItemLoad", typeof(AndroidBuy), typeof(StoreKitEL)).transform.parent = loads.transform;
 			Add("PlayScapeADLIS", typeof(PlayScapeADLIS)).transform.parent = loads.transform;
@@ -34,13 +35,21 @@ namespace Play
 			Wire();
 		}
 
+		// The menus' panels, off until GUIMaster opens them: each script lies in the panel of that name.
+		static readonly Dictionary<Type, string> Panels = new Dictionary<Type, string> {
+			[typeof(RankUpMenu)] = "GameRankUp", [typeof(RateScript)] = "RatePanel", [typeof(FriendMission)] = "AdventurePanel",
+			[typeof(PanelSelecedChar)] = "SheepPanel", [typeof(DragSelection)] = "SheepPanel",
+			[typeof(PanelSelecedTest)] = "WagonPanel", [typeof(DragSelectionTrain)] = "WagonPanel",
+			[typeof(EndTimerNormal)] = "GameOverTimer", [typeof(EndTimerBar)] = "GameOverTimerNoReSupply",
+			[typeof(StageClearReset)] = "GameStageClear" };
+
 		// Scene 1: the main menu and the game in one scene.
 		static void MenuAndGame()
 		{
 			Add("GameCentral", typeof(GameMemory), typeof(Placement));
 			Add("Camera", typeof(GUIMaster), typeof(UICamera));
-			Add("WagonHolder", typeof(Movement));
-			Add("PiggyBankPanel", typeof(BreakPig));
+			GameObject holder = Add("WagonHolder", typeof(Movement));
+			Off(Add("PiggyBankPanel", typeof(BreakPig)));
 			foreach (Type t in new[] { typeof(SoundMusic), typeof(Music), typeof(Prices), typeof(Missionsets), typeof(ToppleBar),
 				typeof(Tutorial), typeof(MenuChar), typeof(WagonChosen), typeof(PopUpNumberSystem), typeof(DailyTimer),
 				typeof(CheckingBlocks), typeof(TalkingSheep), typeof(Notifications), typeof(FBListener), typeof(FriendsScript),
@@ -48,31 +57,210 @@ namespace Play
 				typeof(DragSelection), typeof(DragSelectionTrain), typeof(EndTimerBar), typeof(EndTimerNormal),
 				typeof(StageClearReset), typeof(FriendMission), typeof(ShootRelease), typeof(CountEndGold),
 				typeof(CountEndScore), typeof(CurrentMoney), typeof(CoolDownPiggy), typeof(TimeDisplay),
-				typeof(TutorialMeterLabel), typeof(SliderSensValue) })
-				Add(t.Name, t);
+				typeof(TutorialMeterLabel), typeof(SliderSensValue), typeof(CharacterSelect), typeof(CritterSystem),
+				typeof(TrackPlacement), typeof(NinjaStarPerk) })
+				Add(t.Name, t).transform.parent = Panels.TryGetValue(t, out string panel) ? (built.Find(o => o.name == panel) ?? Off(Add(panel))).transform : null;
+			// Prefabs (copied by the scripts, never woken themselves) lie in a switched-off holder: the five
+			// vehicles of WagonChosen, and the daily puzzles that Resources.Load finds. The WagonHolder holds a
+			// copy of the first vehicle.
+			Transform prefabs = Off(Add("Prefabs")).transform;
 			for (int i = 1; i <= 5; i++)
-				Add("Wagon" + i, typeof(Wagon));
+				Add("Wagon" + i, typeof(Wagon)).transform.parent = prefabs;
+			for (int d = 1; d <= 31; d++)
+				Engine.RegisterResource("Special/[Special]" + d, Blocks(Make("[Special]" + d, prefabs, typeof(DailyModuleInfo))));
+			Add("CurWag", typeof(Wagon)).transform.parent = holder.transform;
 			Add("GoldParticleSystem", typeof(ParticleSystem));
-			Add("Panel NotSupported");
 			Wire();
+			SceneValues();
+		}
+
+		// The values the scene file held that the scripts read. "chosen": the code holds no value for it.
+		static readonly (Type, (string, object)[])[] Values = {
+			(typeof(Prices), new (string, object)[] { ("CowUP", new[] { 500, 2000, 5000, 10000, 25000, 50000 }),	// GUINGUIMENU.CowUP
+				("GoldPerRound", 50), ("DriveOverGold", 5), ("CowGoldStart", 10), ("CowGoldPerLevel", 5),	// chosen, as all the rest
+				("zappercost", 500), ("powercost", 500), ("ammocost", 250), ("skipmissioncost", 100), ("pigcost", 1000),
+				("TrainCost", 5000), ("CarCost", 10000), ("TankCost", 20000), ("GirlSheepCost", 2500), ("CupCakeSheep", 5000),
+				("ConstructSheepCost", 7500), ("VikingSheep", 10000), ("WoolskySheep", 15000) }),
+			(typeof(PiggyBank), new (string, object)[] { ("ChanceOfGold", 60f), ("ChanceOfItem", 30f), ("ChanceOfToken", 10f),	// chosen (%)
+				("CTinyGoldPile", 40f), ("CSmallGoldPile", 30f), ("CMediumGoldPile", 15f), ("CLargeGoldPile", 10f), ("CVLargeGoldPile", 5f),
+				("CPirateHat", 33f), ("CLadyHat", 33f), ("CSoldierHat", 34f), ("CZapper", 40f), ("CAmmoCrate", 30f), ("CPowerShot", 30f),
+				("TinyGoldAmount", new[] { 50, 100 }), ("SmallGoldAmount", new[] { 100, 250 }), ("MediumGoldAmount", new[] { 250, 500 }),
+				("LargeGoldAmount", new[] { 500, 1000 }), ("VLargeGoldAmount", new[] { 1000, 2000 }) }),
+			(typeof(DailyModuleInfo), new (string, object)[] { ("BallAmount", 3) }),	// chosen, as the 31 daily puzzles
+			(typeof(Wagon), new (string, object)[] { ("StartingShots", 4),		// the tutorial's shots (GUIMaster.StartGame)
+				("YMIN", -16f), ("YMAX", 0f) }),						// Wagon.cs: "standard is at -16", and 0
+			(typeof(PanelSelecedChar), new (string, object)[] { ("CharNames", new[] { "Fluffy", "Daisy", "Cupcake", "Lampton", "Woolzky",
+				"Thunderfluff", "Lady Dufflewool", "Mcfluff", "Blackhat Billy", "Abralamb", "Shadowhoof" }.Select(s => "Items/Characters/Sheep " + s).ToArray()) }),
+			(typeof(PanelSelecedTest), new (string, object)[] { ("WagonNames", new[] { "Old Lucky", "Farmland Express", "Red Bandit",
+				"Blockhunter", "Juggernaut" }.Select(s => "Items/Vehicles/" + s).ToArray()) }),	// the terms of their OnClickW..D
+			(typeof(DragSelection), new (string, object)[] { ("indexes", new[] { 437f, 399f, 356.5f, 317f, 275.5f, 237.5f, 199f, 157f, 120.5f, 485f, 523.5f }) }),
+			(typeof(DragSelectionTrain), new (string, object)[] { ("indexes", new[] { 439.5f, 407.5f, 354.5f, 313.5f, 477.5f }) }) };	// their SPtween targets
+
+		// The arrays' entries (script, field, count): as many as the code's indexes reach, except those marked chosen.
+		static readonly (Type, string, int)[] Entries = {
+			(typeof(MenuChar), "Chars", 11), (typeof(PanelSelecedChar), "PerkToShow", 11), (typeof(PanelSelecedChar), "flysets", 11),
+			(typeof(FriendMissionFriend), "Sheeps", 11), (typeof(GUIMaster), "SheepsToShowEndGame", 11),
+			(typeof(PanelSelecedTest), "WagonToShow", 5), (typeof(PanelSelecedTest), "WagonToShowCharHolder", 5),
+			(typeof(PanelSelecedTest), "flysets", 5), (typeof(PanelSelecedTest), "WagonPanels", 5), (typeof(GUIMaster), "WagonsToShowEndGame", 5),
+			(typeof(GUIMaster), "DailyDayLabels", 5), (typeof(GUIMaster), "DailyDaySprites", 5), (typeof(GUIMaster), "DailyFlywing", 5),
+			(typeof(RankUpMenu), "Rewards", 23), (typeof(FriendMission), "Rewards", 23), (typeof(BreakPig), "PSystems", 2),
+			(typeof(TweenScaleDif), "Scales", 2), (typeof(TweenAlphaDif), "Alphas", 2), (typeof(TweenPositionDif), "positions", 2),
+			(typeof(Placement), "MaterialChoices", 2), (typeof(PopUpNumberSystem), "FloatingNumberObjs", 10),
+			(typeof(PopUpNumberSystem), "FloatingGNumberObjs", 5),
+			(typeof(Movement), "CrossHairs", 1), (typeof(CritterSystem), "Sheep", 3), (typeof(StageClearReset), "TPS", 1),	// chosen
+			(typeof(StageClearReset), "TSS", 1), (typeof(SheepAliveAnim), "AnimList", 1) };		// chosen, as SoundMusic's shots (1)
+
+		// Entries that the scripts copy (prefabs): the sheep, and the stages of Placement.ChooseModule (FillObjects
+		// and ItemsToSpawn.. chosen).
+		static readonly (Type, string, int)[] PrefabEntries = {
+			(typeof(CharacterSelect), "Characters", 11), (typeof(Placement), "TutorialModules", 2), (typeof(Placement), "ScriptedLevels", 15),
+			(typeof(Placement), "FillObjects", 1), (typeof(Placement), "ItemsToSpawnEasy", 1), (typeof(Placement), "ItemsToSpawnMed", 1),
+			(typeof(Placement), "ItemsToSpawnHard", 1) };
+
+		// The parts that fields hold, then the tables above.
+		static void SceneValues()
+		{
+			Part(typeof(Wagon), "MYCAM", typeof(Camera), typeof(AudioListener), typeof(Animation));
+			Set(typeof(Movement), "MainCam", Named("CurWag").GetComponent<Wagon>().MYCAM);
+			for (int w = 1; w <= 4; w++)
+				Part(typeof(Wagon), "Wheel" + w, typeof(Animation));
+			Part(typeof(FriendMission), "SelfSheep", typeof(FriendMissionFriend));
+			Part(typeof(GUIMaster), "UseZapperIcon", typeof(TweenScaleDif));
+			Part(typeof(GUIMaster), "UsePowerShotIcon", typeof(TweenScaleDif));
+			Part(typeof(BreakPig), "PigChances", typeof(PiggyBank));
+			Named("PigChances").transform.parent = Named("Prefabs").transform;		// a prefab
+			Fill(typeof(PanelSelecedChar), "SheepToShow", 11, holds: typeof(SheepAliveAnim));
+			foreach (var (t, f, n) in Entries)
+				Fill(t, f, n);
+			foreach (string v in new[] { "Wagon", "Tank", "Train", "Car", "Jugga" })
+				foreach (string f in new[] { v + "Shoot", v + "PowShoot" })
+					Fill(typeof(SoundMusic), f, 1);
+			Fill(typeof(PopUpNumberSystem), "FloatNumbers", 10, "FloatingNumberObjs");
+			Fill(typeof(PopUpNumberSystem), "FloatGNumbers", 5, "FloatingGNumberObjs");
+			Set(typeof(FloatingText), "MyMovement", Named("WagonHolder").GetComponent<Movement>());
+			foreach (var (t, f, n) in PrefabEntries)
+				Prefabs(t, f, n);
+			foreach (string f in new[] { "TutorialModules", "ScriptedLevels", "ItemsToSpawnEasy", "ItemsToSpawnMed", "ItemsToSpawnHard" })
+				foreach (GameObject stage in (IEnumerable<GameObject>)typeof(Placement).GetField(f).GetValue(Named("GameCentral").GetComponent<Placement>()))
+					Blocks(stage);
+			foreach (GameObject fill in Named("GameCentral").GetComponent<Placement>().FillObjects)
+				Block(fill).tag = "Fill";
+			foreach (var (t, values) in Values)
+				foreach (var (f, v) in values)
+					Set(t, f, v);
 		}
 
 		static GameObject Add(string name, params Type[] components)
 		{
-			GameObject go = new GameObject(name);
-			foreach (Type t in components)
-				go.AddComponent(t);
+			GameObject go = Make(name, null, components);
 			built.Add(go);
 			return go;
 		}
 
+		// A new object of the scene holding the given parts; an Animation holds a clip of the object's name.
+		static GameObject Make(string name, Transform parent, params Type[] parts)
+		{
+			GameObject go = new GameObject(name);
+			go.transform.parent = parent;
+			foreach (Type p in parts)
+				if (go.AddComponent(p) is Animation a)
+					a.clip = new AnimationClip { name = name };
+			return go;
+		}
+
+		// A stage's blocks, which Placement sets and CheckingBlocks counts: six children in a stack.
+		static GameObject Blocks(GameObject stage)
+		{
+			for (int i = 0; i < 6; i++)
+				Block(Make("Block " + i, stage.transform, typeof(goalCubeD))).transform.localPosition = new Vector3(0, i, 0);
+			return stage;
+		}
+
+		// A body; a fill object (FillObjects), tagged "Fill", is one alone that no one counts.
+		static GameObject Block(GameObject go)
+		{
+			foreach (Type p in new[] { typeof(Rigidbody), typeof(BoxCollider), typeof(MeshRenderer) })
+				go.AddComponent(p);
+			return go;
+		}
+
+		static GameObject Off(GameObject go)
+		{
+			go.SetActive(false);
+			return go;
+		}
+
+		static GameObject Named(string name) => Engine.Objects.First(o => o.name == name);
+
+		static IEnumerable<Component> Of(Type t) => Engine.Objects.SelectMany(o => o.GetComponents<Component>()).Where(t.IsInstanceOfType).ToList();
+
+		static void Set(Type t, string field, object value)
+		{
+			foreach (Component c in Of(t))
+				t.GetField(field).SetValue(c, value);
+		}
+
+		// A field that holds a part of the script's object: a new object of the field's name inside it.
+		static void Part(Type t, string field, params Type[] parts)
+		{
+			FieldInfo f = t.GetField(field);
+			foreach (Component c in Of(t))
+			{
+				GameObject go = Make(field, c.transform, parts);
+				f.SetValue(c, f.FieldType == typeof(GameObject) ? go : go.GetComponent(f.FieldType));
+			}
+		}
+
+		// Gives an array or list its entries: new objects in the script's object holding the element's component
+		// (or `holds`), or those components on the objects of the array named `on`. GameObjects start off.
+		static void Fill(Type t, string field, int length, string on = null, Type holds = null)
+		{
+			FieldInfo f = t.GetField(field);
+			Type e = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType.GetGenericArguments()[0];
+			bool component = typeof(Component).IsAssignableFrom(e);
+			foreach (Component c in Of(t))
+			{
+				Array a = Array.CreateInstance(e, length);
+				for (int i = 0; i < length; i++)
+				{
+					GameObject go = on != null ? ((GameObject[])t.GetField(on).GetValue(c))[i]
+						: Make(field + i, c.transform, holds != null ? new[] { holds } : component ? new[] { e } : Type.EmptyTypes);
+					if (e == typeof(GameObject)) Off(go);
+					a.SetValue(e == typeof(GameObject) ? go : component ? go.GetComponent(e) ?? go.AddComponent(e) : Asset(e, field + i), i);
+				}
+				f.SetValue(c, f.FieldType.IsArray ? a : Activator.CreateInstance(f.FieldType, a));
+			}
+		}
+
+		static UnityEngine.Object Asset(Type t, string name)
+		{
+			UnityEngine.Object o = (UnityEngine.Object)Activator.CreateInstance(t, true);
+			o.name = name;
+			return o;
+		}
+
+		// Entries that the script copies: prefabs, kept on inside the switched-off holder.
+		static void Prefabs(Type t, string field, int length)
+		{
+			Fill(t, field, length);
+			Transform holder = Named("Prefabs").transform;
+			foreach (Component c in Of(t))
+				foreach (GameObject go in (System.Collections.IEnumerable)t.GetField(field).GetValue(c))
+				{
+					go.transform.parent = holder;
+					go.SetActive(true);
+				}
+		}
+
 		// Joins each script's unset reference to another of the game's scripts to the one instance that
-		// the scene holds, and each unset GameObject field to the scene's object of that name.
+		// the scene holds (or, for the tween groups, an object of the field's name holding one), and each
+		// unset GameObject field to the scene's object of that name.
 		static void Wire()
 		{
 			Assembly game = typeof(GUIMaster).Assembly;
+			Type[] groups = { typeof(TweenScaleDif), typeof(TweenAlphaDif), typeof(TweenPositionDif) };
 			List<Component> all = Engine.Objects.SelectMany(o => o.GetComponents<Component>()).ToList();
-			foreach (GameObject go in built)
+			foreach (GameObject go in built.ToList())
 				foreach (Component c in go.GetComponents<Component>())
 					for (Type t = c.GetType(); t != null && t.Assembly == game; t = t.BaseType)
 						foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
@@ -81,6 +269,8 @@ namespace Play
 								continue;
 							if (f.FieldType == typeof(GameObject))
 								f.SetValue(c, built.FirstOrDefault(o => o.name == f.Name));
+							else if (groups.Contains(f.FieldType))
+								f.SetValue(c, (built.FirstOrDefault(o => o.name == f.Name) ?? Add(f.Name, f.FieldType)).GetComponent(f.FieldType));
 							else if (f.FieldType.Assembly == game && typeof(Component).IsAssignableFrom(f.FieldType))
 								f.SetValue(c, all.FirstOrDefault(o => f.FieldType.IsInstanceOfType(o)));
 						}

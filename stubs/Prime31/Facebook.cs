@@ -1,10 +1,10 @@
-// Stand-in for Prime31's Facebook Android plugin and Graph helper: a login opens a local session; there is no server.
+// Stand-in for Prime31's Facebook Android plugin and Graph helper: a login signs in a local player with no friends.
 using System;
 using System.Collections.Generic;
 
 public static class FacebookAndroid
 {
-	static bool session;
+	internal static bool session;
 
 	public static void init() { }
 	public static void loginWithReadPermissions(string[] permissions)
@@ -32,9 +32,12 @@ namespace Prime31
 	{
 		public static Facebook instance { get; } = new Facebook();
 
+		// Signed in, "me" is the local player and a friends list is empty; otherwise the request fails.
 		public void graphRequest(string path, HTTPVerb verb, Action<string, object> completionHandler)
 		{
-			completionHandler("no connection to the Graph server", null);
+			if (!FacebookAndroid.session) completionHandler("not signed in", null);
+			else if (path.Contains("friends")) completionHandler(null, new Dictionary<string, object> { { "data", new List<object>() } });
+			else completionHandler(null, new Dictionary<string, object> { { "id", "local" }, { "name", Environment.UserName }, { "first_name", Environment.UserName } });
 		}
 	}
 }

@@ -315,6 +315,9 @@ namespace UnityEngine
 						contacts = new[] { new ContactPoint { point = other.transform.position } } });
 				}
 			}
+			// What the simulation would make of the hit: the struck body, when free to move, is knocked over.
+			var struck = b.GetComponent<Rigidbody>();
+			if (!trigger && struck != null && !struck.isKinematic) b.transform.Rotate(new Vector3(90, 0, 0));
 		}
 
 		// Reflection on scripts

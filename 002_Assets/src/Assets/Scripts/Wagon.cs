@@ -120,6 +120,7 @@ public class Wagon : MonoBehaviour
             Movement.FireWhileHoldingDown = HoldDownFire; //Holding down to shoot bool
 
             Movement.ShotsAvailable = StartingShots; //Sets the shots available in the movement script so you can start off with double guns.
+            Movement.ShotsLeft = StartingShots;
             CheckingBlocks.ShotsAddedPerRound = StartingShots; //Total shots to add per round so you can get more than that amount without going over your startings shots
 
             GUIMaster.WagonMenuSetFirstTime = true; //Setting this true means this script will not set any of the above code even if this script awakens again during the program, However, leave this false

@@ -1,0 +1,59 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using static Play.Program;
+
+// A player's session: the game started on a save file, as Play starts it.
+static class Game
+{
+	// Starts on a new, empty save and lets the loading screen hand over to the main menu.
+	public static string Fresh()
+	{
+		string prefs = Path.GetTempFileName();
+		Open(prefs);
+		return prefs;
+	}
+
+	// The game's statics as a new process has them, kept when the tests load.
+	static readonly List<(FieldInfo, object)> first = new List<(FieldInfo, object)>();
+
+	[ModuleInitializer]
+	internal static void KeepFirstStatics()
+	{
+		foreach (Type t in typeof(GUIMaster).Assembly.GetTypes())
+			if (!t.ContainsGenericParameters)
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (!f.IsLiteral && !f.IsInitOnly) first.Add((f, Copy(f.GetValue(null))));
+	}
+
+	static object Copy(object v) => v is Array a ? a.Clone() : v is ICollection && !(v is Array) ? Activator.CreateInstance(v.GetType(), v) : v;
+
+	// What a new process has: the game's statics at their first values.
+	public static void NewProcess()
+	{
+		foreach ((FieldInfo f, object v) in first)
+			f.SetValue(null, Copy(v));
+	}
+
+	public static void Open(string prefs)
+	{
+		NewProcess();
+		Start(prefs, "127.0.0.1");
+		Run("wait 5");
+	}
+
+	// Quits as Play does and starts again on the same save.
+	public static void Restart(string prefs)
+	{
+		Engine.Quit();
+		Open(prefs);
+	}
+
+	public static GUIMaster Gui => Find("Camera").GetComponent<GUIMaster>();
+
+	public static string Label(string name) => Find(name).GetComponent<UILabel>().text;
+}

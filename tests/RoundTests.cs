@@ -1,0 +1,115 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static Play.Program;
+
+// Issue 5: the adventure round and the daily puzzle, shot by shot.
+public class RoundTests
+{
+	// From the main menu of a player who has done the tutorial, into a round whose stage stands.
+	static void StartRound()
+	{
+		Game.Fresh();
+		GameMemory.CompleteTUT();
+		Run("Camera StartGame");
+		Run("wait 8");
+	}
+
+	static void Shoot()
+	{
+		Run("ShootRelease OnPress True");
+		Run("ShootRelease OnPress False");
+	}
+
+	// Shoots, hitting nothing, until only `left` shots remain (or the gun refuses).
+	static void ShootDownTo(int left)
+	{
+		for (int i = 0; i < 30 && Movement.ShotsAvailable > left; i++)
+			Shoot();
+	}
+
+	// The shot ball knocks over blocks that still stand.
+	static void Topple(int count)
+	{
+		foreach (GameObject block in CheckingBlocks.BlocksToCheck.Where(b => !b.GetComponent<goalCubeD>().counted).Take(count).ToList())
+			Run("hit " + Find("WagonHolder").GetComponent<Movement>().Ball.name + "(Clone) " + block.name);
+	}
+
+	[Fact]
+	public void RoundCountsShotsAndToppledBlocksClearsAStageAndEndsOnTheEndScreen()
+	{
+		StartRound();
+		int shots = Movement.ShotsAvailable, blocks = CheckingBlocks.NumOfBlocks;
+		Assert.True(shots > 1, "shots: " + shots);
+		Assert.True(blocks > 0, "blocks: " + blocks);
+		Shoot();
+		Assert.Equal(shots - 1, Movement.ShotsAvailable);
+		Assert.Equal((shots - 1).ToString(), Game.Label("ShotsLeftLabel"));
+
+		Topple(1);
+		Assert.Equal(1, CheckingBlocks.NumOfBlocksToppled);
+		Assert.True(Find("ToppleBar").GetComponent<UISprite>().width > 0);
+		Topple(blocks - 1);
+		Run("wait 2");
+		Assert.Equal(1, GameMemory.CurrentRound);
+		Assert.Equal(Prices.SGoldPerRound, GameMemory.CoinsSinceGameStarted);
+		int score = GameMemory.CurrentScore;
+		Assert.True(score > 0);
+
+		Run("wait 8");
+		ShootDownTo(0);
+		Run("wait 12");
+		Assert.True(GUIMaster.CurrentlyEndGameMenu);
+		Assert.True(Game.Gui.GameOver.activeInHierarchy);
+		Assert.Equal(score.ToString(), Game.Label("ScoreCountTween").Replace(".", ""));
+		Assert.Equal(Prices.SGoldPerRound.ToString(), Game.Label("GoldCountTween"));
+		Assert.Equal(Prices.SGoldPerRound, GameMemory.Coins);
+	}
+
+	[Fact]
+	public void StageClearsOnlyWhenTheRequiredShareIsToppled()
+	{
+		StartRound();
+		Shoot();
+		int needed = (int)Math.Ceiling(CheckingBlocks.NumOfBlocks * CheckingBlocks.ProcentageRequired / 100f);
+		Topple(needed - 1);
+		Run("wait 2");
+		Assert.Equal(0, GameMemory.CurrentRound);
+		Assert.Equal(0, GameMemory.Coins);
+		Topple(1);
+		Run("wait 2");
+		Assert.Equal(1, GameMemory.CurrentRound);
+		Assert.Equal(Prices.SGoldPerRound, GameMemory.Coins);
+	}
+
+	[Fact]
+	public void RoundEndsOnlyWhenNoShotIsLeft()
+	{
+		StartRound();
+		ShootDownTo(1);
+		Assert.Equal(1, Movement.ShotsAvailable);
+		Run("wait 8");
+		Assert.True(GUIMaster.CurrentlyIngame);
+		Assert.False(GUIMaster.CurrentlyEndGameMenu);
+		Shoot();
+		Run("wait 8");
+		Assert.True(GUIMaster.CurrentlyEndGameMenu);
+		Assert.True(Game.Gui.GameOver.activeInHierarchy);
+	}
+
+	[Fact]
+	public void DailyPuzzleStartsWithItsBallAmount()
+	{
+		Game.Fresh();
+		Run("Camera OpenDaily");
+		Run("wait 4");
+		int balls = Placement.DailySingleModule.GetComponent<DailyModuleInfo>().BallAmount;
+		Assert.True(balls > 0);
+		Assert.Equal(balls.ToString(), Game.Label("AmountOfDailyShots"));
+		Run("Camera StartGameDaily");
+		Assert.True(Placement.PlayDaily);
+		Assert.Equal(balls, Movement.ShotsAvailable);
+		Assert.Equal(balls.ToString(), Game.Label("ShotsLeftLabel"));
+	}
+}

@@ -1,0 +1,81 @@
+using UnityEngine;
+using Xunit;
+using static Play.Program;
+
+// Issue 6: the in-app store, the sheep panel and Facebook, through their menus.
+public class StoreTests
+{
+	[Fact]
+	public void StoreShowsThePricesOfTheBillingQuery()
+	{
+		Game.Fresh();
+		Run("Camera OpenStore");
+		Assert.True(Game.Gui.StorePanel.activeSelf);
+		Assert.Equal("0.99 EUR", Game.Label("BuyTier1Coins"));
+		Assert.Equal("19.99 EUR", Game.Label("BuyTier5Coins"));
+		Assert.Equal("0.99 EUR", Game.Label("StoreBuyStarterBundle"));
+		Assert.Equal("2.99 EUR", Game.Label("StoreBuyCoinDoublerLabel"));
+	}
+
+	[Fact]
+	public void UnpaidPurchaseGrantsNothingAndEndsTheWait()
+	{
+		Game.Fresh();
+		GameMemory.FreeCoin(100);
+		Run("Camera OpenStore");
+		Run("Camera BoughtCoinSEVEN");
+		Assert.False(AndroidBuy.Await);
+		Assert.False(Game.Gui.PurchaseTimer.activeSelf);
+		Assert.Equal(100, GameMemory.Coins);
+		Assert.True(Game.Gui.StorePanel.activeSelf);
+	}
+
+	[Fact]
+	public void PaidPurchaseGrantsWhatTheProductGives()
+	{
+		Game.Fresh();
+		Run("Camera OpenStore");
+		GoogleIAB.SetNextPurchasePaid(true);
+		try { Run("Camera BoughtStarterBundle"); }
+		finally { GoogleIAB.SetNextPurchasePaid(false); }
+		Assert.Equal(1, GameMemory.StartPack1Boubht);
+		Assert.Equal(10000, GameMemory.Coins);
+		Assert.Equal(3, GameMemory.BallPouch);
+		Assert.Equal(3, GameMemory.MetalAway);
+		Assert.Equal(3, GameMemory.PowerAmmo);
+		Assert.False(AndroidBuy.Await);
+	}
+
+	[Fact]
+	public void ChosenSheepIsUsedInTheNextRoundAndSaved()
+	{
+		string prefs = Game.Fresh();
+		GameMemory.FreeCoin(PanelSelecedChar.CupCakeCost);
+		Run("Camera OpenSheep");
+		Run("PanelSelecedChar OnClickWThreeD");
+		Run("PanelSelecedChar Selector");
+		Assert.Equal(0, GameMemory.Coins);
+		Assert.Equal(2, CharacterSelect.CCSNUM);
+		Run("Camera CloseLastOpenMenu");
+
+		Game.Restart(prefs);
+		Assert.Equal(2, GameMemory.LastCharUsed);
+		Assert.Equal(2, CharacterSelect.CCSNUM);
+		Run("Camera StartGame");
+		Assert.Equal(Movement.ShotsLeft + 1, Movement.ShotsAvailable);	// Cupcake's extra shot
+	}
+
+	[Fact]
+	public void FacebookSignInShowsThePlayerWithoutFriends()
+	{
+		Game.Fresh();
+		Run("Camera OpenFriends");
+		Run("Camera ConnectToFacebook");
+		Run("wait 1");
+		Assert.True(FacebookAndroid.isSessionValid());
+		Assert.Equal(1, GameMemory.HasFaceBookAllowed);
+		Assert.True(Game.Gui.FriendsPanel.activeSelf);
+		Assert.NotEqual("", GameMemory.MEID);
+		Assert.Equal(new[] { GameMemory.MEID }, FriendsScript.IDlist);
+	}
+}
