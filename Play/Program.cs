@@ -109,7 +109,6 @@ namespace Play
 				foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static))
 					if (f.FieldType.IsPrimitive || f.FieldType.IsEnum || f.FieldType == typeof(string))
 						o.AppendLine("    " + f.Name + " = " + f.GetValue(f.IsStatic ? null : c));
-				if (c is UILabel) o.AppendLine("    text = " + ((UILabel)c).text);
 			}
 			return o.ToString();
 		}
