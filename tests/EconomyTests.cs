@@ -30,9 +30,7 @@ public class EconomyTests
 	{
 		Game.Fresh();
 		Run("Camera OpenShop");
-		GoogleIAB.SetNextPurchasePaid(true);
-		try { Run("Camera UpgradeCashCow"); }
-		finally { GoogleIAB.SetNextPurchasePaid(false); }
+		Game.RunPaid("Camera UpgradeCashCow");
 		Assert.Equal(0, GameMemory.CashCowUpgradeLevel);
 		Assert.Equal(5000, GameMemory.Coins);	// the offer sold the smallest coin pack; the upgrade took nothing
 		Assert.False(AndroidBuy.Await);

@@ -53,6 +53,14 @@ static class Game
 		Open(prefs);
 	}
 
+	// A tap whose purchase the billing stand-in answers as paid, this once.
+	public static void RunPaid(string tap)
+	{
+		GoogleIAB.SetNextPurchasePaid(true);
+		try { Run(tap); }
+		finally { GoogleIAB.SetNextPurchasePaid(false); }
+	}
+
 	public static GUIMaster Gui => Find("Camera").GetComponent<GUIMaster>();
 
 	public static string Label(string name) => Find(name).GetComponent<UILabel>().text;

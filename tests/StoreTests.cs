@@ -35,9 +35,7 @@ public class StoreTests
 	{
 		Game.Fresh();
 		Run("Camera OpenStore");
-		GoogleIAB.SetNextPurchasePaid(true);
-		try { Run("Camera BoughtStarterBundle"); }
-		finally { GoogleIAB.SetNextPurchasePaid(false); }
+		Game.RunPaid("Camera BoughtStarterBundle");
 		Assert.Equal(1, GameMemory.StartPack1Boubht);
 		Assert.Equal(10000, GameMemory.Coins);
 		Assert.Equal(3, GameMemory.BallPouch);
