@@ -65,6 +65,37 @@ public class RoundTests
 		Assert.Equal(score.ToString(), Game.Label("ScoreCountTween").Replace(".", ""));
 		Assert.Equal(Prices.SGoldPerRound.ToString(), Game.Label("GoldCountTween"));
 		Assert.Equal(Prices.SGoldPerRound, GameMemory.Coins);
+		Run("Camera GoBackToMainMenu");
+		Assert.False(GUIMaster.CurrentlyIngame);
+		Assert.Equal(score, GameMemory.BestScore);
+		Assert.Equal(score, PlayerPrefs.GetInt("BestScore"));
+	}
+
+	// Consumables bought in the shop are used from stock; one out of stock adds nothing and its offer goes unpaid.
+	[Fact]
+	public void ConsumablesAreUsedFromStock()
+	{
+		Game.Fresh();
+		GameMemory.CompleteTUT();
+		GameMemory.FreeCoin(2 * Prices.SPowercost);
+		Run("Camera OpenShop");
+		Run("Camera BuyPowerShot");
+		Run("Camera BuyPowerShot");
+		Run("Camera CloseLastOpenMenu");
+		Run("Camera StartGame");
+		Run("wait 8");
+		Run("Camera UsePowerShot");
+		Assert.Equal(1, GameMemory.PowerAmmo);
+		Assert.Equal("1", Game.Label("PowerShotIconCounter"));
+		Assert.True(ProjActivation.PowerShotON);
+		Run("Camera UsePowerShot");
+		Assert.Equal(1, GameMemory.PowerAmmo);
+
+		int shots = Movement.ShotsAvailable;
+		Run("Camera UseAmmoCrate");
+		Assert.Equal(shots, Movement.ShotsAvailable);
+		Assert.Equal(0, GameMemory.BallPouch);
+		Assert.False(AndroidBuy.Await);
 	}
 
 	[Fact]

@@ -28,6 +28,9 @@ public class StoreTests
 		Assert.False(Game.Gui.PurchaseTimer.activeSelf);
 		Assert.Equal(100, GameMemory.Coins);
 		Assert.True(Game.Gui.StorePanel.activeSelf);
+		Run("Camera RestoreBought");
+		Assert.False(AndroidBuy.Await);
+		Assert.Equal(0, GameMemory.AdBoughtAway);
 	}
 
 	[Fact]
@@ -75,5 +78,29 @@ public class StoreTests
 		Assert.True(Game.Gui.FriendsPanel.activeSelf);
 		Assert.NotEqual("", GameMemory.MEID);
 		Assert.Equal(new[] { GameMemory.MEID }, FriendsScript.IDlist);
+	}
+
+	// Three bacons from friends make the day's golden piggy bank, once a day; its server call fails and the game goes on.
+	[Fact]
+	public void ThreeBaconsMakeAPiggyBankOnceADay()
+	{
+		Game.Fresh();
+		Run("Camera OpenFriends");
+		Run("Camera TakenBacon1");
+		Run("Camera TakenBacon2");
+		Assert.Equal("2 / 3", Game.Label("BaconCounter"));
+		Assert.False(Game.Gui.PiggyBankPanel.activeSelf);
+		Run("Camera TakenBacon3");
+		Run("wait 1");
+		Assert.True(Game.Gui.PiggyBankPanel.activeSelf);
+		Assert.True(BreakPig.IsGolden);
+		Assert.Equal(1, GameMemory.GMBaconPig);
+		Assert.DoesNotContain(Engine.Log, line => line.Contains("Exception"));
+
+		Game.Gui.PiggyBankPanel.SetActive(false);
+		foreach (string bacon in new[] { "1", "2", "3" })
+			Run("Camera TakenBacon" + bacon);
+		Assert.False(Game.Gui.PiggyBankPanel.activeSelf);
+		Assert.Equal(1, GameMemory.GMBaconPig);
 	}
 }
