@@ -50,6 +50,14 @@ namespace Play
 			Add("Camera", typeof(GUIMaster), typeof(UICamera));
 			GameObject holder = Add("WagonHolder", typeof(Movement));
 			Off(Add("PiggyBankPanel", typeof(BreakPig)));
+			// GUIMaster's menu panels and the pop-ups that the back key closes: off until it opens them.
+			foreach (string p in new[] { "ShopPanel", "StorePanel", "FriendsPanel", "OptionsPanel", "DailyPanel", "FreeGoldPanel",
+				"BreifingPanel", "QuitGamePanel", "PurchaseTimer", "EyeBlasterFaceboo", "EyeBlasterGameCenter", "EyeBlasterOffer",
+				"EyeBlasterGooglePlaySignIn", "SheepCongratzObj", "GarageCongratzObj", "AboutUsPanel", "LanguagesPanel", "BaconProgressPanel" })
+				Off(Add(p));
+			// The tutorial's steps and pop-ups (Tutorial's G..) and the talking sheep, off until they are shown.
+			foreach (string g in "G1 G2 G3 G4 G5 G6 G7 G9 G9k5 G10 BG StepsObj SheepHolder".Split(' '))
+				Off(Add(g));
 			foreach (Type t in new[] { typeof(SoundMusic), typeof(Music), typeof(Prices), typeof(Missionsets), typeof(ToppleBar),
 				typeof(Tutorial), typeof(MenuChar), typeof(WagonChosen), typeof(PopUpNumberSystem), typeof(DailyTimer),
 				typeof(CheckingBlocks), typeof(TalkingSheep), typeof(Notifications), typeof(FBListener), typeof(FriendsScript),
@@ -72,13 +80,17 @@ namespace Play
 			Add("GoldParticleSystem", typeof(ParticleSystem));
 			Wire();
 			SceneValues();
+			// NGUI's option toggles report their state once as they start; GUIMaster's "WorkAround" flags pass over that report.
+			foreach (string m in new[] { "ToggleMusic", "ToggleMusicInGame", "TogglePush", "ToggleEveryplay" })
+				Named("Camera").SendMessage(m);
 		}
 
 		// The values the scene file held that the scripts read. "chosen": the code holds no value for it.
 		static readonly (Type, (string, object)[])[] Values = {
 			(typeof(Prices), new (string, object)[] { ("CowUP", new[] { 500, 2000, 5000, 10000, 25000, 50000 }),	// GUINGUIMENU.CowUP
+				("skipmissioncost", 500),	// the skip price that the end screen shows: 500 * rank * stars
 				("GoldPerRound", 50), ("DriveOverGold", 5), ("CowGoldStart", 10), ("CowGoldPerLevel", 5),	// chosen, as all the rest
-				("zappercost", 500), ("powercost", 500), ("ammocost", 250), ("skipmissioncost", 100), ("pigcost", 1000),
+				("zappercost", 500), ("powercost", 500), ("ammocost", 250), ("pigcost", 1000),
 				("TrainCost", 5000), ("CarCost", 10000), ("TankCost", 20000), ("GirlSheepCost", 2500), ("CupCakeSheep", 5000),
 				("ConstructSheepCost", 7500), ("VikingSheep", 10000), ("WoolskySheep", 15000) }),
 			(typeof(PiggyBank), new (string, object)[] { ("ChanceOfGold", 60f), ("ChanceOfItem", 30f), ("ChanceOfToken", 10f),	// chosen (%)
@@ -94,7 +106,20 @@ namespace Play
 			(typeof(PanelSelecedTest), new (string, object)[] { ("WagonNames", new[] { "Old Lucky", "Farmland Express", "Red Bandit",
 				"Blockhunter", "Juggernaut" }.Select(s => "Items/Vehicles/" + s).ToArray()) }),	// the terms of their OnClickW..D
 			(typeof(DragSelection), new (string, object)[] { ("indexes", new[] { 437f, 399f, 356.5f, 317f, 275.5f, 237.5f, 199f, 157f, 120.5f, 485f, 523.5f }) }),
-			(typeof(DragSelectionTrain), new (string, object)[] { ("indexes", new[] { 439.5f, 407.5f, 354.5f, 313.5f, 477.5f }) }) };	// their SPtween targets
+			(typeof(DragSelectionTrain), new (string, object)[] { ("indexes", new[] { 439.5f, 407.5f, 354.5f, 313.5f, 477.5f }) }),	// their SPtween targets
+			(typeof(Missionsets), typeof(Missionsets).GetFields().Where(f => f.FieldType == typeof(string)).Select(f => (f.Name, (object)("Missions/" + f.Name)))	// chosen: the
+				.Concat(new[] { 14, 28, 35, 37 }.Select((n, l) => ("MissionsLeague" + (l + 1), (object)League(n)))).ToArray()) };	// texts' terms; the leagues, as long as populate reads
+
+		// The leagues' missions (chosen): type, amount, stars, increment each time it comes again; a league has the first n.
+		const string Missions = "MetalToppled 10 1 5, WoodToppled 20 1 10, RoundsCompleted 3 1 1, BlocksToppled 30 1 10, GoldCollected 200 1 100, "
+			+ "PointsScored 1 1 0, ShotsFired 20 1 10, WoodTopple1Run 15 1 5, MetalTopple1Run 5 1 2, BlocksTopple1Run 20 2 5, CowsShot 3 1 2, "
+			+ "SkipMission 1 1 0, CashCowUpgrade 1 2 0, CharacterBuy 1 2 0, GoldUsed 500 1 250, MetalAwayUsed 2 1 1, BallPouchUsed 1 1 1, "
+			+ "PowerShotUsed 2 1 1, AmountDriven 100 1 50, CashCowShot 3 1 2, RockCowShot 3 1 2, BombCowShot 3 1 2, PigShot 1 2 1, SheepShot 1 1 0, "
+			+ "LampShot 1 1 0, RockCowUpgrade 1 2 0, BombCowUpgrade 1 2 0, FacebookUsed 1 2 0, CowsShot1Run 2 1 1, CashCow1Run 1 1 1, "
+			+ "RockCow1Run 1 1 1, BombCow1Run 1 1 1, DriveOver1Run 2 2 1, OneShotWin 1 2 0, PickUpALL 5 1 2, TractorHit 1 1 0, BuyWagon 1 2 0";
+
+		static List<Missionsets.MissionStat> League(int n) => Missions.Split(", ").Take(n).Select(m => m.Split(' ')).Select(w => new Missionsets.MissionStat {
+			Mis = Enum.Parse<Missionsets.MissionTypes>(w[0]), AmountNeeded = int.Parse(w[1]), StarsGiven = int.Parse(w[2]), Increment = int.Parse(w[3]), MaxLevel = 5 }).ToList();
 
 		// The arrays' entries (script, field, count): as many as the code's indexes reach, except those marked chosen.
 		static readonly (Type, string, int)[] Entries = {
@@ -125,10 +150,14 @@ namespace Play
 			for (int w = 1; w <= 4; w++)
 				Part(typeof(Wagon), "Wheel" + w, typeof(Animation));
 			Part(typeof(FriendMission), "SelfSheep", typeof(FriendMissionFriend));
+			Part(typeof(RankUpMenu), "SheepMoveAnim", typeof(Animation));		// its clip times the rank's reward
 			Part(typeof(GUIMaster), "UseZapperIcon", typeof(TweenScaleDif));
 			Part(typeof(GUIMaster), "UsePowerShotIcon", typeof(TweenScaleDif));
+			Part(typeof(GUIMaster), "GameSlider", typeof(UISlider));		// the options' one sensitivity slider, which SliderSensValue reads
+			Set(typeof(SliderSensValue), "SensSlider", Named("GameSlider").GetComponent<UISlider>());
 			Part(typeof(BreakPig), "PigChances", typeof(PiggyBank));
 			Named("PigChances").transform.parent = Named("Prefabs").transform;		// a prefab
+			Part(typeof(RateScript), "RatePanel");		// the stars, which the feedback choice replaces inside the rating panel
 			Fill(typeof(PanelSelecedChar), "SheepToShow", 11, holds: typeof(SheepAliveAnim));
 			foreach (var (t, f, n) in Entries)
 				Fill(t, f, n);

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using static Play.Program;
@@ -18,13 +19,13 @@ static class Game
 		return prefs;
 	}
 
-	// The game's statics as a new process has them, kept when the tests load.
+	// The statics of the game and of the SDK stand-ins as a new process has them, kept when the tests load.
 	static readonly List<(FieldInfo, object)> first = new List<(FieldInfo, object)>();
 
 	[ModuleInitializer]
 	internal static void KeepFirstStatics()
 	{
-		foreach (Type t in typeof(GUIMaster).Assembly.GetTypes())
+		foreach (Type t in typeof(GUIMaster).Assembly.GetTypes().Concat(typeof(GoogleIAB).Assembly.GetTypes().Where(t => t.Namespace != "UnityEngine")))
 			if (!t.ContainsGenericParameters)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (!f.IsLiteral && !f.IsInitOnly) first.Add((f, Copy(f.GetValue(null))));
@@ -64,4 +65,27 @@ static class Game
 	public static GUIMaster Gui => Find("Camera").GetComponent<GUIMaster>();
 
 	public static string Label(string name) => Find(name).GetComponent<UILabel>().text;
+
+	// A player who has done the tutorial, in a round whose stage stands.
+	public static string StartRound()
+	{
+		string prefs = Fresh();
+		GameMemory.CompleteTUT();
+		Run("Camera StartGame");
+		Run("wait 8");
+		return prefs;
+	}
+
+	public static void Shoot()
+	{
+		Run("ShootRelease OnPress True");
+		Run("ShootRelease OnPress False");
+	}
+
+	// The shot ball knocks over blocks that still stand, all of them when no count is given.
+	public static void Topple(int count = int.MaxValue)
+	{
+		foreach (GameObject block in CheckingBlocks.BlocksToCheck.Where(b => !b.GetComponent<goalCubeD>().counted).Take(count).ToList())
+			Run("hit " + Find("WagonHolder").GetComponent<Movement>().Ball.name + "(Clone) " + block.name);
+	}
 }

@@ -3,37 +3,16 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Play.Program;
+using static Game;
 
 // Issue 5: the adventure round and the daily puzzle, shot by shot.
 public class RoundTests
 {
-	// From the main menu of a player who has done the tutorial, into a round whose stage stands.
-	static void StartRound()
-	{
-		Game.Fresh();
-		GameMemory.CompleteTUT();
-		Run("Camera StartGame");
-		Run("wait 8");
-	}
-
-	static void Shoot()
-	{
-		Run("ShootRelease OnPress True");
-		Run("ShootRelease OnPress False");
-	}
-
 	// Shoots, hitting nothing, until only `left` shots remain (or the gun refuses).
 	static void ShootDownTo(int left)
 	{
 		for (int i = 0; i < 30 && Movement.ShotsAvailable > left; i++)
 			Shoot();
-	}
-
-	// The shot ball knocks over blocks that still stand.
-	static void Topple(int count)
-	{
-		foreach (GameObject block in CheckingBlocks.BlocksToCheck.Where(b => !b.GetComponent<goalCubeD>().counted).Take(count).ToList())
-			Run("hit " + Find("WagonHolder").GetComponent<Movement>().Ball.name + "(Clone) " + block.name);
 	}
 
 	[Fact]

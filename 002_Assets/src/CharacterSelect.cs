@@ -19,6 +19,7 @@ public class CharacterSelect : MonoBehaviour {
 
 	void Start() {
 		SetChar(GameMemory.LastCharUsed);
+		if (GameMemory.LastWagonUsed != 0) WagonChosen.SetWagon(GameMemory.LastWagonUsed);	//the saved vehicle; the WagonHolder starts with the first
 	}
 
 	public static void SetChar(int character) {

@@ -77,6 +77,12 @@ public class GameMemory : MonoBehaviour {
 		SaveTheGame();
 	}
 	
+	void Update () {		//a Facebook like (BAFBLiked, ACFBLiked) gets its gold once
+		if (BAFBLiked > GottenBALGold){ Put("GottenBALGold", 1); FreeCoin(400); }
+		if (ACFBLiked > GottenACLGold){ Put("GottenACLGold", 1); FreeCoin(400); }
+		if (AndroidIsSignedIn == 0 && Prime31.PlayGameServices.isSignedIn()) Put("AndroidIsSignedIn", 1);		//a Play Games sign-in is kept, as its success event did
+	}
+	
 	static void Keep (Func<string, bool> which) {
 		foreach (FieldInfo f in Kept){
 			if (!which(f.Name)) continue;
@@ -246,7 +252,7 @@ public class GameMemory : MonoBehaviour {
 	
 	public static void SOUNDTOGGLE () {
 		Put("SOUNDSTATE", 1 - SOUNDSTATE);
-		if (SOUNDSTATE == 0) Music.MuteMusic();
+		if (SOUNDSTATE == 0) Music.MuteMusic(); else Music.UnMuteMusic();
 	}
 	
 	public static void EVERYPLAYTOGGLE () { Put("EVERYPLAYSETTING", 1 - EVERYPLAYSETTING); }
