@@ -37,4 +37,19 @@ public class StartTests
 		Run("wait 1");
 		Assert.True(Loads.HasInternet);
 	}
+
+	// GameMemory loads the save: the menu shows its coins, and the adventure panel its rank, stars and league.
+	[Fact]
+	public void SavedGameShowsItsCoinsStarsAndLeague()
+	{
+		string prefs = Path.GetTempFileName();
+		File.WriteAllText(prefs, "TUTORIALENABLED\ti\t0\nCoins\ti\t1234\nCurrentStars\ti\t2\nCurrentMissionLvl\ti\t12\nCurrentLeague\ti\t2\n");
+		Game.Open(prefs);
+		Assert.Equal("1.234", Game.Label("pubownLabel"));
+		Run("Camera OpenAdventure");
+		Assert.Equal("12", Game.Label("AdventureRankNumber"));
+		Assert.True(Find("AdventureStar2").activeSelf);
+		Assert.False(Find("AdventureStar3").activeSelf);
+		Assert.Equal("League 2", Find("AdventureLeague").GetComponent<UISprite>().spriteName);
+	}
 }
