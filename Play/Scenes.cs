@@ -66,7 +66,7 @@ namespace Play
 				typeof(StageClearReset), typeof(FriendMission), typeof(ShootRelease), typeof(CountEndGold),
 				typeof(CountEndScore), typeof(CurrentMoney), typeof(CoolDownPiggy), typeof(TimeDisplay),
 				typeof(TutorialMeterLabel), typeof(SliderSensValue), typeof(CharacterSelect), typeof(CritterSystem),
-				typeof(TrackPlacement), typeof(NinjaStarPerk) })
+				typeof(TrackPlacement), typeof(NinjaStarPerk), typeof(CowMasterList) })
 				Add(t.Name, t).transform.parent = Panels.TryGetValue(t, out string panel) ? (built.Find(o => o.name == panel) ?? Off(Add(panel))).transform : null;
 			// Prefabs (copied by the scripts, never woken themselves) lie in a switched-off holder: the five
 			// vehicles of WagonChosen, and the daily puzzles that Resources.Load finds. The WagonHolder holds a
@@ -106,6 +106,7 @@ namespace Play
 			(typeof(PanelSelecedTest), new (string, object)[] { ("WagonNames", new[] { "Old Lucky", "Farmland Express", "Red Bandit",
 				"Blockhunter", "Juggernaut" }.Select(s => "Items/Vehicles/" + s).ToArray()) }),	// the terms of their OnClickW..D
 			(typeof(DragSelection), new (string, object)[] { ("indexes", new[] { 437f, 399f, 356.5f, 317f, 275.5f, 237.5f, 199f, 157f, 120.5f, 485f, 523.5f }) }),
+			(typeof(TrackPlacement), new (string, object)[] { ("ChanceToSpawn", 25f) }),	// chosen (%)
 			(typeof(DragSelectionTrain), new (string, object)[] { ("indexes", new[] { 439.5f, 407.5f, 354.5f, 313.5f, 477.5f }) }),	// their SPtween targets
 			(typeof(Missionsets), typeof(Missionsets).GetFields().Where(f => f.FieldType == typeof(string)).Select(f => (f.Name, (object)("Missions/" + f.Name)))	// chosen: the
 				.Concat(new[] { 14, 28, 35, 37 }.Select((n, l) => ("MissionsLeague" + (l + 1), (object)League(n)))).ToArray()) };	// texts' terms; the leagues, as long as populate reads
@@ -157,6 +158,12 @@ namespace Play
 			Set(typeof(SliderSensValue), "SensSlider", Named("GameSlider").GetComponent<UISlider>());
 			Part(typeof(BreakPig), "PigChances", typeof(PiggyBank));
 			Named("PigChances").transform.parent = Named("Prefabs").transform;		// a prefab
+			foreach (string b in new[] { "Ball", "PowerBall" })		// the shots: prefabs tagged as the cows' scripts read, cleared by ProjActivation.DeleteBalls
+			{
+				Part(typeof(Movement), b, typeof(ProjActivation));
+				Named(b).tag = "Proj";
+				Named(b).transform.parent = Named("Prefabs").transform;
+			}
 			Part(typeof(RateScript), "RatePanel");		// the stars, which the feedback choice replaces inside the rating panel
 			Fill(typeof(PanelSelecedChar), "SheepToShow", 11, holds: typeof(SheepAliveAnim));
 			foreach (var (t, f, n) in Entries)
@@ -171,12 +178,54 @@ namespace Play
 				Prefabs(t, f, n);
 			foreach (string f in new[] { "TutorialModules", "ScriptedLevels", "ItemsToSpawnEasy", "ItemsToSpawnMed", "ItemsToSpawnHard" })
 				foreach (GameObject stage in (IEnumerable<GameObject>)typeof(Placement).GetField(f).GetValue(Named("GameCentral").GetComponent<Placement>()))
-					Blocks(stage);
+					Spawner(Blocks(stage), CowSpawner.CowType.DefaultCow, 2);
+			Cows();
+			// The pickups that TrackPlacement drops beside the track (chosen): a gold pile, and the power shot that Spawn
+			// reads second; they keep away from the vehicle's place.
+			Set(typeof(TrackPlacement), "itemsToSpawn", new[] { PickUp.ItemsToPickup.goldpile, PickUp.ItemsToPickup.powershot }.Select(i => {
+				GameObject g = Make(i.ToString(), Named("Prefabs").transform, typeof(PickUp), typeof(BoxCollider));
+				g.GetComponent<PickUp>().ItemPickedUp = i;
+				return g; }).ToArray());
+			Part(typeof(TrackPlacement), "TrainPOS");
+			Named("TrainPOS").transform.position = new Vector3(0, 0, -40);
 			foreach (GameObject fill in Named("GameCentral").GetComponent<Placement>().FillObjects)
 				Block(fill).tag = "Fill";
 			foreach (var (t, values) in Values)
 				foreach (var (f, v) in values)
 					Set(t, f, v);
+		}
+
+		// The cows that CowSpawner.SetCow copies from CowMasterList (rocket cow, piggy, bomb cow, cow), with the parts their
+		// scripts read, tagged "Cow" where a shot meets them. Each stage holds a cow's spawner; the fourth scripted stage a
+		// piggy's, the others' spawners add a cow or, when PigChance says so, a piggy (chosen).
+		static void Cows()
+		{
+			Transform prefabs = Named("Prefabs").transform;
+			GameObject rocket = Make("RocketCow", prefabs, typeof(RocketCowHolder)), pig = Make("PiggyBank", prefabs, typeof(PiggyBank), typeof(Rigidbody), typeof(BoxCollider)),
+				bomb = Make("BombCow", prefabs, typeof(Bomb), typeof(BoxCollider)), cow = Make("DefaultCow", prefabs, typeof(CowDHolder));
+			Part(typeof(RocketCowHolder), "RC", typeof(Rocket), typeof(Rigidbody), typeof(BoxCollider));
+			Set(typeof(RocketCowHolder), "RCS", Named("RC").GetComponent<Rocket>());
+			Part(typeof(Rocket), "Board");
+			Part(typeof(Rocket), "ThisRocketBomb", typeof(ExplodeScript));
+			Part(typeof(Bomb), "Cow", typeof(BoxCollider));
+			cow.GetComponent<CowDHolder>().ChildCow = Make("Cow", cow.transform, typeof(CowAnimation), typeof(Rigidbody), typeof(BoxCollider));
+			pig.GetComponent<PiggyBank>().PiggyBomb = Make("PiggyBomb", pig.transform, typeof(ExplodeScript)).GetComponent<ExplodeScript>();
+			foreach (GameObject c in new[] { Named("RC"), pig, bomb, cow.GetComponent<CowDHolder>().ChildCow })
+				c.tag = "Cow";
+			Set(typeof(CowMasterList), "Cows", new[] { rocket, pig, bomb, cow });
+			Placement p = Named("GameCentral").GetComponent<Placement>();
+			Spawner(p.ScriptedLevels[3], CowSpawner.CowType.PiggyBank, -2);
+			foreach (GameObject stage in p.ItemsToSpawnEasy.Concat(p.ItemsToSpawnMed).Concat(p.ItemsToSpawnHard))
+				Spawner(stage, CowSpawner.CowType.RandomADDCows, -2);
+		}
+
+		// A cow's place beside a stage's blocks, with the placeholder that SetCow replaces by the cow.
+		static void Spawner(GameObject stage, CowSpawner.CowType type, float x)
+		{
+			CowSpawner s = Make("CowSpawner", stage.transform, typeof(CowSpawner)).GetComponent<CowSpawner>();
+			s.transform.localPosition = new Vector3(x, 0, 0);
+			s.ThisCow = type;
+			s.Cow = Make("Cow", s.transform);
 		}
 
 		static GameObject Add(string name, params Type[] components)

@@ -129,6 +129,7 @@ public class RewardTests
 		BuyAndBreakPiggy();
 		Assert.Equal(1, GameMemory.PirateHatCollected + GameMemory.LadyHatCollected + GameMemory.SoldierHatCollected);
 		BuyAndBreakPiggy();
+		Run("wait 3");		// the gold counts up on the panel, then is paid
 		int gold = GameMemory.Coins;
 		Assert.InRange(gold, 50, 2000);
 
