@@ -50,10 +50,11 @@ namespace Play
 			Add("Camera", typeof(GUIMaster), typeof(UICamera));
 			GameObject holder = Add("WagonHolder", typeof(Movement));
 			Off(Add("PiggyBankPanel", typeof(BreakPig)));
-			// GUIMaster's menu panels and the pop-ups that the back key closes: off until it opens them.
+			// GUIMaster's menu panels, the pop-ups that the back key closes and the round's screens: off until it opens them.
 			foreach (string p in new[] { "ShopPanel", "StorePanel", "FriendsPanel", "OptionsPanel", "DailyPanel", "FreeGoldPanel",
 				"BreifingPanel", "QuitGamePanel", "PurchaseTimer", "EyeBlasterFaceboo", "EyeBlasterGameCenter", "EyeBlasterOffer",
-				"EyeBlasterGooglePlaySignIn", "SheepCongratzObj", "GarageCongratzObj", "AboutUsPanel", "LanguagesPanel", "BaconProgressPanel" })
+				"EyeBlasterGooglePlaySignIn", "SheepCongratzObj", "GarageCongratzObj", "AboutUsPanel", "LanguagesPanel", "BaconProgressPanel",
+				"InGameHolder", "InGameHUD", "GameOver", "GameDailyWon", "GameDailyFailed", "GameStageClearPerfect" })
 				Off(Add(p));
 			// The tutorial's steps and pop-ups (Tutorial's G..) and the talking sheep, off until they are shown.
 			foreach (string g in "G1 G2 G3 G4 G5 G6 G7 G9 G9k5 G10 BG StepsObj SheepHolder".Split(' '))
