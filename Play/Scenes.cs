@@ -180,6 +180,8 @@ namespace Play
 			foreach (string f in new[] { "TutorialModules", "ScriptedLevels", "ItemsToSpawnEasy", "ItemsToSpawnMed", "ItemsToSpawnHard" })
 				foreach (GameObject stage in (IEnumerable<GameObject>)typeof(Placement).GetField(f).GetValue(Named("GameCentral").GetComponent<Placement>()))
 					Spawner(Blocks(stage), CowSpawner.CowType.DefaultCow, 2);
+			foreach (GameObject stage in Named("GameCentral").GetComponent<Placement>().ScriptedLevels.Skip(2))	// from the third on, a metal block (chosen)
+				stage.transform.Find("Block 5").GetComponent<goalCubeD>().ChooseMaterial = goalCubeD.MaterialChoices.Metal;
 			Cows();
 			// The pickups that TrackPlacement drops beside the track (chosen): a gold pile, and the power shot that Spawn
 			// reads second; they keep away from the vehicle's place.

@@ -50,16 +50,18 @@ public class RoundTests
 		Assert.Equal(score, PlayerPrefs.GetInt("BestScore"));
 	}
 
-	// Consumables bought in the shop are used from stock; one out of stock adds nothing and its offer goes unpaid.
+	// Consumables bought in the shop are used from stock; one that has nothing to act on, or is out of stock, is not used,
+	// and the out-of-stock offer goes unpaid.
 	[Fact]
 	public void ConsumablesAreUsedFromStock()
 	{
 		Game.Fresh();
 		GameMemory.CompleteTUT();
-		GameMemory.FreeCoin(2 * Prices.SPowercost);
+		GameMemory.FreeCoin(2 * Prices.SPowercost + Prices.Szappercost);
 		Run("Camera OpenShop");
 		Run("Camera BuyPowerShot");
 		Run("Camera BuyPowerShot");
+		Run("Camera BuyMetalZapper");
 		Run("Camera CloseLastOpenMenu");
 		Run("Camera StartGame");
 		Run("wait 8");
@@ -69,12 +71,29 @@ public class RoundTests
 		Assert.True(ProjActivation.PowerShotON);
 		Run("Camera UsePowerShot");
 		Assert.Equal(1, GameMemory.PowerAmmo);
+		Shoot();
+		Assert.False(ProjActivation.PowerShotON);
+		Run("Camera UseMetalZapper");		// the first stages are all wood
+		Assert.Equal(1, GameMemory.MetalAway);
 
 		int shots = Movement.ShotsAvailable;
 		Run("Camera UseAmmoCrate");
 		Assert.Equal(shots, Movement.ShotsAvailable);
 		Assert.Equal(0, GameMemory.BallPouch);
 		Assert.False(AndroidBuy.Await);
+
+		for (int stage = 0; stage < 2; stage++)
+		{
+			Shoot();
+			Topple();
+			Run("wait 8");
+		}
+		Assert.Equal(1, Placement.ThisMuchMetal);
+		Run("Camera UseMetalZapper");
+		Run("wait 1");
+		Assert.Equal(0, GameMemory.MetalAway);
+		Assert.Equal(1, CheckingBlocks.NumOfBlocksToppled);
+		Assert.False(CheckingBlocks.BlocksToCheck.Single(b => b.GetComponent<goalCubeD>().isMetal).activeSelf);
 	}
 
 	[Fact]
