@@ -52,8 +52,8 @@ namespace Play
 			else if (w[0] == "wait") Engine.Run(float.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture));
 			else if (w[0] == "show") o.Append(Show(w.Length > 1 ? string.Join(" ", w.Skip(1)) : null));
 			else if (w[0] == "key") { Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1])); Engine.Frame(); }
-			else if (w[0] == "hit" && w.Length == 3 && Find(w[1]) != null && Find(w[2]) != null) { Engine.Collide(Find(w[1]), Find(w[2])); Engine.Frame(); }
-			else if (w.Length >= 2 && Find(w[0]) != null) { Tap(Find(w[0]), w[1], w.Length > 2 ? w[2] : null); Engine.Frame(); }
+			else if (w[0] == "hit" && w.Length == 3 && Find(w[1]) is GameObject a && Find(w[2]) is GameObject b) { Engine.Collide(a, b); Engine.Frame(); }
+			else if (w.Length >= 2 && Find(w[0]) is GameObject target) { Tap(target, w[1], w.Length > 2 ? w[2] : null); Engine.Frame(); }
 			else o.AppendLine("unknown: " + line);
 			return o.Append(NewLog()).ToString();
 		}

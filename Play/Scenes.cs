@@ -177,12 +177,13 @@ namespace Play
 			Set(typeof(FloatingText), "MyMovement", Named("WagonHolder").GetComponent<Movement>());
 			foreach (var (t, f, n) in PrefabEntries)
 				Prefabs(t, f, n);
+			Placement placement = Named("GameCentral").GetComponent<Placement>();
 			foreach (string f in new[] { "TutorialModules", "ScriptedLevels", "ItemsToSpawnEasy", "ItemsToSpawnMed", "ItemsToSpawnHard" })
-				foreach (GameObject stage in (IEnumerable<GameObject>)typeof(Placement).GetField(f).GetValue(Named("GameCentral").GetComponent<Placement>()))
+				foreach (GameObject stage in (IEnumerable<GameObject>)typeof(Placement).GetField(f).GetValue(placement))
 					Spawner(Blocks(stage), CowSpawner.CowType.DefaultCow, 2);
-			foreach (GameObject stage in Named("GameCentral").GetComponent<Placement>().ScriptedLevels.Skip(2))	// from the third on, a metal block (chosen)
+			foreach (GameObject stage in placement.ScriptedLevels.Skip(2))	// from the third on, a metal block (chosen)
 				stage.transform.Find("Block 5").GetComponent<goalCubeD>().ChooseMaterial = goalCubeD.MaterialChoices.Metal;
-			Cows();
+			Cows(placement);
 			// The pickups that TrackPlacement drops beside the track (chosen): a gold pile, and the power shot that Spawn
 			// reads second; they keep away from the vehicle's place.
 			Set(typeof(TrackPlacement), "itemsToSpawn", new[] { PickUp.ItemsToPickup.goldpile, PickUp.ItemsToPickup.powershot }.Select(i => {
@@ -191,7 +192,7 @@ namespace Play
 				return g; }).ToArray());
 			Part(typeof(TrackPlacement), "TrainPOS");
 			Named("TrainPOS").transform.position = new Vector3(0, 0, -40);
-			foreach (GameObject fill in Named("GameCentral").GetComponent<Placement>().FillObjects)
+			foreach (GameObject fill in placement.FillObjects)
 				Block(fill).tag = "Fill";
 			foreach (var (t, values) in Values)
 				foreach (var (f, v) in values)
@@ -201,7 +202,7 @@ namespace Play
 		// The cows that CowSpawner.SetCow copies from CowMasterList (rocket cow, piggy, bomb cow, cow), with the parts their
 		// scripts read, tagged "Cow" where a shot meets them. Each stage holds a cow's spawner; the fourth scripted stage a
 		// piggy's, the others' spawners add a cow or, when PigChance says so, a piggy (chosen).
-		static void Cows()
+		static void Cows(Placement p)
 		{
 			Transform prefabs = Named("Prefabs").transform;
 			GameObject rocket = Make("RocketCow", prefabs, typeof(RocketCowHolder)), pig = Make("PiggyBank", prefabs, typeof(PiggyBank), typeof(Rigidbody), typeof(BoxCollider)),
@@ -216,7 +217,6 @@ namespace Play
 			foreach (GameObject c in new[] { Named("RC"), pig, bomb, cow.GetComponent<CowDHolder>().ChildCow })
 				c.tag = "Cow";
 			Set(typeof(CowMasterList), "Cows", new[] { rocket, pig, bomb, cow });
-			Placement p = Named("GameCentral").GetComponent<Placement>();
 			Spawner(p.ScriptedLevels[3], CowSpawner.CowType.PiggyBank, -2);
 			foreach (GameObject stage in p.ItemsToSpawnEasy.Concat(p.ItemsToSpawnMed).Concat(p.ItemsToSpawnHard))
 				Spawner(stage, CowSpawner.CowType.RandomADDCows, -2);

@@ -45,8 +45,7 @@ public class CowTests
 		Assert.StartsWith("unknown", Run("hit Ball(Clone) PiggyBank(Clone)"));
 		Assert.Equal(1, Placement.PiggyShot);
 
-		for (int i = 0; i < 30 && Movement.ShotsAvailable > 0; i++)
-			Shoot();
+		ShootDownTo(0);
 		Run("wait 12");
 		Assert.True(Game.Gui.PiggyBankPanel.activeSelf);
 		Run("PiggyBankPanel HitPig");

@@ -82,6 +82,13 @@ static class Game
 		Run("ShootRelease OnPress False");
 	}
 
+	// Shoots, hitting nothing, until only `left` shots remain (or the gun refuses).
+	public static void ShootDownTo(int left)
+	{
+		for (int i = 0; i < 30 && Movement.ShotsAvailable > left; i++)
+			Shoot();
+	}
+
 	// The shot ball knocks over blocks that still stand, all of them when no count is given.
 	public static void Topple(int count = int.MaxValue)
 	{

@@ -18,8 +18,7 @@ public class MissionTests
 	// Shoots the rest of the shots: the round ends on the end screen with its missions.
 	static void EndRound()
 	{
-		for (int i = 0; i < 30 && Movement.ShotsAvailable > 0; i++)
-			Shoot();
+		ShootDownTo(0);
 		Run("wait 10");
 		Assert.True(GUIMaster.CurrentlyEndGameMenu);
 	}

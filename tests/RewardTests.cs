@@ -50,8 +50,7 @@ public class RewardTests
 		Game.Fresh();
 		GameMemory.CompleteTUT();
 		StartDaily();
-		for (int balls = Movement.ShotsAvailable; balls > 0; balls--)
-			Shoot();
+		ShootDownTo(0);
 		Run("wait 8");
 		Assert.True(GUIMaster.CurrentlyEndGameMenu);
 		Assert.Equal(GUIMaster.Menus.EndGameDaily, GUIMaster.LastMenuOpened);

@@ -8,13 +8,6 @@ using static Game;
 // Issue 5: the adventure round and the daily puzzle, shot by shot.
 public class RoundTests
 {
-	// Shoots, hitting nothing, until only `left` shots remain (or the gun refuses).
-	static void ShootDownTo(int left)
-	{
-		for (int i = 0; i < 30 && Movement.ShotsAvailable > left; i++)
-			Shoot();
-	}
-
 	[Fact]
 	public void RoundCountsShotsAndToppledBlocksClearsAStageAndEndsOnTheEndScreen()
 	{
