@@ -40,8 +40,7 @@ namespace Play
 			[typeof(RankUpMenu)] = "GameRankUp", [typeof(RateScript)] = "RatePanel", [typeof(FriendMission)] = "AdventurePanel",
 			[typeof(PanelSelecedChar)] = "SheepPanel", [typeof(DragSelection)] = "SheepPanel",
 			[typeof(PanelSelecedTest)] = "WagonPanel", [typeof(DragSelectionTrain)] = "WagonPanel",
-			[typeof(EndTimerNormal)] = "GameOverTimer", [typeof(EndTimerBar)] = "GameOverTimerNoReSupply",
-			[typeof(StageClearReset)] = "GameStageClear" };
+			[typeof(EndTimerNormal)] = "GameOverTimer", [typeof(EndTimerBar)] = "GameOverTimerNoReSupply" };
 
 		// Scene 1: the main menu and the game in one scene.
 		static void MenuAndGame()
@@ -54,8 +53,11 @@ namespace Play
 			foreach (string p in new[] { "ShopPanel", "StorePanel", "FriendsPanel", "OptionsPanel", "DailyPanel", "FreeGoldPanel",
 				"BreifingPanel", "QuitGamePanel", "PurchaseTimer", "EyeBlasterFaceboo", "EyeBlasterGameCenter", "EyeBlasterOffer",
 				"EyeBlasterGooglePlaySignIn", "SheepCongratzObj", "GarageCongratzObj", "AboutUsPanel", "LanguagesPanel", "BaconProgressPanel",
-				"InGameHolder", "InGameHUD", "GameOver", "GameDailyWon", "GameDailyFailed", "GameStageClearPerfect" })
+				"InGameHolder", "InGameHUD", "GameOver", "GameDailyWon", "GameDailyFailed" })
 				Off(Add(p));
+			// The stage-clear screens, each with the StageClearReset that closes it (GUINGUIGAME's SCR and SCPR).
+			foreach (string p in new[] { "GameStageClear", "GameStageClearPerfect" })
+				Off(Add(p, typeof(StageClearReset))).GetComponent<StageClearReset>().isPerfect = p.EndsWith("Perfect");
 			// The tutorial's steps and pop-ups (Tutorial's G..) and the talking sheep, off until they are shown.
 			foreach (string g in "G1 G2 G3 G4 G5 G6 G7 G9 G9k5 G10 BG StepsObj SheepHolder".Split(' '))
 				Off(Add(g));
@@ -64,7 +66,7 @@ namespace Play
 				typeof(CheckingBlocks), typeof(TalkingSheep), typeof(Notifications), typeof(FBListener), typeof(FriendsScript),
 				typeof(RankUpMenu), typeof(RateScript), typeof(PanelSelecedChar), typeof(PanelSelecedTest),
 				typeof(DragSelection), typeof(DragSelectionTrain), typeof(EndTimerBar), typeof(EndTimerNormal),
-				typeof(StageClearReset), typeof(FriendMission), typeof(ShootRelease), typeof(CountEndGold),
+				typeof(FriendMission), typeof(ShootRelease), typeof(CountEndGold),
 				typeof(CountEndScore), typeof(CurrentMoney), typeof(CoolDownPiggy), typeof(TimeDisplay),
 				typeof(TutorialMeterLabel), typeof(SliderSensValue), typeof(CharacterSelect), typeof(CritterSystem),
 				typeof(TrackPlacement), typeof(NinjaStarPerk), typeof(CowMasterList) })
@@ -149,6 +151,8 @@ namespace Play
 		{
 			Part(typeof(Wagon), "MYCAM", typeof(Camera), typeof(AudioListener), typeof(Animation));
 			Set(typeof(Movement), "MainCam", Named("CurWag").GetComponent<Wagon>().MYCAM);
+			foreach (Component w in Of(typeof(Wagon)))		// each vehicle's plow: a trigger that meets what the vehicle drives over
+				Make("Plow", w.transform, typeof(TrainPlow), typeof(BoxCollider)).GetComponent<BoxCollider>().isTrigger = true;
 			for (int w = 1; w <= 4; w++)
 				Part(typeof(Wagon), "Wheel" + w, typeof(Animation));
 			Part(typeof(FriendMission), "SelfSheep", typeof(FriendMissionFriend));

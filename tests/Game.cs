@@ -93,6 +93,6 @@ static class Game
 	public static void Topple(int count = int.MaxValue)
 	{
 		foreach (GameObject block in CheckingBlocks.BlocksToCheck.Where(b => !b.GetComponent<goalCubeD>().counted).Take(count).ToList())
-			Run("hit " + Find("WagonHolder").GetComponent<Movement>().Ball.name + "(Clone) " + block.name);
+			Run("hit " + (Find("PowerBall(Clone)") ?? Find("Ball(Clone)")).name + " " + block.name);
 	}
 }

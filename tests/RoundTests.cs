@@ -134,4 +134,46 @@ public class RoundTests
 		Assert.Equal(balls, Movement.ShotsAvailable);
 		Assert.Equal(balls.ToString(), Game.Label("ShotsLeftLabel"));
 	}
+
+	// Issue 13: the vehicle's plow collects the pickups that TrackPlacement drops beside the track, and drives over a block.
+	[Fact]
+	public void PlowCollectsPickupsAndDrivesOverBlocks()
+	{
+		StartRound();
+		TrackPlacement track = Find("TrackPlacement").GetComponent<TrackPlacement>();
+		TrackPlacement.MaxPSSpawn = 1;		// a power shot was dropped lately: the next drop is a gold pile
+		track.Spawn();
+		Run("hit Plow goldpile(Clone)");
+		Assert.Equal(100, GameMemory.Coins);
+		Assert.Equal(1, GameMemory.GMPickupAll);
+		Assert.Null(Find("goldpile(Clone)"));
+
+		track.TrySpawnF(true);		// the power shot that the scripted fifth stage drops
+		Run("hit Plow powershot(Clone)");
+		Assert.Equal(1, GameMemory.GMPickupPS);
+		Shoot();
+		Assert.NotNull(Find("PowerBall(Clone)"));
+
+		Run("hit Plow " + CheckingBlocks.BlocksToCheck[0].name);
+		Assert.Equal(101, GameMemory.Coins);
+		Assert.Equal(1, CheckingBlocks.NumOfBlocksToppled);
+	}
+
+	// Issue 13: a power shot used in a stage can be used again after the third stage clear, not before.
+	[Fact]
+	public void PowerShotCoolsDownOverThreeStageClears()
+	{
+		StartRound();
+		GameMemory.BuyPowerAmmo(2);
+		Run("Camera UsePowerShot");
+		for (int clear = 1; clear <= 3; clear++)
+		{
+			Assert.Equal(1, GameMemory.PowerAmmo);
+			Shoot();
+			Topple();
+			Run("wait 8");
+			Run("Camera UsePowerShot");
+		}
+		Assert.Equal(0, GameMemory.PowerAmmo);
+	}
 }

@@ -250,6 +250,15 @@ public class CheckingBlocks : MonoBehaviour
 		MasterMenu.AmmoColorTween.ResetToBeginning();
 		MasterMenu.AmmoColorTween.enabled = false;
 		MasterMenu.ShotsLeftLabel.color = new Color(1f, 1f, 1f, 1f);
+		// A stage clear counts down the power shot's and the zapper's cooldown, which the stage-clear screen reads.
+		if (GameMemory.PowerShotDelay > 0)
+		{
+			GameMemory.PowerShotDelay--;
+		}
+		if (GameMemory.MetalZapDelay > 0)
+		{
+			GameMemory.MetalZapDelay--;
+		}
 		if (perfect)
 		{
 			MasterMenu.GameStageClearPerfect.SetActive(true);
