@@ -53,7 +53,8 @@ namespace Play
 			foreach (string p in new[] { "ShopPanel", "StorePanel", "FriendsPanel", "OptionsPanel", "DailyPanel", "FreeGoldPanel",
 				"BreifingPanel", "QuitGamePanel", "PurchaseTimer", "EyeBlasterFaceboo", "EyeBlasterGameCenter", "EyeBlasterOffer",
 				"EyeBlasterGooglePlaySignIn", "SheepCongratzObj", "GarageCongratzObj", "AboutUsPanel", "LanguagesPanel", "BaconProgressPanel",
-				"InGameHolder", "InGameHUD", "GameOver", "GameDailyWon", "GameDailyFailed" })
+				"InGameHolder", "InGameHUD", "GameOver", "GameDailyWon", "GameDailyFailed",
+				"GameOptions", "PanelStockPower", "PanelStockZapper", "AndroidAchievements", "AndroidHighScore" })
 				Off(Add(p));
 			// The stage-clear screens, each with the StageClearReset that closes it (GUINGUIGAME's SCR and SCPR).
 			foreach (string p in new[] { "GameStageClear", "GameStageClearPerfect" })
@@ -169,6 +170,9 @@ namespace Play
 				Named(b).tag = "Proj";
 				Named(b).transform.parent = Named("Prefabs").transform;
 			}
+			// The sheep and garage lists move on their springs, which their panels' arrows aim.
+			Set(typeof(PanelSelecedChar), "SPtween", Named("DragSelection").AddComponent<SpringPanel>());
+			Set(typeof(PanelSelecedTest), "SPtween", Named("DragSelectionTrain").AddComponent<SpringPanel>());
 			Part(typeof(RateScript), "RatePanel");		// the stars, which the feedback choice replaces inside the rating panel
 			Fill(typeof(PanelSelecedChar), "SheepToShow", 11, holds: typeof(SheepAliveAnim));
 			foreach (var (t, f, n) in Entries)

@@ -44,7 +44,7 @@ public class ChoiceTests
 		Assert.Equal("Menu/SheepGarage/Selected", Game.Label("Selected"));
 	}
 
-	// Job 5: two sheep are browsed, with their prices; a token sheep is bought with its tokens, no coins.
+	// Job 5: two sheep are browsed (the first by the arrow), with their prices; a token sheep is bought with its tokens, no coins.
 	[Fact]
 	public void SheepIsBoughtWithTokens()
 	{
@@ -53,7 +53,8 @@ public class ChoiceTests
 		for (int i = 0; i < GameMemory.SLadyTokenMax; i++)
 			GameMemory.GetToken(2);
 		Run("Camera OpenSheep");
-		Run("PanelSelecedChar OnClickWTwoD");
+		Run("DragSelection ClickArrowRight");		// the list springs to the next sheep
+		Run("wait 0.1");
 		Assert.Equal("Items/Characters/Sheep Daisy", Game.Label("CharName"));
 		Assert.Equal("2.500", Game.Label("CoinCostTxt"));
 		Run("PanelSelecedChar OnClickWSevenD");

@@ -89,6 +89,27 @@ public class RewardTests
 		Assert.Equal(250 + 500, GameMemory.Coins);
 	}
 
+	// Issue 14: the day after the last puzzle was won brings the first again; the daily panel, once closed, stays closed.
+	[Fact]
+	public void AfterTheLastPuzzleTheFirstComesAgainAndAClosedDailyPanelStaysClosed()
+	{
+		string prefs = Game.Fresh();
+		GameMemory.CompleteTUT();
+		PlayerPrefs.SetInt("CurrentDailyDay", 31);
+		PlayerPrefs.SetInt("DailyCompleted", 1);
+		PlayerPrefs.SetInt("DailyDayCounterDecimal", GameMemory.DailyDayCounterDecimal - 1);	// won yesterday
+		Game.Restart(prefs);
+		Run("Camera OpenDaily");
+		Run("Camera CloseLastOpenMenu");
+		Run("wait 4");
+		Assert.False(Find("DailyPanel").activeSelf);
+
+		WinDaily();
+		Assert.Equal("[Special]1", Placement.DailySingleModule.name);
+		Assert.Equal(1, GameMemory.DailyCompleted);
+		Assert.True(GameMemory.Coins > 0);
+	}
+
 	// Job 11: piggies bought in the shop break into their rewards, a broken one gives nothing more, and the stock is kept.
 	[Fact]
 	public void ShopPiggiesBreakIntoTheirRewardsWhichAreKept()

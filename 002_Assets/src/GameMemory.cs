@@ -218,6 +218,7 @@ public class GameMemory : MonoBehaviour {
 	public static void NextDailyDay () {
 		DailyCompleted = 0;
 		CurrentDailyDay++;
+		if (Resources.Load("Special/[Special]" + CurrentDailyDay) == null) CurrentDailyDay = 1;	// after the last puzzle, the first again
 		DailyDayCounterDecimal = Today();
 		PlayDailyAgain = false;
 		DailyRewardGiven = false;

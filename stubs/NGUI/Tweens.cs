@@ -1,4 +1,4 @@
-// Stand-in for NGUI's tweens and springs: they hold their settings and enabled state; nothing moves.
+// Stand-in for NGUI's tweens and springs: they hold their settings and enabled state; a spring panel ends at its target at once, nothing else moves.
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
@@ -54,6 +54,13 @@ public class SpringPanel : MonoBehaviour
 		sp.strength = strength;
 		sp.enabled = true;
 		return sp;
+	}
+
+	// The spring's end: its object stands at the target.
+	void Update()
+	{
+		transform.localPosition = target;
+		enabled = false;
 	}
 }
 

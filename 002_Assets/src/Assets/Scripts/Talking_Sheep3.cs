@@ -1480,7 +1480,7 @@ public partial class GUIMaster : MonoBehaviour
 	}
 
 	void CHecktry(){
-		if (GameMemory.IsConnectedTime && LastMenuOpened == Menus.Daily){
+		if (GameMemory.IsConnectedTime && DailyPanel.activeSelf){
 			ListOfMenusOpened.Remove (Menus.Daily);
 			MenuOpen (Menus.Daily);
 		}
