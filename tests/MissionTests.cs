@@ -110,27 +110,37 @@ public class MissionTests
 		Assert.False(Game.Gui.GameRankUp.activeSelf);
 	}
 
-	// Job 16: the sign-in icon signs in and stays so; an achievement is then sent, not queued as before the sign-in.
+	static int Unlocked(string achievement) => Engine.Log.Count(l => l == "Play Games: unlock " + achievement);
+
+	// Job 16, issue 15: the sign-in icon signs in and stays so; an achievement queued before the sign-in is then sent once,
+	// and later ones are sent, not queued.
 	[Fact]
-	public void PlayGamesSignInIsKeptAndAchievementsAreSentInsteadOfQueued()
+	public void PlayGamesSignInIsKeptAndSendsTheQueuedAchievementsOnce()
 	{
 		string prefs = Game.Fresh();
 		Run("wait 1");
 		Assert.True(Find("GameCenerIconAndroid").activeSelf);
+		Assert.False(Find("AndroidAchievements").activeSelf);
 		Run("Camera WantToRate");		// a milestone before the sign-in waits in the list
 		Assert.Equal("YOUR_RATE_ACHIEVEMENT_ID,", PlayerPrefs.GetString("AndAchiementList"));
+		Assert.Equal(0, Unlocked("YOUR_RATE_ACHIEVEMENT_ID"));
 
 		Run("Camera ConnectGameCenterAndroid");
 		Run("wait 11");
 		Assert.Equal(1, GameMemory.AndroidIsSignedIn);
 		Assert.False(Find("GameCenerIconAndroid").activeSelf);
 		Assert.True(Find("AndroidAchievements").activeSelf && Find("AndroidHighScore").activeSelf);
+		Assert.Equal(1, Unlocked("YOUR_RATE_ACHIEVEMENT_ID"));
+		Assert.Equal("", PlayerPrefs.GetString("AndAchiementList"));
 		Run("Camera WantToRate");
-		Assert.Equal("YOUR_RATE_ACHIEVEMENT_ID,", PlayerPrefs.GetString("AndAchiementList"));
+		Assert.Equal(2, Unlocked("YOUR_RATE_ACHIEVEMENT_ID"));
+		Assert.Equal("", PlayerPrefs.GetString("AndAchiementList"));
 
 		Game.Restart(prefs);
 		Run("wait 1");
 		Assert.False(Find("GameCenerIconAndroid").activeSelf);
 		Assert.True(Prime31.PlayGameServices.isSignedIn());
+		Assert.Equal(0, Unlocked("YOUR_RATE_ACHIEVEMENT_ID"));
+		Assert.Equal("", PlayerPrefs.GetString("AndAchiementList"));
 	}
 }

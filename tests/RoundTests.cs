@@ -176,4 +176,27 @@ public class RoundTests
 		}
 		Assert.Equal(0, GameMemory.PowerAmmo);
 	}
+
+	// Issue 15: a round that beats the best score submits it to the leaderboard once at its end, when signed in to Play Games.
+	[Fact]
+	public void NewBestScoreIsSubmittedOnceWhenSignedIn()
+	{
+		foreach (bool signedIn in new[] { false, true })
+		{
+			Game.Fresh();
+			GameMemory.CompleteTUT();
+			if (signedIn)
+				Run("Camera ConnectGameCenterAndroid");
+			Run("Camera StartGame");
+			Run("wait 8");
+			Shoot();
+			Topple();
+			Run("wait 8");
+			ShootDownTo(0);
+			Run("wait 17");
+			Assert.True(GUIMaster.CurrentlyEndGameMenu);
+			Assert.Equal(signedIn ? new[] { "Play Games: submit " + GameMemory.BestScore + " to LEADERBOARD_ID" } : new string[0],
+				Engine.Log.Where(l => l.StartsWith("Play Games: submit")));
+		}
+	}
 }

@@ -47,6 +47,24 @@ public class StoreTests
 		Assert.False(AndroidBuy.Await);
 	}
 
+	// Issue 15: a restore gives back a kept purchase whose flag the save lost, and not again what the player holds.
+	[Fact]
+	public void RestoreGivesBackWhatTheSaveLost()
+	{
+		Game.Fresh();
+		Run("Camera OpenStore");
+		Game.RunPaid("Camera BoughtStarterBundle");
+		Game.RunPaid("Camera BoughtAdRemover");
+		GameMemory.AdBoughtAway = 0;
+		Run("Camera RestoreBought");
+		Assert.Equal(1, GameMemory.AdBoughtAway);
+		Assert.Equal(10000, GameMemory.Coins);
+		Assert.False(AndroidBuy.Await);
+		Run("Camera CloseLastOpenMenu");
+		Run("Camera OpenShop");
+		Assert.True(Game.Gui.ShopAdRemovePostPurchase.activeSelf);
+	}
+
 	[Fact]
 	public void ChosenSheepIsUsedInTheNextRoundAndSaved()
 	{

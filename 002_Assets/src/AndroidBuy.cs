@@ -62,6 +62,10 @@ public class AndroidBuy : MonoBehaviour {
 				Value.Add(Info.productId);
 			}
 		}
+		//each purchase the player owns gives what the game does not hold yet (a restore, or the query at start)
+		foreach (GooglePurchase Owned in purchases) {
+			Give(Owned);
+		}
 		QuerySucceeded = true;
 
 		if (MasterMenu != null) {
@@ -79,6 +83,12 @@ public class AndroidBuy : MonoBehaviour {
 	}
 
 	void purchaseSucceeded(GooglePurchase purchase) {
+		Give(purchase);
+		EndPurchase();
+	}
+
+	//what a purchase gives; a consumable is consumed, so that it can be bought again
+	void Give(GooglePurchase purchase) {
 		string Item = purchase.productId;
 		if (Item.EndsWith("b")) {
 			Item = Item.Substring(0, Item.Length - 1);
@@ -86,7 +96,7 @@ public class AndroidBuy : MonoBehaviour {
 
 		bool Consumable = true;
 		switch (Item) {
-		case "sb12014": GameMemory.StartPack1Boubht = 1; GameMemory.FreeCoin(10000); GameMemory.BuyBallPouch(3); GameMemory.BuyMetalAway(3); GameMemory.BuyPowerAmmo(3); Consumable = false; break;
+		case "sb12014": if (GameMemory.StartPack1Boubht == 0) { GameMemory.StartPack1Boubht = 1; GameMemory.FreeCoin(10000); GameMemory.BuyBallPouch(3); GameMemory.BuyMetalAway(3); GameMemory.BuyPowerAmmo(3); } Consumable = false; break;
 		case "adremove2014": GameMemory.AdBoughtAway = 1; Consumable = false; break;
 		case "gdd2014": GameMemory.GoldDoubleBought = 2; Consumable = false; break;
 		case "sgpp2014": GameMemory.FreeCoin(5000); break;
@@ -113,7 +123,6 @@ public class AndroidBuy : MonoBehaviour {
 		if (Consumable) {
 			GoogleIAB.consumeProduct(purchase.productId);
 		}
-		EndPurchase();
 	}
 
 	void purchaseFailed(string error) {

@@ -36,11 +36,21 @@ public class CheckingBlocks : MonoBehaviour
 	public static int CurrentRound;
 	public static int CurrentScore;
 	public static float ThreeRoundTimer;
+	public static bool BestScoreOn;
 
 	private int lastToppled;
 
 	private void FixedUpdate()
 	{
+		// A round that set a new best score sends it to the leaderboard as its end screen opens.
+		if (BestScoreOn && GUIMaster.CurrentlyEndGameMenu)
+		{
+			BestScoreOn = false;
+			if (GameMemory.AndroidIsSignedIn == 1)
+			{
+				Prime31.PlayGameServices.submitScore("LEADERBOARD_ID", (long)GameMemory.BestScore);
+			}
+		}
 		if (EndGameCheck && Movement.ShotsAvailable > 0)
 		{
 			EndGameCheck = false;
@@ -188,6 +198,7 @@ public class CheckingBlocks : MonoBehaviour
 		if (GameMemory.CurrentScore > GameMemory.BestScore)
 		{
 			GameMemory.BestScore = GameMemory.CurrentScore;
+			BestScoreOn = true;
 			PlayerPrefs.SetInt("BestScore", GameMemory.BestScore);
 		}
 	}

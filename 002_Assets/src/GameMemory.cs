@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Reflection;
+using System.Linq;
 
 public class GameMemory : MonoBehaviour {
 	
@@ -81,6 +82,16 @@ public class GameMemory : MonoBehaviour {
 		if (BAFBLiked > GottenBALGold){ Put("GottenBALGold", 1); FreeCoin(400); }
 		if (ACFBLiked > GottenACLGold){ Put("GottenACLGold", 1); FreeCoin(400); }
 		if (AndroidIsSignedIn == 0 && Prime31.PlayGameServices.isSignedIn()) Put("AndroidIsSignedIn", 1);		//a Play Games sign-in is kept, as its success event did
+		if (AndroidIsSignedIn == 1 && Prime31.PlayGameServices.isSignedIn() && PlayerPrefs.GetInt("ReadAchievementsOnce") == 0) SendQueuedAchievements();
+	}
+	
+	static void SendQueuedAchievements () {		//the achievements queued before the sign-in are unlocked once each
+		foreach (string Id in PlayerPrefs.GetString("AndAchiementList").Split(new[] {','}, StringSplitOptions.RemoveEmptyEntries).Distinct()){
+			Prime31.PlayGameServices.unlockAchievement(Id, true);
+		}
+		PlayerPrefs.SetString("AndAchiementList", "");
+		PlayerPrefs.SetInt("ReadAchievementsOnce", 1);
+		PlayerPrefs.Save();
 	}
 	
 	static void Keep (Func<string, bool> which) {

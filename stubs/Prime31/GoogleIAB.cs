@@ -1,4 +1,5 @@
-// Stand-in for Prime31's Google In-App Billing plugin: the store answers at once and no purchase is paid.
+// Stand-in for Prime31's Google In-App Billing plugin: the store answers at once and no purchase is paid; the inventory
+// lists as owned what a paid purchase (a test's own) bought in this process and was not consumed.
 using System;
 using System.Collections.Generic;
 
@@ -22,6 +23,7 @@ public static class GoogleIAB
 	// The store listing: one price text per product id.
 	static readonly Dictionary<string, string> listing = new Dictionary<string, string>();
 	static bool nextPurchasePaid;
+	static List<GooglePurchase> owned = new List<GooglePurchase>();
 
 	static GoogleIAB()
 	{
@@ -51,14 +53,16 @@ public static class GoogleIAB
 			if (listing.TryGetValue(sku, out price))
 				infos.Add(new GoogleSkuInfo { productId = sku, title = sku, price = price, description = "" });
 		}
-		GoogleIABManager.queryInventorySucceeded(new List<GooglePurchase>(), infos);
+		GoogleIABManager.queryInventorySucceeded(new List<GooglePurchase>(owned), infos);
 	}
 
 	public static void purchaseProduct(string sku)
 	{
 		if (nextPurchasePaid) {
 			nextPurchasePaid = false;
-			GoogleIABManager.purchaseSucceeded(new GooglePurchase { productId = sku, orderId = "order." + sku, purchaseToken = "token." + sku });
+			GooglePurchase purchase = new GooglePurchase { productId = sku, orderId = "order." + sku, purchaseToken = "token." + sku };
+			owned.Add(purchase);
+			GoogleIABManager.purchaseSucceeded(purchase);
 		} else {
 			GoogleIABManager.purchaseFailed("canceled");
 		}
@@ -66,6 +70,7 @@ public static class GoogleIAB
 
 	public static void consumeProduct(string sku)
 	{
+		owned.RemoveAll(p => p.productId == sku);
 		GoogleIABManager.consumePurchaseSucceeded(new GooglePurchase { productId = sku, orderId = "order." + sku, purchaseToken = "token." + sku });
 	}
 }
