@@ -49,11 +49,11 @@ namespace Play
 			string[] w = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
 			StringBuilder o = new StringBuilder();
 			if (w.Length == 0) return "";
-			else if (w[0] == "wait") Engine.Run(float.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture));
+			else if (w[0] == "wait" && w.Length > 1 && float.TryParse(w[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float seconds)) Engine.Run(seconds);
 			else if (w[0] == "show") o.Append(Show(w.Length > 1 ? string.Join(" ", w.Skip(1)) : null));
-			else if (w[0] == "key") { Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1])); Engine.Frame(); }
+			else if (w[0] == "key" && w.Length > 1 && Enum.TryParse(w[1], out KeyCode key)) { Engine.PressKey(key); Engine.Frame(); }
 			else if (w[0] == "hit" && w.Length == 3 && Find(w[1]) is GameObject a && Find(w[2]) is GameObject b) { Engine.Collide(a, b); Engine.Frame(); }
-			else if (w.Length >= 2 && Find(w[0]) is GameObject target) { Tap(target, w[1], w.Length > 2 ? w[2] : null); Engine.Frame(); }
+			else if (w.Length >= 2 && Find(w[0]) is GameObject target && Tap(target, w[1], w.Length > 2 ? w[2] : null)) Engine.Frame();
 			else o.AppendLine("unknown: " + line);
 			return o.Append(NewLog()).ToString();
 		}
@@ -76,15 +76,19 @@ namespace Play
 			return Engine.Objects.Where(o => o.name == name).OrderBy(o => o.activeInHierarchy ? 0 : 1).Skip(n - 1).FirstOrDefault();
 		}
 
-		// What an NGUI button does: sends the method name, with its argument in the type the method takes.
-		static void Tap(GameObject go, string method, string arg)
+		// What an NGUI button does: sends the method name, with its argument in the type the method takes; false when the
+		// argument can't be read as that type.
+		static bool Tap(GameObject go, string method, string arg)
 		{
-			if (arg == null) { go.SendMessage(method, null, SendMessageOptions.DontRequireReceiver); return; }
+			if (arg == null) { go.SendMessage(method, null, SendMessageOptions.DontRequireReceiver); return true; }
 			MethodInfo m = go.GetComponents<MonoBehaviour>().Select(c => c.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
 				.FirstOrDefault(x => x != null && x.GetParameters().Length == 1);
 			Type t = m == null ? typeof(string) : m.GetParameters()[0].ParameterType;
-			object value = t.IsEnum ? Enum.Parse(t, arg) : Convert.ChangeType(arg, t, System.Globalization.CultureInfo.InvariantCulture);
+			object value;
+			try { value = t.IsEnum ? Enum.Parse(t, arg) : Convert.ChangeType(arg, t, System.Globalization.CultureInfo.InvariantCulture); }
+			catch (Exception e) when (e is FormatException || e is ArgumentException || e is InvalidCastException || e is OverflowException) { return false; }
 			go.SendMessage(method, value, SendMessageOptions.DontRequireReceiver);
+			return true;
 		}
 
 		// The screen: the label texts of the active objects; or one object's state.

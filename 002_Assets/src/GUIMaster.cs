@@ -791,7 +791,7 @@ public GameObject AdventurePanel;
 			Logo.SetActive(true);
 			LetsPlay.SetActive(true);
 			
-				if (SaveGameCoolDown == false)
+				if (SaveGameCoolDown == false && SaveGameNow == false)
 				{
 					Invoke ("savemenow", 60f);
 					SaveGameCoolDown = true;

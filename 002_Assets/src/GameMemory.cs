@@ -219,7 +219,8 @@ public class GameMemory : MonoBehaviour {
 	}
 	
 	//Daily
-	static int Today () { return (int)(DateTime.Now - new DateTime(2000, 1, 1)).TotalDays; }
+	static TimeSpan ClockOffset;		//the fetched time's lead over the device clock
+	static int Today () { return (int)(DateTime.Now + ClockOffset - new DateTime(2000, 1, 1)).TotalDays; }
 	
 	public static void DailyReset () {
 		DailyLvl = 0;
@@ -244,6 +245,7 @@ public class GameMemory : MonoBehaviour {
 		yield return w;
 		DateTime now;
 		if (w.error != null || !DateTime.TryParse(w.text, out now)) now = DateTime.Now;
+		ClockOffset = now - DateTime.Now;
 		CurrentDay = now;
 		if (DailyDayCounterDecimal != Today()){
 			if (DailyCompleted == 1 && DailyDayCounterDecimal + 1 == Today()) NextDailyDay();

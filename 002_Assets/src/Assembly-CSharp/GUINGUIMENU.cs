@@ -1841,7 +1841,7 @@ public class GUINGUIMENU : MonoBehaviour
 	{
 		WWWForm form = new WWWForm();
 		form.AddField("user", GameMemory.MEID);
-		WWW wa = new WWW("http://games.example/BaconFetch.php", form);
+		WWW wa = new WWW("https://games.example/BaconFetch.php", form);
 		StartCoroutine(registera(wa));
 	}
 
@@ -2838,7 +2838,7 @@ public class GUINGUIMENU : MonoBehaviour
 				}
 				PlayerPrefs.SetString("AndAchiementList", PlayerPrefs.GetString("AndAchiementList") + "ACHIEVEMENT_ID_PLACEHOLDER_2,");
 			}
-			SpeedCProgress.transform.localScale += new Vector3(16.5f, 0f, 0f);
+			SpeedCProgress.transform.localScale += new Vector3(16.3f, 0f, 0f);
 		}
 		else if (GameMemory.SpeedUpgradeLevel < 6)
 		{

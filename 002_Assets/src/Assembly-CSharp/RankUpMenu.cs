@@ -325,11 +325,11 @@ public class RankUpMenu : MonoBehaviour
 		{
 			SheepRank.transform.localPosition = new Vector3(-156f + (GameMemory.CurrentMissionBonus - 2) * 81.05f, SheepRank.transform.localPosition.y, SheepRank.transform.localPosition.z);
 		}
-		else if (GameMemory.CurrentMissionBonus == 50)
+		else if (GameMemory.CurrentMissionBonus >= 51)
 		{
 			SheepRank.transform.localPosition = new Vector3(-156f + (GameMemory.CurrentMissionBonus - 1) * 81.05f, SheepRank.transform.localPosition.y, SheepRank.transform.localPosition.z);
 		}
-		if (207f + (GameMemory.CurrentMissionBonus - 1) * -17.65f > -620f)
+		if (207f + GameMemory.CurrentMissionBonus * -17.65f > -620f)
 		{
 			SPG.target = new Vector3(207f + GameMemory.CurrentMissionBonus * -17.65f, 31f, 0f);
 		}

@@ -69,7 +69,10 @@ public class TrainPlow : MonoBehaviour {
 				if(GameMemory.AndroidIsSignedIn==1){
 					Prime31.PlayGameServices.unlockAchievement("YOUR_ACHIEVEMENT_ID", true);
 				}
-				PlayerPrefs.SetString("AndAchiementList",PlayerPrefs.GetString("AndAchiementList")+"YOUR_ACHIEVEMENT_ID,");
+				else if(!PlayerPrefs.GetString("AndAchiementList").Contains("YOUR_ACHIEVEMENT_ID,")){
+					PlayerPrefs.SetInt("ReadAchievementsOnce", 0);
+					PlayerPrefs.SetString("AndAchiementList",PlayerPrefs.GetString("AndAchiementList")+"YOUR_ACHIEVEMENT_ID,");
+				}
 			}
 			
 			
@@ -175,7 +178,10 @@ public class TrainPlow : MonoBehaviour {
 				if(GameMemory.AndroidIsSignedIn==1){
 					Prime31.PlayGameServices.unlockAchievement("YOUR_ACHIEVEMENT_ID", true);
 				}
-				PlayerPrefs.SetString("AndAchiementList",PlayerPrefs.GetString("AndAchiementList")+"YOUR_ACHIEVEMENT_ID,");
+				else if(!PlayerPrefs.GetString("AndAchiementList").Contains("YOUR_ACHIEVEMENT_ID,")){
+					PlayerPrefs.SetInt("ReadAchievementsOnce", 0);
+					PlayerPrefs.SetString("AndAchiementList",PlayerPrefs.GetString("AndAchiementList")+"YOUR_ACHIEVEMENT_ID,");
+				}
 			}
 			
 			

@@ -37,16 +37,17 @@ public class DailyTimer : MonoBehaviour
 		resetScoreLoad-=1.0f;
 		if(!LoadScoresAgain && TimerToGo<=0.0f)
 		{
+			resetScoreLoad=0.0f;
 			if(TS.TotalSeconds<3600)
 			{
-				TimerToGo=3600-(float)TS.TotalSeconds-3600;
+				TimerToGo=(float)TS.TotalSeconds;
 			}
 			else
 			{
 				TimerToGo=(float)TS.TotalSeconds-3600;
 			}
 		}
-		if(resetScoreLoad<=TimerToGo)
+		if(resetScoreLoad<=-TimerToGo)
 		{
 			TimerToGo=-1.0f;
 			LoadScoresAgain=true;

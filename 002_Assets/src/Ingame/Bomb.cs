@@ -128,7 +128,7 @@ public class Bomb : MonoBehaviour
 			this.Cow.AddComponent<Rigidbody>();
 			this.Cow.transform.localScale = this.Cow.transform.localScale * 1.2F;
 			UnityEngine.Object.Instantiate(this.BoomSmoke, base.transform.position + Vector3.up * 1.5F, Quaternion.identity);
-			Collider[] array = Physics.OverlapSphere(base.transform.position, this.Radius + 0.15F * GameMemory.ExplosionCowUpgradeLevel);
+			Collider[] array = Physics.OverlapSphere(base.transform.position, this.Radius + 0.3F * GameMemory.ExplosionCowUpgradeLevel);
 			Collider[] array2 = array;
 			for (int i = 0; i < array2.Length; i++)
 			{
@@ -195,7 +195,10 @@ public class Bomb : MonoBehaviour
 			base.gameObject.AddComponent<Rigidbody>();
 		}
 		base.rigidbody.isKinematic = true;
-		this.Cow.transform.localScale = this.Cow.transform.localScale * 1F;
+		if (this.blown)
+		{
+			this.Cow.transform.localScale = this.Cow.transform.localScale / 1.2F;
+		}
 		this.Cow.GetComponent<BoxCollider>().enabled = false;
 		UnityEngine.Object.Destroy(this.Cow.rigidbody);
 		this.Cow.transform.localPosition = this.CowPos;

@@ -308,6 +308,7 @@ public class Tutorial : MonoBehaviour {
 			Clicked4Once = true;
 			G3.SetActive (false);
 			TG4.Scales[0].enabled = false;
+			TG4.Scales[1].ResetToBeginning();
 			TG4.Scales[1].enabled = true;
 			TG4.Scales[1].Play();
 

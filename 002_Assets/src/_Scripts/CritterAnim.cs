@@ -13,7 +13,7 @@ public class CritterAnim : MonoBehaviour
 	
 	private	float			CurWait;
 	
-	void onEnable()
+	void OnEnable()
 	{
 		CurWait=Random.Range (minimumWait,maxWait);
 		Invoke ("PlayAnim", CurWait );

@@ -6,6 +6,7 @@ public class PlaneFly : MonoBehaviour
 	
 	void OnEnable()
 	{
+		CancelInvoke ("Fly");
 		Invoke ("Fly",Random.Range(5,10));
 	}
 	

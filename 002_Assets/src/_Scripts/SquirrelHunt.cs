@@ -12,8 +12,11 @@ public class SquirrelHunt : MonoBehaviour
 			{
 			PlayGameServices.unlockAchievement("ACHIEVEMENT_SQUIRREL_ID", true);
 			}
-			
+			else if(!PlayerPrefs.GetString("AndAchiementList").Contains("ACHIEVEMENT_SQUIRREL_ID,"))
+			{
+				PlayerPrefs.SetInt("ReadAchievementsOnce", 0);
 				PlayerPrefs.SetString("AndAchiementList", PlayerPrefs.GetString("AndAchiementList")+"ACHIEVEMENT_SQUIRREL_ID,");
+			}
 		}
 	}
 }

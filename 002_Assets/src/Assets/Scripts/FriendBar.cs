@@ -88,7 +88,9 @@ public class FriendBar : MonoBehaviour {
 				
 			}
 			
-			GameMemory.GMBaconTaken++;
+			if(sendB){
+				GameMemory.GMBaconTaken++;
+			}
 			
 			PlayerPrefs.SetInt("GMBaconTaken",GameMemory.GMBaconTaken);
 			

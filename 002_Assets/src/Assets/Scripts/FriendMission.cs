@@ -144,11 +144,10 @@ public class FriendMission : MonoBehaviour {
 
 	private IEnumerator register(WWW w){
 		yield return w;
+		ScoreToReceive = 0;
+		RankToReceive = 1;
+		SheepToReceive = 0;
 		if (w.error == null){
-			
-			ScoreToReceive = 0;
-			RankToReceive = 1;
-			SheepToReceive = 0;
 			
 			if(w.text != null && !w.text.Equals(string.Empty)){
 				string textIt = w.text.ToString();

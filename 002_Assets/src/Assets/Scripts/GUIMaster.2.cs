@@ -133,7 +133,7 @@ public partial class GUIMaster : MonoBehaviour {
 		
 		WWWForm form = new WWWForm();
 		form.AddField("user", GameMemory.MEID);
-		WWW w = new WWW("http://game-studio.example/BaconFetch.php", form);
+		WWW w = new WWW("https://game-studio.example/BaconFetch.php", form);
 		StartCoroutine(registera(w));
 
 			

@@ -63,6 +63,7 @@ public class LoadGame : MonoBehaviour {
 		PlayerPrefs.SetString("CurrentLanguage",LocalizationManager.CurrentLanguage);
 		RandomTip.GetComponent<Localize>().SetTerm(TipToShow, null);
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
+#if UNITY_ANDROID
 		int currentMaxTextureSize = GetMaxTextureSize();
 		if(currentMaxTextureSize<3000){
 			Loads.LowEnd=true;
@@ -71,6 +72,7 @@ public class LoadGame : MonoBehaviour {
 			Resources.UnloadUnusedAssets();
 
 		}
+#endif
 		Application.targetFrameRate=30;
 	}
 	public static int GetMaxTextureSize()

@@ -1103,8 +1103,8 @@ public class Missionsets : MonoBehaviour {
 		}
 		
 		GameMemory.MST4 = GameMemory.Mission4Type.ToString();
-		GameMemory.MST5 = GameMemory.Mission4Type.ToString();
-		GameMemory.MST6 = GameMemory.Mission4Type.ToString();
+		GameMemory.MST5 = GameMemory.Mission5Type.ToString();
+		GameMemory.MST6 = GameMemory.Mission6Type.ToString();
 		
 		PlayerPrefs.SetString ("MST4", GameMemory.MST4);
 		PlayerPrefs.SetString ("MST5", GameMemory.MST5);

@@ -405,11 +405,11 @@ public class Placement : MonoBehaviour
 
         if (GameMemory.WhichSheep.Equals("Shadowhoof") && (CurRound + 1) % 3 == 0)
         {
-            GameObject ChooseRandomCube = ObjectsSpawned[UnityEngine.Random.Range(0, ObjectsSpawned.Count)];
-            if (ChooseRandomCube != null)
+            GameObject ChooseRandomCube = ObjectsSpawned.Count > 0 ? ObjectsSpawned[UnityEngine.Random.Range(0, ObjectsSpawned.Count)] : null;
+            if (ChooseRandomCube != null && ObjectsSpawned.Exists(o => o != null && !o.tag.Equals("Fill")))
             {
                 TalkingSheep.SendSheepIn(TalkingSheep.TalkCases.Perk);
-                while(ChooseRandomCube.tag.Equals("Fill"))
+                while(ChooseRandomCube == null || ChooseRandomCube.tag.Equals("Fill"))
                 {
                     ChooseRandomCube = ObjectsSpawned[UnityEngine.Random.Range(0, ObjectsSpawned.Count)];
                 }

@@ -533,7 +533,7 @@ public class SoundMusic : MonoBehaviour
 
         else if (ET == EffectType.SkipStar)
         {
-            SEffect24.Stop();
+            SEffect25.Stop();
             SEffect25.clip = SStarSkip;
             SEffect25.Play();
         }
@@ -697,6 +697,7 @@ public class SoundMusic : MonoBehaviour
             while (ADS.volume >= curLevel * (1 + Procentage))
             {
                 ADS.volume -= 0.1f * (Time.deltaTime / TimeDown);
+                yield return null;
             }
         }
 
@@ -705,6 +706,7 @@ public class SoundMusic : MonoBehaviour
             while (ADS.volume <= curLevel * (1 + Procentage))
             {
                 ADS.volume += 0.1f * (Time.deltaTime / TimeDown);
+                yield return null;
             }
         }
 

@@ -163,7 +163,7 @@ public partial class GUIMaster : MonoBehaviour
 				BreifingStar2.SetActive(true);
 				BreifingStar3.SetActive(true);
 				BreifingStar4.SetActive(true);
-				BreifingStar5.SetActive(false);
+				BreifingStar5.SetActive(true);
 			}
 			
 			MissionParameters Mission1Breifing = new MissionParameters ();
@@ -343,7 +343,7 @@ public partial class GUIMaster : MonoBehaviour
 				BreifingStar2.SetActive(true);
 				BreifingStar3.SetActive(true);
 				BreifingStar4.SetActive(true);
-				BreifingStar5.SetActive(false);
+				BreifingStar5.SetActive(true);
 			}
 			
 			MissionParameters Mission1Only = new MissionParameters ();
@@ -705,7 +705,7 @@ public partial class GUIMaster : MonoBehaviour
 				AdventureStar2.SetActive(true);
 				AdventureStar3.SetActive(true);
 				AdventureStar4.SetActive(true);
-				AdventureStar5.SetActive(false);
+				AdventureStar5.SetActive(true);
 			}
 			
 			AdventureRankNumber.text = GameMemory.CurrentMissionLvl.ToString();

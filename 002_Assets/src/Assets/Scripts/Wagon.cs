@@ -168,9 +168,9 @@ public class Wagon : MonoBehaviour
 
     public static void CamToMenu() // Used by the GUI master to set the camera back to the menu default after gameplay.
     {
+        MYCAMStatic.gameObject.transform.parent = MenuCamParent.transform; //sets the parent of this camera to the current menu wagon
         MYCAMStatic.gameObject.transform.localEulerAngles = MenuRotation; //set again to make sure though i dont think its necessary in this case. The start also gets called. Not neccisary but nice to know.
         MYCAMStatic.gameObject.transform.localPosition = MenuPosition; // ^
-        MYCAMStatic.gameObject.transform.parent = MenuCamParent.transform; //sets the parent of this camera to the current menu wagon
     }
     public static void CamSetBack() // Used when starting a game to re adjust the camera back to the startup models placement to use the glassview markers to change the camera for gameplay and also for aesthetics.
     {
@@ -243,6 +243,8 @@ public class Wagon : MonoBehaviour
 
         Movement.MinY = YMIN;
         Movement.MaxY = YMAX;
+        Movement.ControlYValue = YControlValue;
+        Movement.ControlZValue = YControlZValue;
         Movement.FireWhileHoldingDown = HoldDownFire;
 
         CheckingBlocks.ShotsAddedPerRound = StartingShots;

@@ -817,6 +817,7 @@ public class BreakPig : MonoBehaviour
             PostItem.PlayForward();
             PostItemPos.PlayForward();
 
+            if (IsInvoking("GoldCounting")) { GoldCurCount = GoldGained; GoldCounting(); }		//the last pig's gold, still counting up, is given first
             GoldGained = 0;
             CanClick = false;
 
@@ -930,7 +931,7 @@ public class BreakPig : MonoBehaviour
                 {
                     if (SoldierHatChance > 0)
                     {
-                        SoldierHatChance = 50;
+                        SoldierHatChance += 50;
                     }
                     if (PirateHatChance > 0)
                     {
@@ -979,7 +980,7 @@ public class BreakPig : MonoBehaviour
                     TokenAdd.text = TokenAdd.text.Replace("{OWNED_TOKENS}", GameMemory.LadyHatCollected.ToString());
                     TokenAdd.text = TokenAdd.text.Replace("{TOTAL_TOKENS}", GameMemory.SLadyTokenMax.ToString());
                 }
-                else if (TokenSheepRand <= (SoldierHatChance + PirateHatChance) && PirateHatChance >= 1 || SoldierHatChance == 0 && LadyHatChance == 0)
+                else if (TokenSheepRand <= (LadyHatChance + PirateHatChance) && PirateHatChance >= 1 || SoldierHatChance == 0 && LadyHatChance == 0)
                 {
                     TextPig.GetComponent<Localize>().SetTerm("Items/PiggyBankRewards/BlackhatsHat");
                     PirateHatObj.SetActive(true);

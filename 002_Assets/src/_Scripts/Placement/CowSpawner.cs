@@ -210,7 +210,7 @@ public class CowSpawner : MonoBehaviour {
 				return CowChoose();
 			
 			case CowType.RandomSpecialCow :
-                ThisCow = CowAFTERADD[UnityEngine.Random.Range(0, CowAFTERADD.Length)];
+                ThisCow = CowSpecialTypes[UnityEngine.Random.Range(0, CowSpecialTypes.Length)];
 				return CowChoose();
 
 			case CowType.RandomADDCows :

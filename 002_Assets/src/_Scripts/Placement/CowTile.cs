@@ -8,7 +8,7 @@ public class CowTile : MonoBehaviour {
 
 		if(coll.collider.tag.Equals("Proj"))
 		{
-			life--;
+			if(life > 0) life--;
 			renderer.material.mainTextureOffset = CowVector2[life];
 		}
 

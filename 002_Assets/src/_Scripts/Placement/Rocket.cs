@@ -12,7 +12,8 @@ public class Rocket : MonoBehaviour {
 	public TrailRenderer MooLine;
 	public GameObject Shadow;
 
-	Vector3 CollDir, CowPos, CowRot, PCowPos;
+	Vector3 CollDir, CowPos, CowRot, PCowPos, GoldPos;
+	Transform GoldParent;
 	public GameObject Board;
 	public Quaternion ThisCowRot;
 	public int DUL;
@@ -29,6 +30,8 @@ public class Rocket : MonoBehaviour {
 		CowPos = Board.transform.localPosition;
 		CowRot = Board.transform.localEulerAngles;
 		PCowPos = transform.localPosition;
+		GoldParent = GoldParticles.transform.parent;
+		GoldPos = GoldParticles.transform.localPosition;
 
 	}
 
@@ -81,7 +84,7 @@ public class Rocket : MonoBehaviour {
 
 	void OnCollisionEnter(Collision coll){
 		hitCount++;
-		if(flying && hitCount == 15 && !detatch){
+		if(flying && hitCount >= 15 && !detatch){
 			detatch = true;
 			Shadow.SetActive(true);
 			Board.AddComponent("Rigidbody");
@@ -192,6 +195,8 @@ public class Rocket : MonoBehaviour {
 		flightPower = 0;
 		Plume1.gameObject.SetActive(false);
 		Plume2.gameObject.SetActive(false);
+		GoldParticles.transform.parent = GoldParent;
+		GoldParticles.transform.localPosition = GoldPos;
 		hitCount = 0;
 		Destroy(Board.GetComponent<Rigidbody>());
 		GetComponent<Rigidbody>().isKinematic = true;
@@ -206,6 +211,7 @@ public class Rocket : MonoBehaviour {
 		OwnEffect.Stop();
 		OwnFlight.Stop();
 		CancelInvoke("TimeOut");
+		CancelInvoke("EndSound");
 		CancelInvoke("FlightSoundStart");
 		CancelInvoke("Fly");
 		flying = false;

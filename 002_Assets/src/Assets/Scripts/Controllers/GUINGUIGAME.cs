@@ -1233,6 +1233,7 @@ public class GUINGUIGAME : MonoBehaviour
 		Time.timeScale = 1f;
 		GameMemory.GamesPlayedCount++;
 		PlayerPrefs.SetInt("GamesPlayedCount", GameMemory.GamesPlayedCount);
+		base.CancelInvoke("CheckEndMishAgain");
 		this.PLC.InitiateNewRound();
 	}
 
@@ -1597,7 +1598,7 @@ public class GUINGUIGAME : MonoBehaviour
 			this.MetalLCount.text = GameMemory.MetalAway.ToString();
 			CheckingBlocks.MetalAwayOn = true;
 			Report.Instance.ReportWalletOperation(Report.WalletOperation.Spent, "Use Powerup", "none", 1.0, "Metal Zapper", "In Game", "none", "0", "Metal Zapper", Report.WalletResult.Succesful, string.Empty);
-			if (GameMemory.MetalZapDelay == 0)
+			if (GameMemory.MetalAway == 0)
 			{
 				this.MetaalZapperBuyI.SetActive(true);
 			}
@@ -2394,7 +2395,7 @@ public class GUINGUIGAME : MonoBehaviour
 			GUINGUIGAME.SEndStar3.SetActive(true);
 			GUINGUIGAME.SEndStar4.SetActive(true);
 		}
-		else if (GameMemory.CurrentStars == 4)
+		else if (GameMemory.CurrentStars == 5)
 		{
 			GUINGUIGAME.SEndStar1.SetActive(true);
 			GUINGUIGAME.SEndStar2.SetActive(true);
@@ -2933,7 +2934,7 @@ public class GUINGUIGAME : MonoBehaviour
 		{
 			if (!this.EndStar1.activeSelf)
 			{
-				this.StarEndGain1.SetActive(false);
+				this.StarEndGain1.SetActive(true);
 			}
 			if (!this.EndStar2.activeSelf)
 			{
@@ -3579,7 +3580,7 @@ public class GUINGUIGAME : MonoBehaviour
 			GUINGUIGAME.SEndStar3.SetActive(true);
 			GUINGUIGAME.SEndStar4.SetActive(true);
 		}
-		else if (GameMemory.CurrentStars == 4)
+		else if (GameMemory.CurrentStars == 5)
 		{
 			GUINGUIGAME.SEndStar1.SetActive(true);
 			GUINGUIGAME.SEndStar2.SetActive(true);

@@ -66,10 +66,9 @@ public class goalCubeD : MonoBehaviour
         {
             if (rigidbody.velocity.magnitude > 3)
             {
-               HasShaken = true;
                if (rigidbody.mass >= 3 && !coll.collider.tag.Equals("Proj")) //Shut off projectile collisions from auto shaking the camera as if the star fell.
                {
-                  if (coll.relativeVelocity.magnitude >= 3)  CameraControl.Shake = true;
+                  if (coll.relativeVelocity.magnitude >= 3)  { HasShaken = true; CameraControl.Shake = true; }
                }
                 
             }

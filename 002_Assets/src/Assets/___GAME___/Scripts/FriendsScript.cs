@@ -23,6 +23,8 @@ public class FriendsScript : MonoBehaviour {
 		Fend.ID = idstring;
 		Fend.Score = scoreint;
 		Fend.FaceIMG = FIMG;
+		Fend.FbarObj = FbarOwn;
+		Fend.FbarObjIG = FbarIGOwn;
 		
 		FriendList.Add(Fend);
 		IDlist.Add(Fend.ID);

@@ -40,6 +40,7 @@ public class TestFBB : MonoBehaviour
 		
 		Material Face = new Material(FBShade);
 		Face.mainTexture = www.texture;
+		www.Dispose();
 		Tmp.GetComponent<FriendBar>().PictureObj.GetComponent<UITexture>().material = Face;
 	}
 }

@@ -4,10 +4,13 @@ using System;
 public class PlayScapeADLIS : MonoBehaviour {
 public GUIMaster MasterMenu;
 private static Action<Playscape.Ads.Interstitials.Kind> di;
+private Action<Playscape.Ads.Interstitials.Kind> onShown;
+private Action<Playscape.Ads.Interstitials.State, Playscape.Ads.Interstitials.Kind> onInterstitialEnded;
+private Action<Playscape.Ads.Videos.State, Playscape.Ads.Videos.Kind> onVideoEnded;
 	void OnEnable() {
-	Playscape.Ads.Interstitials.Instance.OnShown += kind => {
+	Playscape.Ads.Interstitials.Instance.OnShown += onShown = kind => {
     };
-	Playscape.Ads.Interstitials.Instance.OnDisplayEnded += (state, kind) => {
+	Playscape.Ads.Interstitials.Instance.OnDisplayEnded += onInterstitialEnded = (state, kind) => {
 		GUI.enabled = true;
 		if(MasterMenu == null && GameObject.Find("Camera") != null){
 			MasterMenu = GameObject.Find("Camera").GetComponent<GUIMaster>();
@@ -48,7 +51,7 @@ private static Action<Playscape.Ads.Interstitials.Kind> di;
 		}
 	};
 	
-	Playscape.Ads.Videos.Instance.OnDisplayEnded += (state, kind) => {
+	Playscape.Ads.Videos.Instance.OnDisplayEnded += onVideoEnded = (state, kind) => {
 		if(MasterMenu == null && GameObject.Find("Camera") != null){
 			MasterMenu = GameObject.Find("Camera").GetComponent<GUIMaster>();
 		}
@@ -143,6 +146,12 @@ private static Action<Playscape.Ads.Interstitials.Kind> di;
 		GUIMaster.AdWatchedForCoins = false;
 		GUIMaster.AdWatchedForExtraAmmo = false;
 		};
+	}
+	
+	void OnDisable() {
+	Playscape.Ads.Interstitials.Instance.OnShown -= onShown;
+	Playscape.Ads.Interstitials.Instance.OnDisplayEnded -= onInterstitialEnded;
+	Playscape.Ads.Videos.Instance.OnDisplayEnded -= onVideoEnded;
 	}
 	
 	void OnDisplayEnded()
