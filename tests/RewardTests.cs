@@ -158,6 +158,24 @@ public class RewardTests
 		Assert.Equal(1, GameMemory.PirateHatCollected + GameMemory.LadyHatCollected + GameMemory.SoldierHatCollected);
 	}
 
+	// Gold still counting up on the panel when the next piggy breaks is paid first.
+	[Fact]
+	public void PiggyGoldStillCountingIsPaidWhenTheNextPiggyBreaks()
+	{
+		Game.Fresh();
+		GameMemory.GMPig = 4;		// the fifth piggy holds gold
+		GameMemory.FreeCoin(2 * Prices.Spigcost);
+		Run("Camera OpenShop");
+		Run("Camera BuyPiggybank");
+		Run("PiggyBankPanel HitPig");
+		Run("wait 1");		// the gold counts up, to be paid when the count ends
+		Run("PiggyBankPanel CheckIfPig");
+		Assert.Equal(Prices.Spigcost, GameMemory.Coins);
+		Run("Camera BuyPiggybank");
+		Run("PiggyBankPanel HitPig");
+		Assert.InRange(GameMemory.Coins, 50, 2000);
+	}
+
 	// Job 12: the free gold video pays its gold; five stars open the store page, fewer ask for feedback.
 	[Fact]
 	public void FreeGoldVideoPaysAndRatingOpensTheStorePage()

@@ -85,6 +85,20 @@ public class TutorialTests
 // Job 15: what the player bought, used and earned is as it was after quitting and starting again.
 public class SaveTests
 {
+	// The main menu, opened again a minute after it began its save timer, saves the game.
+	[Fact]
+	public void MenuSavesTheGameAMinuteLater()
+	{
+		Game.Fresh();
+		Run("Camera OpenShop");
+		Run("Camera CloseLastOpenMenu");
+		GameMemory.GMPig = 2;		// a count that the game saves with the rest
+		Run("wait 61");
+		Run("Camera OpenShop");
+		Run("Camera CloseLastOpenMenu");
+		Assert.Equal(2, PlayerPrefs.GetInt("GMPig"));
+	}
+
 	// Stock bought in the shop and used in a round, a mission skipped for its star on the end screen,
 	// and the new mission in its place: all kept after a restart.
 	[Fact]

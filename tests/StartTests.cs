@@ -38,6 +38,18 @@ public class StartTests
 		Assert.True(Loads.HasInternet);
 	}
 
+	// A command that can't be read (a wait with no time, an unknown key, an argument of the wrong type) answers unknown,
+	// and the session goes on.
+	[Fact]
+	public void UnreadableCommandsAnswerUnknown()
+	{
+		Game.Fresh();
+		foreach (string line in new[] { "wait", "wait soon", "key Back", "Camera OpenPiggyBank yes" })
+			Assert.StartsWith("unknown: " + line + "\n", Run(line));
+		Run("Camera OpenShop");
+		Assert.True(Game.Gui.ShopPanel.activeSelf);
+	}
+
 	// GameMemory loads the save: the menu shows its coins, and the adventure panel its rank, stars and league.
 	[Fact]
 	public void SavedGameShowsItsCoinsStarsAndLeague()
