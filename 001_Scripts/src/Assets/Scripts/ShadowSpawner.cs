@@ -35,18 +35,15 @@ public class ShadowSpawner : MonoBehaviour
         if (!CharMenu) gameObject.SetActive(false);
         LayerToHit = 8192;
         LayerToHit = ~LayerToHit;
-        ParentColl = (BoxCollider)transform.parent.gameObject.GetComponent(typeof(BoxCollider));
+        ParentColl = transform.parent.GetComponent<BoxCollider>();
     }
     public virtual void LateUpdate()
     {
-        ParentPos = transform.parent.transform.localPosition;
-        zAngle = 0;
-        xAngle = 0;
+        ParentPos = transform.parent.localPosition;
         zAngle = Vector3.Angle(-transform.up, transform.parent.forward);
         xAngle = Vector3.Angle(-transform.up, transform.parent.right);
-        Vector3 targetEuler = new Vector3(0, gameObject.transform.parent.eulerAngles.y, 0);
         Quaternion tempr = gameObject.transform.rotation;
-        tempr.eulerAngles = targetEuler;
+        tempr.eulerAngles = new Vector3(0, gameObject.transform.parent.eulerAngles.y, 0);
         gameObject.transform.rotation = tempr;
         if (IsPlank) Norm = new Ray(transform.position + transform.up * -(ParentColl.bounds.size.y / 4), -transform.up); else Norm = new Ray(transform.position, -transform.up);
         if (ShowDebugAxis)
@@ -61,9 +58,8 @@ public class ShadowSpawner : MonoBehaviour
             if (ShadowPlacement.collider.tag.Equals("Floor") || ShadowPlacement.collider.tag.Equals("Roof"))
             {
                 ChildShade.transform.position = ShadowPlacement.point;
-                float goalY = ChildShade.transform.position.y + 0.05f;
                 Vector3 tempHolder = ChildShade.transform.position;
-                tempHolder.y = goalY;
+                tempHolder.y += 0.05f;
                 ChildShade.transform.position = tempHolder;
                 ChildShade.renderer.enabled = true;
                 if (!IgnoreAngles)
@@ -73,9 +69,8 @@ public class ShadowSpawner : MonoBehaviour
                         zAnglePercentage = zAngle / 90 * 100;
                         if (InvertZ) zAnglePercentage = (zAnglePercentage - 100) * (-1);
                         ShadowStretch.z = ((zScale - 1) / 100) * zAnglePercentage;
-                        float newZ = ShadowStretch.z + 1;
                         Vector3 temp = gameObject.transform.localScale;
-                        temp.z = newZ;
+                        temp.z = ShadowStretch.z + 1;
                         gameObject.transform.localScale = temp;
                     }
                     if (!(zAngle <= 90))
@@ -83,9 +78,8 @@ public class ShadowSpawner : MonoBehaviour
                         zAnglePercentage = ((zAngle - 180) * (-1)) / 90 * 100;
                         if (InvertZ) zAnglePercentage = (zAnglePercentage - 100) * (-1);
                         ShadowStretch.z = ((zScale - 1) / 100) * zAnglePercentage;
-                        float newZ = ShadowStretch.z + 1;
                         Vector3 temp = gameObject.transform.localScale;
-                        temp.z = newZ;
+                        temp.z = ShadowStretch.z + 1;
                         gameObject.transform.localScale = temp;
                     }
                     if (!(xAngle > 90))
@@ -93,9 +87,8 @@ public class ShadowSpawner : MonoBehaviour
                         xAnglePercentage = xAngle / 90 * 100;
                         if (InvertX) xAnglePercentage = (xAnglePercentage - 100) * (-1);
                         ShadowStretch.x = ((xScale - 1) / 100) * xAnglePercentage;
-                        float newX = ShadowStretch.x + 1;
                         Vector3 temp = gameObject.transform.localScale;
-                        temp.x = newX;
+                        temp.x = ShadowStretch.x + 1;
                         gameObject.transform.localScale = temp;
                     }
                     if (!(xAngle <= 90))
@@ -103,32 +96,27 @@ public class ShadowSpawner : MonoBehaviour
                         xAnglePercentage = ((xAngle - 180) * (-1)) / 90 * 100;
                         if (InvertX) xAnglePercentage = (xAnglePercentage - 100) * (-1);
                         ShadowStretch.x = ((xScale - 1) / 100) * xAnglePercentage;
-                        float newX = ShadowStretch.x + 1;
                         Vector3 temp = gameObject.transform.localScale;
-                        temp.x = newX;
+                        temp.x = ShadowStretch.x + 1;
                         gameObject.transform.localScale = temp;
                     }
                 }
                 else
                 {
-                    float newX = xScale;
                     Vector3 temp = gameObject.transform.localScale;
-                    temp.x = newX;
+                    temp.x = xScale;
                     gameObject.transform.localScale = temp;
-                    float newZ = zScale;
                     temp = gameObject.transform.localScale;
-                    temp.z = newZ;
+                    temp.z = zScale;
                     gameObject.transform.localScale = temp;
                 }
                 if (!(ShadowPlacement.distance <= ShadowFadeDis))
                 {
-                    ShadowFadePct = 0;
                     ShadowFadePct = ((ShadowPlacement.distance - ShadowFadeDis) / (ShadowDistance - ShadowFadeDis)) * 100;
                     ShadowFadePct = (100 - ShadowFadePct) / 100;
                     ChildShade.transform.localScale = new Vector3(ShadowFadePct, ShadowFadePct, ShadowFadePct) / 5;
-                    float newAlpha = ShadowFadePct;
                     Color tempColor = ChildShade.renderer.material.color;
-                    tempColor.a = newAlpha;
+                    tempColor.a = ShadowFadePct;
                     ChildShade.renderer.material.color = tempColor;
                 }
             }

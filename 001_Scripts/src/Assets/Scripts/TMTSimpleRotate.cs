@@ -16,7 +16,7 @@ public class TMTSimpleRotate : MonoBehaviour
     {
         if (!stepRotate)
         {
-            transform.Rotate((new Vector3(xAxis, yAxis, zAxis)) * Time.deltaTime * speed);
+            transform.Rotate(new Vector3(xAxis, yAxis, zAxis) * Time.deltaTime * speed);
         }
         else if (timer >= stepTime)
         {
@@ -25,7 +25,7 @@ public class TMTSimpleRotate : MonoBehaviour
         }
         else
         {
-            timer += (Time.deltaTime);
+            timer += Time.deltaTime;
         }
     }
     public virtual void Step()
