@@ -1,832 +1,829 @@
 using UnityEngine;
-using P31RestKit;
-using SmartLocalization;
-using Playscape;
-using Playscape.Analytics;
-using Playscape.Ads;
-using Prime31;
+using System.Collections.Generic;
+using System.Runtime;
 
 
 public partial class GUIMaster : MonoBehaviour {
+private	bool SaveGameCoolDown = false;
+private	bool SaveGameNow = false;
+private bool AdsCanBeShown = false;
+
+private bool dontShowAdReturn = false;
+
+private AndroidBuy AndroidBuyHolder;
+private StoreKitEL iOSBuyHolder;
+
+public static bool IsShopPiggy = false;
+
+	public GameObject NoAdventureCon;
+	public static bool ReadyToClickAgain;
 	
-			public void MenuClose(Menus MenuToClose){
-		
-		ListOfMenusOpened.Remove(MenuToClose);
-		
-		if (MenuToClose == Menus.Shop) {
-			ShopPanel.SetActive(false);
-				
-			OpenBackGroundMenu();
-			MovementToUse.MainCam.enabled = true;
-		} else if (MenuToClose == Menus.Store) {			
-			CameraFor3D.gameObject.SetActive (true);
-
-			StorePanel.SetActive (false);
-		} else if (MenuToClose == Menus.Daily) {
-			DailyPanel.SetActive (false);
-
-			OpenBackGroundMenu();
-			MovementToUse.MainCam.enabled = true;
-		} else if (MenuToClose == Menus.Adventure) {
-			AdventurePanel.SetActive (false);
-
-			OpenBackGroundMenu();
-			MovementToUse.MainCam.enabled = true;
-		} else if (MenuToClose == Menus.RankUp) {
-			for(int i = 0; i<WagonsToShowEndGame.Length; i++){
-				WagonsToShowEndGame[i].SetActive(false);
+	public GameMemory GameMemoryController;
+	public Movement MovementToUse;
+	
+	public Camera CameraPart;
+	public Camera CameraFor3D;
+	
+	public static bool CurrentlyIngame = false;
+	public static bool CurrentlyEndGameMenu = false;
+	public FBListener FacebookListner;
+	
+	public GameObject WagonToMoveMenu;
+	
+	public static bool CurrentlyTestingConnection = false;
+	public static bool AdWatchedForCoins = false;
+	public static bool AdWatchedForAmmoCrates = false;
+	public static bool AdWatchedForExtraAmmo = false;
+	public static bool AdWatchedForExtraAmmoDaily = false;
+	public static float Speed = 0;
+	
+	public static bool WagonMenuSetFirstTime;
+	public static Camera WagonCam;
+	
+	public static Animation Wheel1;
+	public static Animation Wheel2;
+	public static Animation Wheel3;
+	public static Animation Wheel4;
+	
+	public static Vector3 PositionCamMainMenu = new Vector3(0,0,0);
+	public static Vector3 RotationCamMainMenu = new Vector3(0,0,0);
+	
+	public static float CurrentSensitivity = 1;
+	
+	
+	public static void PlayWheelAnimations()
+	{
+		if(Wheel1 != null)
+		{
+			if(WagonChosen.CurWagonSelected == 1)
+			{
+				Wheel1.wrapMode = WrapMode.PingPong;
+				Wheel1[Wheel1.clip.name].speed = -1;
 			}
-
-			if(WagonsToShowEndGame.Length > 0)
-				WagonsToShowEndGame[GameMemory.LastWagonUsed].SetActive(true);
-
-			for(int i = 0; i<SheepsToShowEndGame.Length; i++){
-				SheepsToShowEndGame[i].SetActive(false);
+			else
+			{
+				Wheel1[Wheel1.clip.name].speed = TrainAnim.animSpeed;
 			}
-
-			if(SheepsToShowEndGame.Length > 0)
-				SheepsToShowEndGame[GameMemory.LastCharUsed].SetActive(true);
-
-
-			CameraFor3D.enabled = true;
-
-			GameRankUp.SetActive (false);
-		} else if (MenuToClose == Menus.Sheep) {
-			SheepPanel.SetActive (false);
 			
-			OpenBackGroundMenu();
-			MovementToUse.MainCam.enabled = true;
-		} else if (MenuToClose == Menus.Wagon) {
-			WagonPanel.SetActive (false);
-			
-			OpenBackGroundMenu();
-			MovementToUse.MainCam.enabled = true;
-		} else if (MenuToClose == Menus.Friends) {
-			FriendsPanel.SetActive (false);
-			
-			OpenBackGroundMenu();
-			MovementToUse.MainCam.enabled = true;
-		} else if (MenuToClose == Menus.Options) {
-			if (AboutUsPanel.activeSelf == true) {
+			Wheel1.Play();
+		}
+		
+		if(Wheel2 != null)
+		{
+			Wheel2[Wheel2.clip.name].speed = TrainAnim.animSpeed;
+			Wheel2.Play();
+		}
+		
+		
+		if(Wheel3 != null)
+		{
+			Wheel3[Wheel3.clip.name].speed = TrainAnim.animSpeed;
+			Wheel3.Play();
+		}
+		
+		if(Wheel4 != null)
+		{
+			Wheel4[Wheel4.clip.name].speed = TrainAnim.animSpeed;
+			Wheel4.Play();
+		}
+	
+	}
+	
+	public static void StopWheelAnimation()
+	{
+		if(Wheel1 != null)
+		{
+			Wheel1.Stop();
+		}
 
-				ListOfMenusOpened.Add(MenuToClose);
-				StandardOptionsPanel.SetActive (true);
-				AboutUsPanel.SetActive (false);
-			} else if (LanguagesPanel.activeSelf == true) {
-				ListOfMenusOpened.Add(MenuToClose);
-				StandardOptionsPanel.SetActive(true);
-				LanguagesPanel.SetActive(false);
-			} else {
-
-				PlayerPrefs.SetFloat ("SavedSensitivity", CurrentSensitivity);
-				OptionsPanel.SetActive (false);
-				DontShowAdsThisOnce = true;
+		if(Wheel2 != null)
+		{
+			Wheel2.Stop();
+		}
+		
+		if(Wheel3 != null)
+		{
+			Wheel3.Stop();
+		}
+		
+		if(Wheel4 != null)
+		{
+			Wheel4.Stop();
+		}
+	}
+	
+	
+	//Menus
+	public GameObject MainMenuHolder;
+	public GameObject InGameHolder;
+	public GameObject ShopPanel;
+		public GameObject StorePanel;
+			public GameObject SheepPanel;
+			public GameObject WagonPanel;
+		public GameObject FriendsPanel;
+		public GameObject OptionsPanel;
+		public GameObject RatePanel;
+		
+public GameObject AdventurePanel;
+		public GameObject DailyPanel;
+		public GameObject FreeGoldPanel;
+		public GameObject BreifingPanel;
 			
-				OpenBackGroundMenu ();
-				MovementToUse.MainCam.enabled = true;
+		public GameObject EyeBlasterNewVersion;
+		public GameObject EyeBlasterFaceboo;
+		public GameObject EyeBlasterGameCenter;
+		public GameObject EyeBlasterOffer;
+		public GameObject EyeBlasterGooglePlaySignIn;
+			
+			// Start UI Holder
+			public GameObject NewDailyIcon;
+
+			public GameObject GameCenerIconAndroid;
+			public GameObject GameCenterIconIos;
+			public GameObject AndroidHighScore;
+			public GameObject AndroidAchievements;
+		
+			
+			public GameObject LeftShopMenu;
+			public GameObject RightShopMenu;
+			public GameObject ButtomShopMenu;
+			public GameObject Logo;
+			public GameObject LetsPlay;
+			public GameObject FreeAmmoCrate;
+			public GameObject PiggyBankOn;
+			public GameObject PiggyBankWait;
+		
+		public GameObject StartGameCollider;
+		
+		
+		// BEGIN IN GAME
+		public GameObject GameOver;
+		public GameObject GameOptions;
+		public GameObject GameTimer;
+		public GameObject GameTimerDaily;
+		public GameObject GameDailyWon;
+		public GameObject GameDailyFailed;
+		
+		public GameObject GameRankUp;
+		public GameObject GameStageClear;
+		public GameObject GameStageClearPerfect;
+		
+		
+		public int AmountDrivenMountainAchievmentCheck = 0;
+		
+		public GameObject GameOverTimer;
+		public GameObject GameOverTimerNoReSupply;
+		public static GameObject GlobalGameOverTimer;
+		public static GameObject GlobalGameOverTimerNoReSupply;
+		
+		public GameObject InGameHUD;
+		public static bool CanPauseInGame;
+		
+		
+		public GameObject UseZapperIcon;
+		public GameObject BuyZapperIcon;
+		public GameObject UsePowerShotIcon;
+		public GameObject BuyPowerShotIcon;
+		
+		public GameObject ZapperIconHolder;
+		public GameObject PowerIconHolder;
+		
+		public UILabel ZapperIconCounter;
+		public UILabel PowerShotIconCounter;
+		
+		
+		public GameObject TrainAmmoIcon;
+		public GameObject WagonAmmoIcon;
+		public GameObject CarAmmoIcon;
+		public GameObject TankAmmoIcon;
+		public GameObject JuggaAmmoIcon;
+		
+		public GameObject PanelStockZapper;
+		public GameObject PanelStockPower;
+		
+		public UILabel tier1Zapper;
+		public UILabel tier2Zapper;
+		public UILabel tier3Zapper;
+		
+		public UILabel tier1Power;
+		public UILabel tier2Power;
+		public UILabel tier3Power;
+		
+		public GameObject PurchaseTimer;
+		
+		
+		
+		public GameObject NoConnection;
+		
+		
+		//Panels
+		
+		public GameObject PiggyBankPanel;
+		public SpringPanel ShopSpring;
+		
+		public UILabel ShopCoinDoublerPrice;
+		public UILabel ShopAdRemovePrice;
+		public GameObject ShopCoinDPrePurchase;
+		public GameObject ShopCoinDPostPurchase;
+		public GameObject ShopAdRemovePrePurchase;
+		public GameObject ShopAdRemovePostPurchase;
+		public UILabel MetalZappersOwned;
+		public UILabel PowerShotsOwned;
+		
+		public UILabel ULCashCow;
+		public UISprite CCProgress;
+		public GameObject CCUnmaxed;
+		public GameObject CCMaxed;
+		
+		public UILabel ULBombCow;
+		public UISprite BCProgress;
+		public GameObject BCUnmaxed;
+		public GameObject BCMaxed;		
+		
+		public UILabel ULRocketCow;
+		public UISprite RCProgress;
+		public GameObject RCUnmaxed;
+		public GameObject RCMaxed;		
+		
+		public UILabel UISpeedLabel;
+		public UISprite SpeedCProgress;
+		public GameObject SCUnmaxed;
+		public GameObject SCMaxed;		
+		
+		public UILabel UIPiggyLabel;		
+		public UISprite PiggyCProgress;		
+		public GameObject PCUnmaxed;		
+		public GameObject PCMaxed;
+		
+		
+		
+		
+		public SpringPanel StoreSpring;
+		public GameObject StoreAdRemovePrePurchase;
+		public GameObject StoreAdRemovePostPurchase;
+		public GameObject StoreCoinDoublerPrePurchase;
+		public GameObject StoreCoinDoublerPostPurchase;
+		public GameObject StoreStarterBundlePrePurchase;
+		public GameObject StoreStarterBundlePostPurchase;
+		
+		
+			public UILabel StoreAdRemoverLabel;
+			public UILabel StoreBuyCoinDoublerLabel;
+			
+			public UILabel StoreBuyStarterBundle;
+			
+			public UILabel BuyTier1Coins;
+			public UILabel BuyTier2Coins;
+			public UILabel BuyTier3Coins;
+			public UILabel BuyTier4Coins;
+			public UILabel BuyTier5Coins;
+			
+			public UILabel BuyTier1AmmoCrate;
+			public UILabel BuyTier2AmmoCrate;
+			public UILabel BuyTier3AmmoCrate;
+			
+			public UILabel BuyTier1PowerShot;
+			public UILabel BuyTier2PowerShot;
+			public UILabel BuyTier3PowerShot;
+			
+			public UILabel BuyTier1MetalZapper;
+			public UILabel BuyTier2MetalZapper;
+			public UILabel BuyTier3MetalZapper;
+			
+			
+		
+		//Panels
+		
+		public GameObject PreSignedOnFB;
+		public GameObject PostSignedOnFB;
+		
+			
+			public UILabel ScoreIfAlone;
+			
+			public GameObject NoFBConnection;
+			
+			public GameObject WeWantYouFB;
+			
+			public UILabel BaconCounter;
+			public GameObject BaconProgressPanel;
+			public GameObject BaconNoYetCollected;
+			public GameObject BaconCollected;
+			public GameObject BaconBeforeFB;
+		
+		//Panels
+	
+		public UISlider GameSlider;
+	
+			public UIToggle MusicOnOff;
+			public UIToggle DailyPushOnOff;
+			public UIToggle MusicOnOffInGame;
+			public UIToggle EveryplayOnOff;
+			
+		public GameObject AboutUsPanel;
+		public GameObject StandardOptionsPanel;
+		public GameObject LanguagesPanel;
+		
+		public UISprite FlyWingMusic;
+		public UISprite FlyWingPush;
+		public UISprite FlyWingMusicInGame;
+		public UISprite FlyWingEveryplay;
+		
+		
+		
+		
+		private bool AudioWorkAround = false;
+	private bool PushWorkAround = false;
+	private bool AudioWorkAroundInGame = false;
+		
+		
+		private bool EveryplayWorkAround = false;
+		
+		public UISprite OptionsLeague;
+		
+		
+		public GameObject PreOBDARIXFBLike;
+		public GameObject PostOBDARIXFBLike;
+		
+		public GameObject PreBlockAmokFBLike;
+		public GameObject PostBlockAmokFBLike;
+		
+		
+		
+		public GameObject FreeSupplyVideoButton;
+		
+		
+		public GameObject QuitGamePanel;
+		
+		
+		public GameObject BreifingStar1;
+		public GameObject BreifingStar2;
+		public GameObject BreifingStar3;
+		public GameObject BreifingStar4;
+		public GameObject BreifingStar5;
+		public UISprite BreifingLeague;
+		
+		
+		//Bottom Menu
+		
+		public GameObject GameStarterHitBox;
+		
+		
+		
+		public GameObject VideoForExtraAmmoPanel;
+		public GameObject VideoAmmoWagon;
+		public GameObject VideoAmmoCar;
+		public GameObject VideoAmmoTank;
+		public GameObject VideoAmmoTrain;
+		public GameObject VideoAmmoJugga;
+		
+		//Tasks Mission 1
+		
+		public UISprite MissionProgressBar1;	
+		public UISprite MissionProgressBar2;	
+		public UISprite MissionProgressBar3;
+		
+		
+		public UILabel MissionProgressHeader1;		
+		public UILabel MissionProgressHeader2;		
+		public UILabel MissionProgressHeader3;
+		
+		
+		public UILabel MissionProgressDescription1;		
+		public UILabel MissionProgressDescription2;		
+		public UILabel MissionProgressDescription3;
+		
+		public UILabel MissionProgressCounter1;		
+		public UILabel MissionProgressCounter2;		
+		public UILabel MissionProgressCounter3;
+		
+		public UILabel RankNumberBreifing;
+		
+		//Completed
+		public GameObject Mission1IncompletePanel;
+		public GameObject Mission1CompletePanel;
+		
+		public GameObject Mission2IncompletePanel;
+		public GameObject Mission2CompletePanel;
+		
+		public GameObject Mission3IncompletePanel;
+		public GameObject Mission3CompletePanel;
+		
+		public GameObject Mission1Star2;
+		public GameObject Mission2Star2;
+		public GameObject Mission3Star2;		
+		//Completed
+		
+	
+		//Tasks Mission 1	
+		//Star rating
+		
+		public GameObject AdventureStar1;
+		public GameObject AdventureStar2;
+		public GameObject AdventureStar3;
+		public GameObject AdventureStar4;
+		public GameObject AdventureStar5;
+		
+		public UILabel AdventureRankNumber;
+		public UISprite AdventureLeague;
+	
+		
+		//Star rating
+		
+
+		public SpringPanel AdventureSpring;
+		
+		public GameObject FacebookLureButton;
+		
+		public GameObject SheepCongratzObj;
+		public GameObject GarageCongratzObj;
+		
+		
+
+		
+		public GameObject DailyCompleted;
+		public GameObject DailyNotCompleted;
+		public GameObject DailyNoConnection;
+
+		
+		public UILabel[] DailyDayLabels;
+		public UISprite[] DailyDaySprites;
+		public GameObject[] DailyFlywing;
+		
+		public Color32 ColorWon = new Color32(32, 218, 2, 255);
+		public Color32 ColorThisDay = new Color32(255, 216, 0, 255);
+		public Color32 ColorNextDay = new Color32(0, 0, 0, 255);
+		
+		private int DailyDaysWon;
+		
+	
+
+
+		public UILabel AmountOfDailyShots;
+		private bool DailyResume;
+		
+		
+		//Tasks Mission 1	
+		
+		public UISprite MissionProgressBar1InGame;	
+		public UISprite MissionProgressBar2InGame;	
+		public UISprite MissionProgressBar3InGame;
+		
+		
+		public UILabel MissionProgressHeader1InGame;		
+		public UILabel MissionProgressHeader2InGame;		
+		public UILabel MissionProgressHeader3InGame;
+		
+		
+		public UILabel MissionProgressDescription1InGame;		
+		public UILabel MissionProgressDescription2InGame;		
+		public UILabel MissionProgressDescription3InGame;
+		
+		public UILabel MissionProgressCounter1InGame;		
+		public UILabel MissionProgressCounter2InGame;		
+		public UILabel MissionProgressCounter3InGame;
+		
+	
+		
+		public UILabel RankNumberInGameOptions;
+		
+		public UILabel StageNumberInGameOptions;
+		
+		
+		//Completed
+		public GameObject Mission1IncompletePanelInGame;
+		public GameObject Mission1CompletePanelInGame;
+		
+		public GameObject Mission2IncompletePanelInGame;
+		public GameObject Mission2CompletePanelInGame;
+		
+		public GameObject Mission3IncompletePanelInGame;
+		public GameObject Mission3CompletePanelInGame;
+		
+		public GameObject Mission1Star2InGame;
+		public GameObject Mission2Star2InGame;
+		public GameObject Mission3Star2InGame;		
+		//Completed
+		
+	
+		//Tasks Mission 1	
+		//Star rating
+		
+		public GameObject InGameStar1;
+		public GameObject InGameStar2;
+		public GameObject InGameStar3;
+		public GameObject InGameStar4;
+		public GameObject InGameStar5;
+		
+		
+		
+		
+		
+		
+		
+		
+		//Tasks GameOver
+		
+		
+		
+		public UISprite MissionProgressBar1GameOver;	
+		public UISprite MissionProgressBar2GameOver;	
+		public UISprite MissionProgressBar3GameOver;
+		
+		
+		public UILabel MissionProgressHeader1GameOver;		
+		public UILabel MissionProgressHeader2GameOver;		
+		public UILabel MissionProgressHeader3GameOver;
+		
+		
+		public UILabel MissionProgressDescription1GameOver;		
+		public UILabel MissionProgressDescription2GameOver;		
+		public UILabel MissionProgressDescription3GameOver;
+		
+		public UILabel MissionProgressCounter1GameOver;		
+		public UILabel MissionProgressCounter2GameOver;		
+		public UILabel MissionProgressCounter3GameOver;
+		
+		public UILabel RankNumberGameOver;
+		
+		
+		
+		//Completed
+		public GameObject Mission1IncompletePanelGameOver;
+		public GameObject Mission1CompletePanelGameOver;
+		
+		public GameObject Mission2IncompletePanelGameOver;
+		public GameObject Mission2CompletePanelGameOver;
+		
+		public GameObject Mission3IncompletePanelGameOver;
+		public GameObject Mission3CompletePanelGameOver;
+		
+		public GameObject Mission1Star2GameOver;
+		public GameObject Mission2Star2GameOver;
+		public GameObject Mission3Star2GameOver;	
+		
+		
+		public GameObject Mission1Star1GameOver;
+		public GameObject Mission2Star1GameOver;
+		public GameObject Mission3Star1GameOver;	
+		//Completed
+		
+		public GameObject Claim2StarMission1;
+		public GameObject Claim1StarMission1;
+		public GameObject Claim2StarMission2;
+		public GameObject Claim1StarMission2;
+		public GameObject Claim2StarMission3;
+		public GameObject Claim1StarMission3;
+	
+		//Tasks Mission 1	
+		//Star rating
+		
+		public GameObject GameOverStar1;
+		public GameObject GameOverStar2;
+		public GameObject GameOverStar3;
+		public GameObject GameOverStar4;
+		public GameObject GameOverStar5;
+		
+		public GameObject GainStarEnd1;
+		public GameObject GainStarEnd2;
+		public GameObject GainStarEnd3;
+		public GameObject GainStarEnd4;
+		public GameObject GainStarEnd5;
+		
+		public GameObject FaceBookConnectedIngame;
+		
+		public GameObject FaceBookNotConnectedIngame;
+		
+		public GameObject PostMissionClaimed;
+		
+		
+		public GameObject CoinDoublerInGameBought;
+		public GameObject CoinDoublerInGameNotBought;
+		
+		
+		public GameObject EveryplayButtonGUI;
+		public GameObject EveryplayOptions;
+		public GameObject EveryplayNotAvailable;
+		
+		
+		
+		//In Game HUD
+		
+	
+		
+		public UILabel ScoreMultiplierGame;
+		
+		public UILabel ScoreLabelInGame;
+		public UILabel GoldLabelInGame;
+		public UILabel ShotsLeftLabel;
+		public TweenColor AmmoColorTween;
+		
+		public TweenScaleDif Mission1PopInOut;
+		public TweenScaleDif Mission2PopInOut;
+		public TweenScaleDif Mission3PopInOut;
+		
+		
+		public GameObject SkipStar1Mission1;
+		public GameObject SkipStar2Mission1;
+		
+		public GameObject SkipStar1Mission2;
+		public GameObject SkipStar2Mission2;
+		
+		public GameObject SkipStar1Mission3;
+		public GameObject SkipStar2Mission3;
+		
+		
+		public GameObject ClaimStar1Mission1;
+		public GameObject ClaimStar2Mission1;
+		
+		public GameObject ClaimStar1Mission2;
+		public GameObject ClaimStar2Mission2;
+		
+		
+		public GameObject ClaimStar1Mission3;
+		public GameObject ClaimStar2Mission3;
+		
+		
+		public UILabel PriceMissionSkip1;
+		public UILabel PriceMissionSkip2;
+		public UILabel PriceMissionSkip3;
+		
+		//End Game Stats
+		
+		public UISprite LeagueSpriteEndGame;
+		
+		public CountEndScore ScoreCountUP;
+		
+		
+		public GameObject[] SheepsToShowEndGame;
+		public GameObject[] WagonsToShowEndGame;
+		
+		public UILabel StageNumberEndGame;
+		public UILabel ScoreMultiplierEndGame;
+		
+		//End Game Stats
+		
+		
+			
+		//Gameover Menu
+		
+		public GameObject BreifingCloseButton;
+		
+		
+		
+		
+		public UILabel CoinDoublerPriceLabel;
+		
+		
+		public GameObject CoinDoublerNotActivated;
+		public GameObject CoinDoublerActivated;
+		
+		
+		//Gameover Menu
+		
+		
+		
+		
+		public UILabel FBTrans;
+		
+		public GameObject EndGameConnect;
+		public GameObject EndGameShare;
+		
+		
+		public GameObject FriendsLoadingToFB;
+			// END IN GAME
+		
+		
+	
+		
+		//Last Menu
+		public static Menus LastMenuOpened;
+	
+		public static Menus LastMenuDisabled;
+	
+		//Last Menu
+	
+		public List<Menus> ListOfMenusOpened = new List<Menus>();
+	
+	
+		public static bool DontShowAdsThisOnce = false;
+	
+		public static bool AdsTimerDone = false;	
+		
+	
+	
+	//New Stuff
+		//Language Settings
+		
+		public UISprite EnglishLangButton;
+		public UISprite DanishLangButton;
+		public UISprite DeutchLangButton;
+		public UISprite SpanishLangButton;
+		public UISprite FrenchLangButton;
+		public UISprite GreekLangButton;
+		public UISprite ItaliLangButton;
+		public UISprite PortuLangButton;
+		public UISprite ChineseLangButton;
+		public UISprite HebrewLangButton;
+		public UISprite RussianLangButton;
+		
+		//Language Settings
+		
+		
+		public static bool LoadSaveGoogleOnce;
+		
+		
+		bool CanShowRateOnce = true;
+		
+		
+	
+		void CloseBackGroundMenu()
+		{	
+			StartGameCollider.SetActive(false);
+			
+		
+			
+			LeftShopMenu.SetActive(false);
+			RightShopMenu.SetActive(false);
+			ButtomShopMenu.SetActive(false);
+			Logo.SetActive(false);
+			LetsPlay.SetActive(false);
+		
+		}
+	
+		void OpenBackGroundMenu()
+		{
+
+			GameMemory.ShowRewardVid = PlayerPrefs.GetInt("ShowRewardVid", 1);
+			
+			if (GameMemory.ShowRewardVid == 1)
+			{
+				ShowFreeSupplyButton();
 			}
-
-		} else if (MenuToClose == Menus.OptionsInGame) {
-			GameStageClear.SetActive(false);
-			GameStageClearPerfect.SetActive(false);
-			Time.timeScale = 1.0f;
-			GameOptions.SetActive (false);
-			InGameHUD.SetActive (true);
-		} else if (MenuToClose == Menus.EndGame) {
-			CurrentlyEndGameMenu = false;
-			GameOver.SetActive (false);
-			InGameHolder.SetActive (false);
-			MainMenuHolder.SetActive (true);
-		} else if (MenuToClose == Menus.EndGameDaily) {
-			Time.timeScale = 1.0f;
-			CurrentlyEndGameMenu = false;
-			GameDailyWon.SetActive(false);
-			GameDailyFailed.SetActive(false);
-			InGameHolder.SetActive(false);
-			if(DailyResume == false){	
-				MainMenuHolder.SetActive(true);
-			}else{
-				DailyResume = false;
+			else
+			{
+				RemoveFreeSupplyButton();
 			}
-		} else if (MenuToClose == Menus.FreeGold) {
-			DontShowAdsThisOnce = true;
-			FreeGoldPanel.SetActive (false);
-
-			OpenBackGroundMenu();
-		} else if (MenuToClose == Menus.Rating) {
-			DontShowAdsThisOnce = true;
-			RatePanel.SetActive(false);
-				OpenBackGroundMenu();
-				MovementToUse.MainCam.enabled = true;
-		} else if (MenuToClose == Menus.Breifing) {
-			DontShowAdsThisOnce = true;
-			BreifingPanel.SetActive(false);
-			OpenBackGroundMenu();
-			MovementToUse.MainCam.enabled = true;
-		} else if (MenuToClose == Menus.MissionsOnly) {
-			BreifingPanel.SetActive (false);
-		} else if (MenuToClose == Menus.OpenStockPower) {
-			PanelStockPower.SetActive(false);
-			InGameHUD.SetActive (true);
-		} else if (MenuToClose == Menus.OpenStockZapper) {
-			PanelStockZapper.SetActive(false);
-			InGameHUD.SetActive (true);
-		}
-
-		if (ListOfMenusOpened.Count <= 0) {
 			
-			MovementToUse.MainCam.enabled = true;
-		}
-
-	}
-
-	
-	public void DisableMenu(Menus MenuToDisable){		
-		LastMenuDisabled = MenuToDisable;
-
-		if (MenuToDisable == Menus.Shop) {
-			ShopPanel.SetActive(false);
-		} else if (MenuToDisable == Menus.Store) {
-			StorePanel.SetActive (false);
-		} else if (MenuToDisable == Menus.Daily) {
-			DailyPanel.SetActive (false);
-
-		} else if (MenuToDisable == Menus.Adventure) {
-			AdventurePanel.SetActive (false);
-		} else if (MenuToDisable == Menus.Sheep) {
-			SheepPanel.SetActive (false);
+			GameMemory.DailyCompleted = PlayerPrefs.GetInt("DailyCompleted", 0);
 			
-		} else if (MenuToDisable == Menus.Wagon) {
-			WagonPanel.SetActive (false);
-			
-		} else if (MenuToDisable == Menus.Friends) {
-			FriendsPanel.SetActive (false);
-			
-		} else if (MenuToDisable == Menus.Options) {
-			OptionsPanel.SetActive (false);
-		}else if (MenuToDisable == Menus.FreeGold) {
-			FreeGoldPanel.SetActive(false);
-		}else if(MenuToDisable == Menus.EndGame){
-			GameOver.SetActive(false);
-
-		}
-		
-	}
-	
-	public void EnableMenu(Menus MenuToEnable){		
-		
-		if (MenuToEnable == Menus.Shop) {
-			ShopPanel.SetActive(true);
-		} else if (MenuToEnable == Menus.Store) {
-			StorePanel.SetActive (true);
-		} else if (MenuToEnable == Menus.Daily) {
-			DailyPanel.SetActive (true);
-			
-		} else if (MenuToEnable == Menus.Adventure) {
-			AdventurePanel.SetActive (true);
-		} else if (MenuToEnable == Menus.Sheep) {
-			SheepPanel.SetActive (true);
-			
-		} else if (MenuToEnable == Menus.Wagon) {
-			WagonPanel.SetActive (true);
-			
-		} else if (MenuToEnable == Menus.Friends) {
-			FriendsPanel.SetActive (true);
-			
-		} else if (MenuToEnable == Menus.Options) {
-			OptionsPanel.SetActive (true);
-		}else if (MenuToEnable == Menus.FreeGold) {
-			FreeGoldPanel.SetActive(true);
-		}else if(MenuToEnable == Menus.EndGame){
-			GameOver.SetActive(true);
-			
-		}
-		
-	}
-	
-	public void DisableLastOpenMenu(){		
-		if (ListOfMenusOpened.Count > 0) {
-			
-		DisableMenu(ListOfMenusOpened[ListOfMenusOpened.Count-1]);}
-	}
-	
-	
-	public void CloseLastOpenMenu(){		
-		if (ListOfMenusOpened.Count > 0) {
-			SoundMusic.PlayEffect(SoundMusic.EffectType.GuiUp);	
-		
-		MenuClose(ListOfMenusOpened[ListOfMenusOpened.Count-1]);}
-		
-	}
-	
-	
-	public void OpenShop(){
-		SoundMusic.PlayEffect(SoundMusic.EffectType.GuiUp);	
-		
-		MenuOpen(Menus.Shop);
-	}
-	public void OpenStore(){
-
-		MenuOpen (Menus.Store);
-	}
-	
-	public void OpenSheep(){
-		SoundMusic.PlayEffect(SoundMusic.EffectType.GuiUp);	
-		
-		MenuOpen(Menus.Sheep);
-	}
-	
-	public void OpenWagon(){
-		SoundMusic.PlayEffect(SoundMusic.EffectType.GuiUp);	
-		
-		MenuOpen(Menus.Wagon);
-	}
-	
-	public void OpenFriends(){
-		SoundMusic.PlayEffect(SoundMusic.EffectType.GuiUp);	
-		
-		MenuOpen(Menus.Friends);
-	}
-	
-	public void OpenOptions(){
-		SoundMusic.PlayEffect(SoundMusic.EffectType.GuiUp);	
-		
-		MenuOpen(Menus.Options);
-	}
-	public void OpenRating(){
-		SoundMusic.PlayEffect(SoundMusic.EffectType.GuiUp);	
-		
-		MenuOpen(Menus.Rating);
-	}
-	public void OpenAdventure(){
-		
-		SoundMusic.PlayEffect(SoundMusic.EffectType.GuiUp);	
-		
-		
-		MenuOpen(Menus.Adventure);
-	}
-	public void OpenDaily(){
-		SoundMusic.PlayEffect(SoundMusic.EffectType.GuiUp);	
-		
-		MenuOpen(Menus.Daily);
-	}
-	public void OpenFreeGold(){
-		SoundMusic.PlayEffect(SoundMusic.EffectType.GuiUp);	
-		MenuOpen (Menus.FreeGold);
-	}
-	public void OpenBreifing(){
-		if(GameMemory.TUTORIALENABLED == 0){
-			MenuOpen(Menus.Breifing);
-		}else{
-			StartGame();
-		}
-	}
-	
-	
-	public void ConnectGameCenterAndroid(){
-		
-		Prime31.PlayGameServices.authenticate();
-		
-		GameCenerIconAndroid.SetActive(false);
-		AndroidAchievements.SetActive(true);
-		AndroidHighScore.SetActive(true);
-		
-		Invoke ("RecheckAndroidGamer", 10f);
-		
-		CloseEyeBlasters ();
-		
-	}
-	
-	public void GameCenterIOS(){
-		
-	}
-	
-	
-	public void AchievementAndroid(){
-		
-		if(GameMemory.AndroidIsSignedIn == 1){
-			Prime31.PlayGameServices.showAchievements();
-		}else{
-			Prime31.PlayGameServices.authenticate();
-		}
-	}
-	
-	public void HighScoreAndroid(){
-		if(GameMemory.AndroidIsSignedIn == 1){
-			Prime31.PlayGameServices.showLeaderboard("YOUR_LEADERBOARD_ID");
-		}else{
-			Prime31.PlayGameServices.authenticate();
-		}
-	}
-	
-	public void RecheckAndroidGamer(){
-		
-		if (GameMemory.AndroidIsSignedIn == 1) {
-			
-			GameCenerIconAndroid.SetActive(false);
-			AndroidAchievements.SetActive(true);
-			AndroidHighScore.SetActive(true);
+			if (GameMemory.DailyCompleted == 0)
+			{
+				NewDailyIcon.SetActive(true);
+			}
+			else
+			{
+				NewDailyIcon.SetActive(false);
+			} 
 
 			
-		} else if(GameMemory.AndroidIsSignedIn == 0){
-			AndroidAchievements.SetActive(false);
-			AndroidHighScore.SetActive(false);
-			GameCenerIconAndroid.SetActive(true);
+			
+			 
+			
+			StartGameCollider.SetActive(true);
+			
+	
 			
 			
-		}
-	}
-	
-	public void WatchFreeShotVideo(){
-		AdWatchedForExtraAmmo = true;
-		Report.Instance.ReportEvent("See Video for extra shot");
-		Videos.Instance.Display(Videos.Kind.Incentivised, "Menu");
-	}
-	
-	public void WatchFreeShotVideoDaily(){
-		AdWatchedForExtraAmmoDaily = true;
-		Report.Instance.ReportEvent("See Video for extra shot");
-		Videos.Instance.Display(Videos.Kind.Incentivised, "Menu");
-	}
-	
-	public void OpenVideoCrate(bool IsAmmoCrateReward){
-		BreakPig.isAmmoCrateDaily = IsAmmoCrateReward;
-		GameMemory.UseBacon ();
-		
-		GameMemory.GMPig ++;
-		BreakPig.IsGolden = false;
-		Placement.PiggyShot = 1;
-		PiggyBankPanel.SetActive (true);
-	}
-	
-	public void WatchFreeSupplyVideo(){
-		AdWatchedForAmmoCrates = true;
-		Videos.Instance.Display(Videos.Kind.Incentivised, "Coin");
-
-	}
-	
-	
-	public void BuyMetalZapper(){	
-		if (GameMemory.ReadCoin () >= Prices.Szappercost) {
-			GameMemory.UseCoin(Prices.Szappercost);
 			
-			Report.Instance.ReportWalletOperation(Report.WalletOperation.Purchase, "Purchase", "none", Prices.Szappercost, "Gold Coins", "Shop", "none", "0", "Metal Zapper", Report.WalletResult.Success, string.Empty);
-			Report.Instance.ReportWalletOperation(Report.WalletOperation.ItemGain, "Item Gain", "none", 1, "Metal Zapper", "Shop", "none", "0", "Metal Zapper", Report.WalletResult.Success, string.Empty);
-			MetalZappersOwned.text = (GameMemory.MetalAway + 1).ToString ();
-			GameMemory.BuyMetalAway (1);
-		}else{
-			HasTooFewCoins(Prices.Szappercost);
-		}
-	}
-
-	public void BuyPowerShot(){
-		if (GameMemory.ReadCoin () >= Prices.SPowercost) {
-			GameMemory.UseCoin(Prices.SPowercost);
+			LeftShopMenu.SetActive(true);
+			RightShopMenu.SetActive(true);
+			ButtomShopMenu.SetActive(true);
+			Logo.SetActive(true);
+			LetsPlay.SetActive(true);
 			
-			Report.Instance.ReportWalletOperation(Report.WalletOperation.Purchase, "Purchase", "none", Prices.SPowercost, "Gold Coins", "Shop", "none", "0", "PowerShot", Report.WalletResult.Success, string.Empty);
-			Report.Instance.ReportWalletOperation(Report.WalletOperation.ItemGain, "Item Gain", "none", 1, "PowerShot", "Shop", "none", "0", "PowerShot", Report.WalletResult.Success, string.Empty);
-			PowerShotsOwned.text = (GameMemory.PowerAmmo + 1).ToString ();
-			GameMemory.BuyPowerAmmo (1);
-		}else{
-			HasTooFewCoins(Prices.SPowercost);
-		}
-	}
-	public void BuyPiggybank(){
-		if (GameMemory.ReadCoin() >= Prices.Spigcost) {
-			GameMemory.GMPig ++;
-			GameMemory.UseCoin(Prices.Spigcost);
-			
-			Report.Instance.ReportWalletOperation(Report.WalletOperation.Purchase, "Purchase", "none", Prices.Spigcost, "Gold Coins", "Shop", "none", "0", "Buy Piggy Bank", Report.WalletResult.Success, string.Empty);
-			OpenPiggyBank(false);
-			
-		}else{
-			
-			HasTooFewCoins(Prices.Spigcost);
-		}
-		
-	}
-	
-	private void UpgradeCashCow(){
-		if (GameMemory.CashCowUpgradeLevel < 6) {
-			if (GameMemory.ReadCoin () >= Prices.SCowUP [GameMemory.CashCowUpgradeLevel]) {
-				
-				int placeholder = GameMemory.CashCowUpgradeLevel;
-				
-				GameMemory.UseCoin (Prices.SCowUP [GameMemory.CashCowUpgradeLevel]);
-				Report.Instance.ReportWalletOperation(Report.WalletOperation.Purchase, "Upgrade", "none", Prices.SCowUP[GameMemory.CashCowUpgradeLevel], "Gold Coins", "Shop", "none", "0", "Cash Cow upgrade", Report.WalletResult.Success, string.Empty);
-				placeholder++;
-				
-				
-				
-				if(placeholder < 6){
-					ULCashCow.text = Prices.SCowUP[placeholder].ToString();
-				}else{
-					CCUnmaxed.SetActive(false);
-					CCMaxed.SetActive(true);
+				if (SaveGameCoolDown == false && SaveGameNow == false)
+				{
+					Invoke ("savemenow", 60f);
+					SaveGameCoolDown = true;
 				}
-				
-				GameMemory.CashCowLevel(placeholder);
-				
-				CCProgress.transform.localScale += new Vector3(.163f, 0f, 0f);
-				
-			} else if (GameMemory.CashCowUpgradeLevel < 6) {
-				HasTooFewCoins(Prices.SCowUP [GameMemory.CashCowUpgradeLevel]);
-				
-			}
-		}
-	}
-	
-	private void UpgradeExplosionCow(){
-		if (GameMemory.ExplosionCowUpgradeLevel < 6) {
-			if (GameMemory.ReadCoin () >= Prices.SCowUP [GameMemory.ExplosionCowUpgradeLevel]) {
-				
-				int placeholder = GameMemory.ExplosionCowUpgradeLevel;
-				
-				GameMemory.UseCoin (Prices.SCowUP [GameMemory.ExplosionCowUpgradeLevel]);
-				Report.Instance.ReportWalletOperation(Report.WalletOperation.Purchase, "Upgrade", "none", Prices.SCowUP[GameMemory.ExplosionCowUpgradeLevel], "Gold Coins", "Shop", "none", "0", "Explosion Cow upgrade", Report.WalletResult.Success, string.Empty);
-				placeholder++;
-				
-				if(placeholder < 6){
-					ULBombCow.text = Prices.SCowUP[placeholder].ToString();
-				}else{
-					BCUnmaxed.SetActive(false);
-					BCMaxed.SetActive(true);
-				};
-				
-				GameMemory.BombCowLevel (placeholder);
-				
-				BCProgress.transform.localScale += new Vector3(.163f, 0f, 0f);
-				
-			} else if (GameMemory.ExplosionCowUpgradeLevel < 6) {
-				HasTooFewCoins(Prices.SCowUP [GameMemory.ExplosionCowUpgradeLevel]);
-				
-			}
-		}
-	}
-	
-	private void UpgradeRocketCow(){
-		if (GameMemory.RocketCowUpgradeLevel < 6) {
-			if (GameMemory.ReadCoin () >= Prices.SCowUP [GameMemory.RocketCowUpgradeLevel]) {
-				
-				Report.Instance.ReportWalletOperation(Report.WalletOperation.Purchase, "Upgrade", "none", Prices.SCowUP[GameMemory.RocketCowUpgradeLevel], "Gold Coins", "Shop", "none", "0", "Rocket Cow upgrade", Report.WalletResult.Success, string.Empty);
-				
-				
-				int placeholder = GameMemory.RocketCowUpgradeLevel;
-				
-				GameMemory.UseCoin (Prices.SCowUP [GameMemory.RocketCowUpgradeLevel]);
-
-				placeholder++;
-				
-				if(placeholder < 6){
-					ULRocketCow.text = Prices.SCowUP[placeholder].ToString();
-				}else{
-					RCUnmaxed.SetActive(false);
-					RCMaxed.SetActive(true);
+				else if (SaveGameNow == true)
+				{
+					GameMemory.SaveTheGame ();
 				}
-				
-				GameMemory.RocketCowLevel (placeholder);
-				
-				RCProgress.transform.localScale += new Vector3(.163f, 0f, 0f);
-				
-			} else if (GameMemory.RocketCowUpgradeLevel < 6) {
-				HasTooFewCoins(Prices.SCowUP [GameMemory.RocketCowUpgradeLevel]);
-				
+			
+			if (DontShowAdsThisOnce == false && AdsTimerDone == true && SaveGameNow == false)
+			{
+				Invoke ("TryShow", .25f);
 			}
-		}
-	}
-	
-	private void UpgradeSpeed(){
-		if (GameMemory.SpeedUpgradeLevel < 6) {
-			if (GameMemory.ReadCoin () >= Prices.SCowUP [GameMemory.SpeedUpgradeLevel]) {
-				
-				Report.Instance.ReportWalletOperation(Report.WalletOperation.Purchase, "Upgrade", "none", Prices.SCowUP[GameMemory.SpeedUpgradeLevel], "Gold Coins", "Shop", "none", "0", "Vehicle speed upgrade", Report.WalletResult.Success, string.Empty);
-	
-				int placeholder = GameMemory.SpeedUpgradeLevel;
-				
-				GameMemory.UseCoin (Prices.SCowUP [GameMemory.SpeedUpgradeLevel]);
-				
-				placeholder++;
-				
-				if(placeholder < 6){
-					UISpeedLabel.text = Prices.SCowUP[placeholder].ToString();
-				}else{
-					SCUnmaxed.SetActive(false);
-					SCMaxed.SetActive(true);
-				}	
-				
-				
-				
-				GameMemory.SpeedLevel (placeholder);
-				
-				if(GameMemory.SpeedUpgradeLevel == 6){
-				if(GameMemory.AndroidIsSignedIn == 1){
-					
-					Prime31.PlayGameServices.unlockAchievement("YOUR_ACHIEVEMENT_ID",true);
-					
-				}else{
-					
-		
-					PlayerPrefs.SetInt("ReadAchievementsOnce", 0);
-					PlayerPrefs.SetString("AndAchiementList",PlayerPrefs.GetString("AndAchiementList")+"YOUR_ACHIEVEMENT_ID,");
-					
-				}}
-				
-				
-				SpeedCProgress.transform.localScale += new Vector3(.163f, 0f, 0f);
-				
-			} else if (GameMemory.SpeedUpgradeLevel < 6) {
-				HasTooFewCoins(Prices.SCowUP [GameMemory.SpeedUpgradeLevel]);
-				
-			}
-		}
-	}
-	
-	
-	private void UpgradePiggy(){
-		if (GameMemory.PiggyBankUpgradeLevel < 6) {
-			if (GameMemory.ReadCoin () >= Prices.SCowUP [GameMemory.PiggyBankUpgradeLevel]) {
-				
+			
 
-				Report.Instance.ReportWalletOperation(Report.WalletOperation.Purchase, "Upgrade", "none", Prices.SCowUP[GameMemory.PiggyBankUpgradeLevel], "Gold Coins", "Shop", "none", "0", "Piggy bank spawn upgrade", Report.WalletResult.Success, string.Empty);
-				
-				int placeholder = GameMemory.PiggyBankUpgradeLevel;
-				
-				GameMemory.UseCoin (Prices.SCowUP [GameMemory.PiggyBankUpgradeLevel]);
-				
-				placeholder++;
-				
-				if(placeholder < 6){
-					UIPiggyLabel.text = Prices.SCowUP[placeholder].ToString();
-				}else{
-					PCUnmaxed.SetActive(false);
-					PCMaxed.SetActive(true);
-				}	
-				
-				
-				
-				GameMemory.PiggyLevel (placeholder);
-				PiggyCProgress.transform.localScale += new Vector3(.163f, 0f, 0f);
-				
-			} else if (GameMemory.PiggyBankUpgradeLevel < 6) {
-				HasTooFewCoins(Prices.SCowUP [GameMemory.PiggyBankUpgradeLevel]);
+			if (SaveGameNow == false)
+			{
+				DontShowAdsThisOnce = false;
 			}
-		}
-	}
-	
-	private void AdditionalResources(){
-		Application.OpenURL ("http://www.gamestudio.example/BlockAmok/Sources/");
-	}
-	
-	private void ResetTutorial(){
 		
-		Report.Instance.ReportEvent("Tutorial Reset");
-		
-		GameMemory.RESETTUT ();
-		
-	}
-	
-	public void CoinDoublerEyeBlasterOn(){
-		CoinDoublerPriceLabel.text = AndroidBuy.GDD;
-		if(CoinDoublerPriceLabel.text.Length <= 0){
-			CoinDoublerPriceLabel.text = "-";
-		}
-		
-		CameraFor3D.enabled = false;
-		
-		
-		EyeBlasterOffer.SetActive(true);
-	}
-	
-	public void CoinDoublerEyeBlasterOff(){
-		CameraFor3D.enabled = true;
-		
-		EyeBlasterOffer.SetActive(false);
-		
-		
-		if(GameMemory.GoldDoubleBought == 2){
-			CoinDoublerNotActivated.SetActive(false);
-			CoinDoublerActivated.SetActive(true);
-		}
-	}
-	
-	
-	private void StoreFeedback(string Num){   
-		if (LastMenuOpened == Menus.Daily){
-			Report.Instance.ReportEvent("Money used for: " + Num + "\\" + "Where: Menu Daily");
-		}else if (LastMenuOpened == Menus.Shop){
-			Report.Instance.ReportEvent("Money used for: " + Num + "\\" + "Where: Menu Shop");
-		}else if (LastMenuOpened == Menus.Friends){
-			Report.Instance.ReportEvent("Money used for: " + Num + "\\" + "Where: Menu Friends");
-		}else if (LastMenuOpened == Menus.Adventure){
-			Report.Instance.ReportEvent("Money used for: " + Num + "\\" + "Where: Menu Missions");
-		}else if (LastMenuOpened == Menus.Sheep){
-			Report.Instance.ReportEvent("Money used for: " + Num + "\\" + "Where: Menu Character");
-		}else if (LastMenuOpened == Menus.Wagon){
-			Report.Instance.ReportEvent("Money used for: " + Num + "\\" + "Where: Menu Trains");
-		}else{
-			Report.Instance.ReportEvent("Money used for: " + Num + "\\" + "Where: Unknown");
-		}
-		
-		
-	}
-	
-	
-	private void RestoreBought(){
-		if(AndroidBuy.Await == false){
-			StartPurchaseTimer();
-			AndroidBuy.Await = true;
 			
-			string[] skus = {
-				"gdd2014", "gdd2014b", "adremove2014", "adremove2014b","ulabra2015","ulshad2015","uljugg2015"
-			};
+
 			
-			if(AndroidBuy.BillingIsSupported == true){
-				GoogleIAB.queryInventory( skus );
-				
-			}else if(AndroidBuy.BillingIsSupported == false){
-				GameMemory.EnableANDBilling();
-				Invoke("PriceToLabel",2.5f);
-			}
-		}
-		
-	}
-	private void BoughtStarterBundle(){
-		if(AndroidBuy.Await == false){
-			StartPurchaseTimer();
-			AndroidBuy.Await = true;
-			
-			GoogleIAB.purchaseProduct("sb12014");
+			SaveGameNow = false;
 			
 		}
-		StoreFeedback("Starter Pack");
-	}
-	
-	private void BoughtAdRemover(){ 
-		if(AndroidBuy.Await == false){
-			StartPurchaseTimer();
-			AndroidBuy.Await = true;
-			
-			GoogleIAB.purchaseProduct("adremove2014");
+
+		private void savemenow()
+		{
+			SaveGameNow = true;
+			SaveGameCoolDown = false;
 		}
-		
-		
-		StoreFeedback("Ad Remover"); 
-	}
-	private void BoughtCoinDoubler(){
-		if(AndroidBuy.Await == false){
-			StartPurchaseTimer();
-			AndroidBuy.Await = true;
-			
-			GoogleIAB.purchaseProduct("gdd2014"); 
-		}
-		StoreFeedback("Coin Doubler"); 
-	}
-	
-	private void BoughtCoinSEVEN(){
-		if(AndroidBuy.Await == false){
-			StartPurchaseTimer();
-			AndroidBuy.Await = true;
-			
-			GoogleIAB.purchaseProduct("sgpp2014");
-		}
-		
-		StoreFeedback("7 kr"); 
-		
-	}
-	private void BoughtCoinTHIRTYTWO(){
-		if(AndroidBuy.Await == false){
-			StartPurchaseTimer();
-			AndroidBuy.Await = true;
-			
-			GoogleIAB.purchaseProduct("bgpp2014"); 
-		}
-		StoreFeedback("32 kr"); 
-	}
-	
-	private void BoughtCoinSIXTYFOUR(){
-		if(AndroidBuy.Await == false){
-			StartPurchaseTimer();
-			AndroidBuy.Await = true;
-			
-			GoogleIAB.purchaseProduct("pgpp2014");
-			
-		}
-		StoreFeedback("65 kr"); 
-	}
-	
-	private void BoughtCoinHOUNDREDTWENTYEIGHT(){
-		
-		if(AndroidBuy.Await == false){
-			StartPurchaseTimer();
-			AndroidBuy.Await = true;
-			
-			
-			GoogleIAB.purchaseProduct("mgpp2014");
-			
-			
-			
-		}
-		StoreFeedback("128 kr"); 
-	}
-	
-	
-	private void BoughtCoinTHREETWENTYNINE(){
-		if(AndroidBuy.Await == false){
-			StartPurchaseTimer();
-			AndroidBuy.Await = true;
-			
-			GoogleIAB.purchaseProduct("oggp2014");
-			
-		}
-		StoreFeedback("329 kr"); 
-	}
-	
-	private void BuyBallPouch(){
-		if(AndroidBuy.Await == false){
-			StartPurchaseTimer();
-			AndroidBuy.Await = true;
-			
-			GoogleIAB.purchaseProduct("igac2014");
-		}
-		StoreFeedback("AC1"); 
-	}
-	
-	private void BuyBallPouchT2(){
-		if(AndroidBuy.Await == false){
-			StartPurchaseTimer();
-			AndroidBuy.Await = true;
-			
-			GoogleIAB.purchaseProduct("igac2t2014");
-		}
-		StoreFeedback("AC2"); 
-	}
-	
-	private void BuyBallPouchT3(){
-		if(AndroidBuy.Await == false){
-			StartPurchaseTimer();
-			AndroidBuy.Await = true;
-			
-			GoogleIAB.purchaseProduct("igac3t2014");
-		}
-		StoreFeedback("AC3"); 
-	}
-	
-	private void BoughtMetalZapper(){
-		if(AndroidBuy.Await == false){
-			StartPurchaseTimer();
-			AndroidBuy.Await = true;
-			
-			GoogleIAB.purchaseProduct("igz2014");
-		}
-		Report.Instance.ReportEvent("MZ1 ingame");
-	}
-	
-	private void BoughtMetalZapperT2(){
-		if(AndroidBuy.Await == false){
-			StartPurchaseTimer();
-			AndroidBuy.Await = true;
-			
-			GoogleIAB.purchaseProduct("igz2014t2");
-		}
-		Report.Instance.ReportEvent("MZ2 ingame");
-	}
-	private void BoughtMetalZapperT3(){
-		if(AndroidBuy.Await == false){
-			StartPurchaseTimer();
-			AndroidBuy.Await = true;
-			
-			GoogleIAB.purchaseProduct("igz2014t3");
-		}
-		Report.Instance.ReportEvent("MZ3 ingame");
-	}
-	
-	private void BoughtCoinPowerShot(){
-		if(AndroidBuy.Await == false){
-			StartPurchaseTimer();
-			AndroidBuy.Await = true;
-			
-			GoogleIAB.purchaseProduct("igps");
-		}
-		Report.Instance.ReportEvent("PS1 ingame");
-	}
-	
-	private void BoughtCoinPowerShotT2(){
-		if(AndroidBuy.Await == false){
-			StartPurchaseTimer();
-			AndroidBuy.Await = true;
-			
-			GoogleIAB.purchaseProduct("igps2t");
-		}
-		Report.Instance.ReportEvent("PS2 ingame");
-	}
-	private void BoughtCoinPowerShotT3(){
-		if(AndroidBuy.Await == false){
-			StartPurchaseTimer();
-			AndroidBuy.Await = true;
-			
-			GoogleIAB.purchaseProduct("igps3t");
-		}
-		Report.Instance.ReportEvent("PS3 ingame");
-	}
-	
+
+
 }
