@@ -844,11 +844,11 @@ public class GUINGUIGAME : MonoBehaviour
 			}
 		}
 		Time.timeScale = 1f;
-		foreach (AudioSource current in GUINGUIGAME.CurAudioSource)
+		foreach (AudioSource source in GUINGUIGAME.CurAudioSource)
 		{
-			if (current != null)
+			if (source != null)
 			{
-				current.Play();
+				source.Play();
 			}
 		}
 		Music.UNMuffleMusic();
@@ -930,12 +930,11 @@ public class GUINGUIGAME : MonoBehaviour
 					}
 					string ChosenUrl = "http://facebook.com/BlockAmok";
 					Report.Instance.ReportSocialSubmitScore((long)GameMemory.BestScore);
-					Dictionary<string, string> dictionary = new Dictionary<string, string>();
-					dictionary.Add("link", ChosenUrl);
-					dictionary.Add("name", "Block Amok");
-					dictionary.Add("picture", "http://obdarixgames.example/FBBA.png");
-					dictionary.Add("description", ChosenBrag);
-					Dictionary<string, string> parameters = dictionary;
+					Dictionary<string, string> parameters = new Dictionary<string, string>();
+					parameters.Add("link", ChosenUrl);
+					parameters.Add("name", "Block Amok");
+					parameters.Add("picture", "http://obdarixgames.example/FBBA.png");
+					parameters.Add("description", ChosenBrag);
 					FacebookAndroid.showDialog("stream.publish", parameters);
 				}
 			}
@@ -1058,58 +1057,54 @@ public class GUINGUIGAME : MonoBehaviour
 				string faceIMG = "http://graph.facebook.com/" + GameMemory.MEID + "/picture";
 				FriendsScript.AddFriend(GameMemory.MENAME, GameMemory.MEID, GameMemory.BestScore, faceIMG, null, null);
 			}
-			Facebook.instance.graphRequest("me/friends?fields=installed,name,picture", Prime31.HTTPVerb.GET, new Action<string, object>(this.completionHandler));
+			Facebook.instance.graphRequest("me/friends?fields=installed,name,picture", Prime31.HTTPVerb.GET, this.completionHandler);
 		}
 		this.UpdateEndMissions();
 	}
 
 	private void completionHandler(string error, object result)
 	{
-		Dictionary<string, object> dictionary = new Dictionary<string, object>();
+		Dictionary<string, object> response = new Dictionary<string, object>();
 		if (error != null)
 		{
 		}
 		else
 		{
-			dictionary = (result as Dictionary<string, object>);
-			foreach (KeyValuePair<string, object> current in dictionary)
+			response = (result as Dictionary<string, object>);
+			foreach (KeyValuePair<string, object> responseEntry in response)
 			{
-				List<object> list = new List<object>();
-				list = (current.Value as List<object>);
-				if (list != null && list.Count > 0)
+				List<object> friends = responseEntry.Value as List<object>;
+				if (friends != null && friends.Count > 0)
 				{
-					foreach (object current2 in list)
+					foreach (object friendEntry in friends)
 					{
 						string name = string.Empty;
 						string id = string.Empty;
 						string FaceUrl = string.Empty;
-						int num = 0;
-						Dictionary<string, object> dictionary2 = new Dictionary<string, object>();
-						dictionary2 = (current2 as Dictionary<string, object>);
-						foreach (KeyValuePair<string, object> current3 in dictionary2)
+						int score = 0;
+						Dictionary<string, object> friendData = friendEntry as Dictionary<string, object>;
+						foreach (KeyValuePair<string, object> field in friendData)
 						{
-							if (current3.Key.ToString().Equals("name"))
+							if (field.Key.ToString().Equals("name"))
 							{
-								name = current3.Value.ToString();
+								name = field.Value.ToString();
 							}
-							if (current3.Key.ToString().Equals("id"))
+							if (field.Key.ToString().Equals("id"))
 							{
-								id = current3.Value.ToString();
+								id = field.Value.ToString();
 							}
 						}
-						if (dictionary2.ContainsKey("installed"))
+						if (friendData.ContainsKey("installed"))
 						{
-							Dictionary<string, object> dictionary3 = new Dictionary<string, object>();
-							dictionary3 = (dictionary2["picture"] as Dictionary<string, object>);
-							foreach (KeyValuePair<string, object> current4 in dictionary3)
+							Dictionary<string, object> picture = friendData["picture"] as Dictionary<string, object>;
+							foreach (KeyValuePair<string, object> pictureEntry in picture)
 							{
-								Dictionary<string, object> dictionary4 = new Dictionary<string, object>();
-								dictionary4 = (current4.Value as Dictionary<string, object>);
-								FaceUrl = dictionary4["url"].ToString();
+								Dictionary<string, object> pictureData = pictureEntry.Value as Dictionary<string, object>;
+								FaceUrl = pictureData["url"].ToString();
 							}
 							if (!FriendsScript.IDlist.Contains(id))
 							{
-								FriendsScript.AddFriend(name, id, num, FaceUrl, null, null);
+								FriendsScript.AddFriend(name, id, score, FaceUrl, null, null);
 							}
 						}
 					}
@@ -1126,11 +1121,11 @@ public class GUINGUIGAME : MonoBehaviour
 	{
 		CheckingBlocks.PerfectStageCounter = 0;
 		SoundMusic.StopPlayNow = false;
-		foreach (AudioSource current in GUINGUIGAME.CurAudioSource)
+		foreach (AudioSource source in GUINGUIGAME.CurAudioSource)
 		{
-			if (current != null)
+			if (source != null)
 			{
-				current.Stop();
+				source.Stop();
 			}
 		}
 		GUINGUIGAME.MetalShouldGreY = false;
@@ -1256,13 +1251,7 @@ public class GUINGUIGAME : MonoBehaviour
 		Tutorial.SucceedClick();
 		if (!GUINGUIGAME.ShowingEndGame)
 		{
-			Report.Instance.ReportEvent(string.Concat(new object[]
-			{
-				"StageFailed/StageID=",
-				Placement.SceneID,
-				"/StageSessionIndex=",
-				GameMemory.CurrentRound + 1
-			}));
+			Report.Instance.ReportEvent("StageFailed/StageID=" + Placement.SceneID + "/StageSessionIndex=" + (GameMemory.CurrentRound + 1));
 			Dictionary<string, double> dictionary = new Dictionary<string, double>();
 			dictionary.Add("Reason: Quit ", 0.0);
 			dictionary.Add("Level Reached ", (double)(GameMemory.CurrentRound + 1));
@@ -1271,20 +1260,20 @@ public class GUINGUIGAME : MonoBehaviour
 			dictionary.Add("Rank", (double)GameMemory.CurrentMissionBonus);
 			dictionary.Add("Wagon Used " + WagonChosen.WagonChosenName, 0.0);
 			dictionary.Add("Total Gold ", (double)GameMemory.Coins);
-			int num = 0;
+			int missionStars = 0;
 			if (GameMemory.MissionComplete1 == 1)
 			{
-				num += GameMemory.StarsByMis1;
+				missionStars += GameMemory.StarsByMis1;
 			}
 			if (GameMemory.MissionComplete2 == 1)
 			{
-				num += GameMemory.StarsByMis2;
+				missionStars += GameMemory.StarsByMis2;
 			}
 			if (GameMemory.MissionComplete3 == 1)
 			{
-				num += GameMemory.StarsByMis3;
+				missionStars += GameMemory.StarsByMis3;
 			}
-			if (GameMemory.CurrentStars + num >= 5)
+			if (GameMemory.CurrentStars + missionStars >= 5)
 			{
 				Report.Instance.ReportLevelCompleted((GameMemory.CurrentMissionBonus + 1).ToString(), dictionary);
 			}
@@ -1324,11 +1313,11 @@ public class GUINGUIGAME : MonoBehaviour
 
 	public static void ToMenu()
 	{
-		foreach (AudioSource current in GUINGUIGAME.CurAudioSource)
+		foreach (AudioSource source in GUINGUIGAME.CurAudioSource)
 		{
-			if (current != null)
+			if (source != null)
 			{
-				current.Stop();
+				source.Stop();
 			}
 		}
 		GUINGUIGAME.OptionsIG = false;
@@ -1338,8 +1327,8 @@ public class GUINGUIGAME : MonoBehaviour
 		CheckingBlocks.oneShotWin = false;
 		GameMemory.PowerShotDelay = 0;
 		GameMemory.MetalZapDelay = 0;
-		int @int = PlayerPrefs.GetInt("ShowNoRate", 0);
-		if (@int == 0)
+		int showNoRate = PlayerPrefs.GetInt("ShowNoRate", 0);
+		if (showNoRate == 0)
 		{
 			if (GameMemory.GamesPlayedCount == 3 || GameMemory.GamesPlayedCount == 20 || GameMemory.GamesPlayedCount == 40 || (GameMemory.CurrentMissionBonus == 3 && GameMemory.HasShownRate == 0))
 			{
@@ -1450,9 +1439,9 @@ public class GUINGUIGAME : MonoBehaviour
 		this.GoldLabel.text = GameMemory.CoinsSinceGameStarted.ToString();
 		this.ScoreLabel.text = GameMemory.CurrentScore.ToString();
 		this.StageLabel.text = "Stage " + (GameMemory.CurrentRound + 1);
-		int num = int.Parse(this.ShotsLeft.text);
+		int shownShots = int.Parse(this.ShotsLeft.text);
 		this.ShotsLeft.text = Movement.ShotsAvailable.ToString();
-		if (num < Movement.ShotsAvailable)
+		if (shownShots < Movement.ShotsAvailable)
 		{
 			AmmoBounce.BounceAmmoNow();
 		}
@@ -1657,14 +1646,13 @@ public class GUINGUIGAME : MonoBehaviour
 			{
 				EndTimerBar.CanCountDown = false;
 			}
-			int num = 0;
-			num = GameMemory.SuppliesNeeded - GameMemory.BallPouch;
-			if (num <= 10)
+			int shortfall = GameMemory.SuppliesNeeded - GameMemory.BallPouch;
+			if (shortfall <= 10)
 			{
 				Debug.Log("buy 10");
 				this.BuyBallPouch();
 			}
-			else if (num <= 40)
+			else if (shortfall <= 40)
 			{
 				Debug.Log("buy 40");
 				this.BuyBallPouchT2();
@@ -1707,7 +1695,6 @@ public class GUINGUIGAME : MonoBehaviour
 		if (GameMemory.MetalAway <= 0)
 		{
 			this.stockPS = false;
-			this.stockZap = false;
 			this.stockZap = true;
 			this.OpenStockup();
 		}
@@ -1901,10 +1888,10 @@ public class GUINGUIGAME : MonoBehaviour
 					GUINGUIGAME.CurAudioSource.Clear();
 					Music.MuffleMusic();
 					this.allAudioSources = (UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[]);
-					AudioSource[] array = this.allAudioSources;
-					for (int i = 0; i < array.Length; i++)
+					AudioSource[] sources = this.allAudioSources;
+					for (int i = 0; i < sources.Length; i++)
 					{
-						AudioSource audioSource = array[i];
+						AudioSource audioSource = sources[i];
 						if (!audioSource.transform.name.Equals("Music") && audioSource.isPlaying)
 						{
 							GUINGUIGAME.CurAudioSource.Add(audioSource);
@@ -1973,52 +1960,49 @@ public class GUINGUIGAME : MonoBehaviour
 							this.StarShown5I.SetActive(true);
 						}
 						this.RankNumB.text = GameMemory.CurrentMissionBonus.ToString();
-						int[] progress = new int[3];
-						progress = Missionsets.GetProgress();
-						int[] startPoints = new int[3];
-						startPoints = Missionsets.GetStartPoints();
-						int[] amountNeeded = new int[3];
-						amountNeeded = Missionsets.AmountNeeded;
+						int[] progress = Missionsets.GetProgress();
+						int[] startPoints = Missionsets.GetStartPoints();
+						int[] amountNeeded = Missionsets.AmountNeeded;
 						List<Missionsets.MissionTypes> missions = Missionsets.GetMissions();
 						for (int j = 0; j < 3; j++)
 						{
-							int num = progress[j] - startPoints[j];
-							if (num < 0)
+							int done = progress[j] - startPoints[j];
+							if (done < 0)
 							{
-								num = 0;
+								done = 0;
 							}
-							if (num > amountNeeded[j])
+							if (done > amountNeeded[j])
 							{
-								num = amountNeeded[j];
+								done = amountNeeded[j];
 							}
-							string text = num.ToString() + "/" + amountNeeded[j];
+							string counterText = done.ToString() + "/" + amountNeeded[j];
 							this.MissionDescription[j].text = Missionsets.MissionDescripText[j];
 							this.MissionTypeText[j].text = Missionsets.MissionTexts[j];
-							float num2 = (float)(progress[j] - startPoints[j]) / (float)amountNeeded[j];
+							float fill = (float)(progress[j] - startPoints[j]) / (float)amountNeeded[j];
 							if (missions[j] == Missionsets.MissionTypes.PointsScored)
 							{
-								text = progress[j].ToString() + "/" + amountNeeded[j];
+								counterText = progress[j].ToString() + "/" + amountNeeded[j];
 								if (progress[j] > amountNeeded[j])
 								{
-									text = amountNeeded[j] + "/" + amountNeeded[j];
+									counterText = amountNeeded[j] + "/" + amountNeeded[j];
 								}
-								num2 = (float)progress[j] / (float)amountNeeded[j];
+								fill = (float)progress[j] / (float)amountNeeded[j];
 							}
-							this.MissionCounter[j].text = text;
-							if (num2 >= 1f)
+							this.MissionCounter[j].text = counterText;
+							if (fill >= 1f)
 							{
-								num2 = 1f;
+								fill = 1f;
 							}
-							if (num2 <= 0f)
+							if (fill <= 0f)
 							{
-								num2 = 0f;
+								fill = 0f;
 								this.MissionProgess[j].enabled = false;
 							}
 							else
 							{
 								this.MissionProgess[j].enabled = true;
 							}
-							if (num2 == 1f)
+							if (fill == 1f)
 							{
 								this.MissionProgess[j].spriteName = "IG_Panel_ProgressFillGreen";
 								if (j == 0)
@@ -2086,7 +2070,7 @@ public class GUINGUIGAME : MonoBehaviour
 									}
 								}
 							}
-							this.MissionProgess[j].transform.localScale = new Vector3(126f * num2, 10f, 1f);
+							this.MissionProgess[j].transform.localScale = new Vector3(126f * fill, 10f, 1f);
 						}
 					}
 					if (CheckingBlocks.EndGameCheck)
@@ -2147,11 +2131,11 @@ public class GUINGUIGAME : MonoBehaviour
 	public void Resume()
 	{
 		Input.multiTouchEnabled = true;
-		foreach (AudioSource current in GUINGUIGAME.CurAudioSource)
+		foreach (AudioSource source in GUINGUIGAME.CurAudioSource)
 		{
-			if (current != null)
+			if (source != null)
 			{
-				current.Play();
+				source.Play();
 			}
 		}
 		Movement.newFinger = true;
@@ -2295,13 +2279,12 @@ public class GUINGUIGAME : MonoBehaviour
 			else
 			{
 				Report.Instance.ReportEvent("Daily Completed: " + GameMemory.CurrentDailyDay + " Combo " + GameMemory.DailyLvl);
-				int num = 0;
-				num = GameMemory.DailyLvl;
-				if (num > 5)
+				int panelIndex = GameMemory.DailyLvl;
+				if (panelIndex > 5)
 				{
-					num = 5;
+					panelIndex = 5;
 				}
-				GUINGUIGAME.SDailyCompletedPanels[num].SetActive(true);
+				GUINGUIGAME.SDailyCompletedPanels[panelIndex].SetActive(true);
 			}
 		}
 		else
@@ -2366,12 +2349,9 @@ public class GUINGUIGAME : MonoBehaviour
 		{
 			GUINGUIGAME.SEndGameRankBG.spriteName = "League 4";
 		}
-		int[] progress = new int[3];
-		progress = Missionsets.GetProgress();
-		int[] startPoints = new int[3];
-		startPoints = Missionsets.GetStartPoints();
-		int[] amountNeeded = new int[3];
-		amountNeeded = Missionsets.AmountNeeded;
+		int[] progress = Missionsets.GetProgress();
+		int[] startPoints = Missionsets.GetStartPoints();
+		int[] amountNeeded = Missionsets.AmountNeeded;
 		List<Missionsets.MissionTypes> missions = Missionsets.GetMissions();
 		if (GameMemory.CurrentStars == 1)
 		{
@@ -2405,43 +2385,43 @@ public class GUINGUIGAME : MonoBehaviour
 		}
 		for (int i = 0; i < 3; i++)
 		{
-			int num2 = progress[i] - startPoints[i];
-			if (num2 < 0)
+			int done = progress[i] - startPoints[i];
+			if (done < 0)
 			{
-				num2 = 0;
+				done = 0;
 			}
-			if (num2 > amountNeeded[i])
+			if (done > amountNeeded[i])
 			{
-				num2 = amountNeeded[i];
+				done = amountNeeded[i];
 			}
-			string text = num2.ToString() + "/" + amountNeeded[i];
+			string counterText = done.ToString() + "/" + amountNeeded[i];
 			GUINGUIGAME.SMissionDescriptionEnd[i].text = Missionsets.MissionDescripText[i];
 			GUINGUIGAME.SMissionTypeTextEnd[i].text = Missionsets.MissionTexts[i];
-			float num3 = (float)(progress[i] - startPoints[i]) / (float)amountNeeded[i];
+			float fill = (float)(progress[i] - startPoints[i]) / (float)amountNeeded[i];
 			if (missions[i] == Missionsets.MissionTypes.PointsScored)
 			{
-				text = progress[i].ToString() + "/" + amountNeeded[i];
+				counterText = progress[i].ToString() + "/" + amountNeeded[i];
 				if (progress[i] > amountNeeded[i])
 				{
-					text = amountNeeded[i] + "/" + amountNeeded[i];
+					counterText = amountNeeded[i] + "/" + amountNeeded[i];
 				}
-				num3 = (float)progress[i] / (float)amountNeeded[i];
+				fill = (float)progress[i] / (float)amountNeeded[i];
 			}
-			GUINGUIGAME.SMissionCounterEnd[i].text = text;
-			if (num3 >= 1f)
+			GUINGUIGAME.SMissionCounterEnd[i].text = counterText;
+			if (fill >= 1f)
 			{
-				num3 = 1f;
+				fill = 1f;
 			}
-			if (num3 <= 0f)
+			if (fill <= 0f)
 			{
-				num3 = 0f;
+				fill = 0f;
 				GUINGUIGAME.SMissionProgessEnd[i].enabled = false;
 			}
 			else
 			{
 				GUINGUIGAME.SMissionProgessEnd[i].enabled = true;
 			}
-			if (num3 == 1f)
+			if (fill == 1f)
 			{
 				GUINGUIGAME.SMissionProgessEnd[i].spriteName = "IG_Panel_ProgressFillGreen";
 				if (i == 0)
@@ -2550,7 +2530,7 @@ public class GUINGUIGAME : MonoBehaviour
 					GUINGUIGAME.SMis3InComp.SetActive(true);
 				}
 			}
-			GUINGUIGAME.SMissionProgessEnd[i].transform.localScale = new Vector3(73.5f * num3, 10f, 0f);
+			GUINGUIGAME.SMissionProgessEnd[i].transform.localScale = new Vector3(73.5f * fill, 10f, 0f);
 		}
 		GUINGUIGAME.SSkip1mUI.text = (500 * GameMemory.CurrentMissionBonus * GameMemory.StarsByMis1).ToString();
 		GUINGUIGAME.SSkip2mUI.text = (500 * GameMemory.CurrentMissionBonus * GameMemory.StarsByMis2).ToString();
@@ -2593,20 +2573,20 @@ public class GUINGUIGAME : MonoBehaviour
 		dictionary.Add("Rank", (double)GameMemory.CurrentMissionBonus);
 		dictionary.Add("Wagon Used " + WagonChosen.WagonChosenName, 0.0);
 		dictionary.Add("Total Gold ", (double)GameMemory.Coins);
-		int num4 = 0;
+		int missionStars = 0;
 		if (GameMemory.MissionComplete1 == 1)
 		{
-			num4 += GameMemory.StarsByMis1;
+			missionStars += GameMemory.StarsByMis1;
 		}
 		if (GameMemory.MissionComplete2 == 1)
 		{
-			num4 += GameMemory.StarsByMis2;
+			missionStars += GameMemory.StarsByMis2;
 		}
 		if (GameMemory.MissionComplete3 == 1)
 		{
-			num4 += GameMemory.StarsByMis3;
+			missionStars += GameMemory.StarsByMis3;
 		}
-		if (GameMemory.CurrentStars + num4 >= 5)
+		if (GameMemory.CurrentStars + missionStars >= 5)
 		{
 			Report.Instance.ReportLevelCompleted((GameMemory.CurrentMissionBonus + 1).ToString(), dictionary);
 		}
@@ -2673,15 +2653,7 @@ public class GUINGUIGAME : MonoBehaviour
 	{
 		if (Missionsets.Mish1SSed && GUINGUIGAME.ReadyToClickAgain)
 		{
-			Report.Instance.ReportEvent(string.Concat(new object[]
-			{
-				"Mission skipped ",
-				Missionsets.MissionTexts[0],
-				" ",
-				Missionsets.MissionDescripText[0],
-				" ",
-				GameMemory.MissionANeeded1
-			}));
+			Report.Instance.ReportEvent("Mission skipped " + Missionsets.MissionTexts[0] + " " + Missionsets.MissionDescripText[0] + " " + GameMemory.MissionANeeded1);
 			Missionsets.Mish1SSed = false;
 			GUINGUIGAME.ReadyToClickAgain = false;
 			this.Mis1SDif.Scales[0].Reset();
@@ -2706,15 +2678,7 @@ public class GUINGUIGAME : MonoBehaviour
 	{
 		if (Missionsets.Mish2SSed && GUINGUIGAME.ReadyToClickAgain)
 		{
-			Report.Instance.ReportEvent(string.Concat(new object[]
-			{
-				"Mission skipped ",
-				Missionsets.MissionTexts[1],
-				" ",
-				Missionsets.MissionDescripText[1],
-				" ",
-				GameMemory.MissionANeeded2
-			}));
+			Report.Instance.ReportEvent("Mission skipped " + Missionsets.MissionTexts[1] + " " + Missionsets.MissionDescripText[1] + " " + GameMemory.MissionANeeded2);
 			Missionsets.Mish2SSed = false;
 			GUINGUIGAME.ReadyToClickAgain = false;
 			this.Mis2SDif.Scales[0].Reset();
@@ -2739,15 +2703,7 @@ public class GUINGUIGAME : MonoBehaviour
 	{
 		if (Missionsets.Mish3SSed && GUINGUIGAME.ReadyToClickAgain)
 		{
-			Report.Instance.ReportEvent(string.Concat(new object[]
-			{
-				"Mission skipped ",
-				Missionsets.MissionTexts[2],
-				" ",
-				Missionsets.MissionDescripText[2],
-				" ",
-				GameMemory.MissionANeeded3
-			}));
+			Report.Instance.ReportEvent("Mission skipped " + Missionsets.MissionTexts[2] + " " + Missionsets.MissionDescripText[2] + " " + GameMemory.MissionANeeded3);
 			Missionsets.Mish3SSed = false;
 			GUINGUIGAME.ReadyToClickAgain = false;
 			this.Mis3SDif.Scales[0].Reset();
@@ -2772,15 +2728,7 @@ public class GUINGUIGAME : MonoBehaviour
 	{
 		if (GUINGUIGAME.ReadyToClickAgain)
 		{
-			Report.Instance.ReportEvent(string.Concat(new object[]
-			{
-				"Mission Completed ",
-				Missionsets.MissionTexts[0],
-				" ",
-				Missionsets.MissionDescripText[0],
-				" ",
-				GameMemory.MissionANeeded1
-			}));
+			Report.Instance.ReportEvent("Mission Completed " + Missionsets.MissionTexts[0] + " " + Missionsets.MissionDescripText[0] + " " + GameMemory.MissionANeeded1);
 			if (GameMemory.CurrentStars + GameMemory.StarsByMis1 < 6)
 			{
 				SoundMusic.PlayEffect(SoundMusic.EffectType.ClaimStar);
@@ -2808,15 +2756,7 @@ public class GUINGUIGAME : MonoBehaviour
 	{
 		if (GUINGUIGAME.ReadyToClickAgain)
 		{
-			Report.Instance.ReportEvent(string.Concat(new object[]
-			{
-				"Mission Completed ",
-				Missionsets.MissionTexts[1],
-				" ",
-				Missionsets.MissionDescripText[1],
-				" ",
-				GameMemory.MissionANeeded2
-			}));
+			Report.Instance.ReportEvent("Mission Completed " + Missionsets.MissionTexts[1] + " " + Missionsets.MissionDescripText[1] + " " + GameMemory.MissionANeeded2);
 			if (GameMemory.CurrentStars + GameMemory.StarsByMis2 < 6)
 			{
 				SoundMusic.PlayEffect(SoundMusic.EffectType.ClaimStar);
@@ -2844,15 +2784,7 @@ public class GUINGUIGAME : MonoBehaviour
 	{
 		if (GUINGUIGAME.ReadyToClickAgain)
 		{
-			Report.Instance.ReportEvent(string.Concat(new object[]
-			{
-				"Mission Completed ",
-				Missionsets.MissionTexts[2],
-				" ",
-				Missionsets.MissionDescripText[2],
-				" ",
-				GameMemory.MissionANeeded3
-			}));
+			Report.Instance.ReportEvent("Mission Completed " + Missionsets.MissionTexts[2] + " " + Missionsets.MissionDescripText[2] + " " + GameMemory.MissionANeeded3);
 			if (GameMemory.CurrentStars + GameMemory.StarsByMis3 < 6)
 			{
 				SoundMusic.PlayEffect(SoundMusic.EffectType.ClaimStar);
@@ -3083,12 +3015,9 @@ public class GUINGUIGAME : MonoBehaviour
 	private void CheckEndMishAgain()
 	{
 		this.MishSetScript.MissionCheck();
-		int[] progress = new int[3];
-		progress = Missionsets.GetProgress();
-		int[] startPoints = new int[3];
-		startPoints = Missionsets.GetStartPoints();
-		int[] amountNeeded = new int[3];
-		amountNeeded = Missionsets.AmountNeeded;
+		int[] progress = Missionsets.GetProgress();
+		int[] startPoints = Missionsets.GetStartPoints();
+		int[] amountNeeded = Missionsets.AmountNeeded;
 		List<Missionsets.MissionTypes> missions = Missionsets.GetMissions();
 		for (int i = 0; i < 3; i++)
 		{
@@ -3104,41 +3033,41 @@ public class GUINGUIGAME : MonoBehaviour
 			{
 				return;
 			}
-			int num = progress[i] - startPoints[i];
-			if (num < 0)
+			int done = progress[i] - startPoints[i];
+			if (done < 0)
 			{
-				num = 0;
+				done = 0;
 			}
-			if (num > amountNeeded[i])
+			if (done > amountNeeded[i])
 			{
-				num = amountNeeded[i];
+				done = amountNeeded[i];
 			}
-			string text = num.ToString() + "/" + amountNeeded[i];
-			float num2 = (float)(progress[i] - startPoints[i]) / (float)amountNeeded[i];
+			string counterText = done.ToString() + "/" + amountNeeded[i];
+			float fill = (float)(progress[i] - startPoints[i]) / (float)amountNeeded[i];
 			if (missions[i] == Missionsets.MissionTypes.PointsScored)
 			{
-				text = progress[i].ToString() + "/" + amountNeeded[i];
+				counterText = progress[i].ToString() + "/" + amountNeeded[i];
 				if (progress[i] > amountNeeded[i])
 				{
-					text = amountNeeded[i] + "/" + amountNeeded[i];
+					counterText = amountNeeded[i] + "/" + amountNeeded[i];
 				}
-				num2 = (float)progress[i] / (float)amountNeeded[i];
+				fill = (float)progress[i] / (float)amountNeeded[i];
 			}
-			GUINGUIGAME.SMissionCounterEnd[i].text = text;
-			if (num2 >= 1f)
+			GUINGUIGAME.SMissionCounterEnd[i].text = counterText;
+			if (fill >= 1f)
 			{
-				num2 = 1f;
+				fill = 1f;
 			}
-			if (num2 <= 0f)
+			if (fill <= 0f)
 			{
-				num2 = 0f;
+				fill = 0f;
 				GUINGUIGAME.SMissionProgessEnd[i].enabled = false;
 			}
 			else
 			{
 				GUINGUIGAME.SMissionProgessEnd[i].enabled = true;
 			}
-			if (num2 >= 1f)
+			if (fill >= 1f)
 			{
 				if (!GUINGUIGAME.SMissionProgessEnd[i].spriteName.Equals("IG_Panel_ProgressFillGreen"))
 				{
@@ -3248,7 +3177,7 @@ public class GUINGUIGAME : MonoBehaviour
 					}
 				}
 			}
-			GUINGUIGAME.SMissionProgessEnd[i].transform.localScale = new Vector3(73.5f * num2, 10f, 0f);
+			GUINGUIGAME.SMissionProgessEnd[i].transform.localScale = new Vector3(73.5f * fill, 10f, 0f);
 		}
 		GUINGUIGAME.SSkip1mUI.text = (500 * GameMemory.CurrentMissionBonus * GameMemory.StarsByMis1).ToString();
 		GUINGUIGAME.SSkip2mUI.text = (500 * GameMemory.CurrentMissionBonus * GameMemory.StarsByMis2).ToString();
@@ -3275,52 +3204,49 @@ public class GUINGUIGAME : MonoBehaviour
 	public void UpdateEndMissions()
 	{
 		this.MishSetScript.MissionCheck();
-		int[] progress = new int[3];
-		progress = Missionsets.GetProgress();
-		int[] startPoints = new int[3];
-		startPoints = Missionsets.GetStartPoints();
-		int[] amountNeeded = new int[3];
-		amountNeeded = Missionsets.AmountNeeded;
+		int[] progress = Missionsets.GetProgress();
+		int[] startPoints = Missionsets.GetStartPoints();
+		int[] amountNeeded = Missionsets.AmountNeeded;
 		List<Missionsets.MissionTypes> missions = Missionsets.GetMissions();
 		for (int i = 0; i < 3; i++)
 		{
-			int num = progress[i] - startPoints[i];
-			if (num < 0)
+			int done = progress[i] - startPoints[i];
+			if (done < 0)
 			{
-				num = 0;
+				done = 0;
 			}
-			if (num > amountNeeded[i])
+			if (done > amountNeeded[i])
 			{
-				num = amountNeeded[i];
+				done = amountNeeded[i];
 			}
-			string text = num.ToString() + "/" + amountNeeded[i];
+			string counterText = done.ToString() + "/" + amountNeeded[i];
 			GUINGUIGAME.SMissionDescriptionEnd[i].text = Missionsets.MissionDescripText[i];
 			GUINGUIGAME.SMissionTypeTextEnd[i].text = Missionsets.MissionTexts[i];
-			float num2 = (float)(progress[i] - startPoints[i]) / (float)amountNeeded[i];
+			float fill = (float)(progress[i] - startPoints[i]) / (float)amountNeeded[i];
 			if (missions[i] == Missionsets.MissionTypes.PointsScored)
 			{
-				text = progress[i].ToString() + "/" + amountNeeded[i];
+				counterText = progress[i].ToString() + "/" + amountNeeded[i];
 				if (progress[i] > amountNeeded[i])
 				{
-					text = amountNeeded[i] + "/" + amountNeeded[i];
+					counterText = amountNeeded[i] + "/" + amountNeeded[i];
 				}
-				num2 = (float)progress[i] / (float)amountNeeded[i];
+				fill = (float)progress[i] / (float)amountNeeded[i];
 			}
-			GUINGUIGAME.SMissionCounterEnd[i].text = text;
-			if (num2 >= 1f)
+			GUINGUIGAME.SMissionCounterEnd[i].text = counterText;
+			if (fill >= 1f)
 			{
-				num2 = 1f;
+				fill = 1f;
 			}
-			if (num2 <= 0f)
+			if (fill <= 0f)
 			{
-				num2 = 0f;
+				fill = 0f;
 				GUINGUIGAME.SMissionProgessEnd[i].enabled = false;
 			}
 			else
 			{
 				GUINGUIGAME.SMissionProgessEnd[i].enabled = true;
 			}
-			if (num2 >= 1f)
+			if (fill >= 1f)
 			{
 				if (!GUINGUIGAME.SMissionProgessEnd[i].spriteName.Equals("IG_Panel_ProgressFillGreen"))
 				{
@@ -3430,7 +3356,7 @@ public class GUINGUIGAME : MonoBehaviour
 					}
 				}
 			}
-			GUINGUIGAME.SMissionProgessEnd[i].transform.localScale = new Vector3(73.5f * num2, 10f, 0f);
+			GUINGUIGAME.SMissionProgessEnd[i].transform.localScale = new Vector3(73.5f * fill, 10f, 0f);
 		}
 		GUINGUIGAME.SSkip1mUI.text = (500 * GameMemory.CurrentMissionBonus * GameMemory.StarsByMis1).ToString();
 		GUINGUIGAME.SSkip2mUI.text = (500 * GameMemory.CurrentMissionBonus * GameMemory.StarsByMis2).ToString();
@@ -3505,13 +3431,7 @@ public class GUINGUIGAME : MonoBehaviour
 			GUINGUIGAME.SPigUI.SetActive(true);
 			return;
 		}
-		Report.Instance.ReportEvent(string.Concat(new object[]
-		{
-			"StageFailed/StageID=",
-			Placement.SceneID,
-			"/StageSessionIndex=",
-			GameMemory.CurrentRound + 1
-		}));
+		Report.Instance.ReportEvent("StageFailed/StageID=" + Placement.SceneID + "/StageSessionIndex=" + (GameMemory.CurrentRound + 1));
 		Dictionary<string, double> dictionary = new Dictionary<string, double>();
 		dictionary.Add("Lost ", 0.0);
 		dictionary.Add("Level Reached ", (double)(GameMemory.CurrentRound + 1));
@@ -3551,12 +3471,9 @@ public class GUINGUIGAME : MonoBehaviour
 		{
 			GUINGUIGAME.SEndGameRankBG.spriteName = "League 4";
 		}
-		int[] progress = new int[3];
-		progress = Missionsets.GetProgress();
-		int[] startPoints = new int[3];
-		startPoints = Missionsets.GetStartPoints();
-		int[] amountNeeded = new int[3];
-		amountNeeded = Missionsets.AmountNeeded;
+		int[] progress = Missionsets.GetProgress();
+		int[] startPoints = Missionsets.GetStartPoints();
+		int[] amountNeeded = Missionsets.AmountNeeded;
 		List<Missionsets.MissionTypes> missions = Missionsets.GetMissions();
 		if (GameMemory.CurrentStars == 1)
 		{
@@ -3590,43 +3507,43 @@ public class GUINGUIGAME : MonoBehaviour
 		}
 		for (int i = 0; i < 3; i++)
 		{
-			int num = progress[i] - startPoints[i];
-			if (num < 0)
+			int done = progress[i] - startPoints[i];
+			if (done < 0)
 			{
-				num = 0;
+				done = 0;
 			}
-			if (num > amountNeeded[i])
+			if (done > amountNeeded[i])
 			{
-				num = amountNeeded[i];
+				done = amountNeeded[i];
 			}
-			string text = num.ToString() + "/" + amountNeeded[i];
+			string counterText = done.ToString() + "/" + amountNeeded[i];
 			GUINGUIGAME.SMissionDescriptionEnd[i].text = Missionsets.MissionDescripText[i];
 			GUINGUIGAME.SMissionTypeTextEnd[i].text = Missionsets.MissionTexts[i];
-			float num2 = (float)(progress[i] - startPoints[i]) / (float)amountNeeded[i];
+			float fill = (float)(progress[i] - startPoints[i]) / (float)amountNeeded[i];
 			if (missions[i] == Missionsets.MissionTypes.PointsScored)
 			{
-				text = progress[i].ToString() + "/" + amountNeeded[i];
+				counterText = progress[i].ToString() + "/" + amountNeeded[i];
 				if (progress[i] > amountNeeded[i])
 				{
-					text = amountNeeded[i] + "/" + amountNeeded[i];
+					counterText = amountNeeded[i] + "/" + amountNeeded[i];
 				}
-				num2 = (float)progress[i] / (float)amountNeeded[i];
+				fill = (float)progress[i] / (float)amountNeeded[i];
 			}
-			GUINGUIGAME.SMissionCounterEnd[i].text = text;
-			if (num2 >= 1f)
+			GUINGUIGAME.SMissionCounterEnd[i].text = counterText;
+			if (fill >= 1f)
 			{
-				num2 = 1f;
+				fill = 1f;
 			}
-			if (num2 <= 0f)
+			if (fill <= 0f)
 			{
-				num2 = 0f;
+				fill = 0f;
 				GUINGUIGAME.SMissionProgessEnd[i].enabled = false;
 			}
 			else
 			{
 				GUINGUIGAME.SMissionProgessEnd[i].enabled = true;
 			}
-			if (num2 == 1f)
+			if (fill == 1f)
 			{
 				GUINGUIGAME.SMissionProgessEnd[i].spriteName = "IG_Panel_ProgressFillGreen";
 				if (i == 0)
@@ -3735,7 +3652,7 @@ public class GUINGUIGAME : MonoBehaviour
 					GUINGUIGAME.SMis3InComp.SetActive(true);
 				}
 			}
-			GUINGUIGAME.SMissionProgessEnd[i].transform.localScale = new Vector3(73.5f * num2, 10f, 0f);
+			GUINGUIGAME.SMissionProgessEnd[i].transform.localScale = new Vector3(73.5f * fill, 10f, 0f);
 		}
 		GUINGUIGAME.SSkip1mUI.text = (500 * GameMemory.CurrentMissionBonus * GameMemory.StarsByMis1).ToString();
 		GUINGUIGAME.SSkip2mUI.text = (500 * GameMemory.CurrentMissionBonus * GameMemory.StarsByMis2).ToString();
@@ -3770,20 +3687,20 @@ public class GUINGUIGAME : MonoBehaviour
 			}
 			GUINGUIGAME.SbestScore.SetActive(true);
 		}
-		int num3 = 0;
+		int missionStars = 0;
 		if (GameMemory.MissionComplete1 == 1)
 		{
-			num3 += GameMemory.StarsByMis1;
+			missionStars += GameMemory.StarsByMis1;
 		}
 		if (GameMemory.MissionComplete2 == 1)
 		{
-			num3 += GameMemory.StarsByMis2;
+			missionStars += GameMemory.StarsByMis2;
 		}
 		if (GameMemory.MissionComplete3 == 1)
 		{
-			num3 += GameMemory.StarsByMis3;
+			missionStars += GameMemory.StarsByMis3;
 		}
-		if (GameMemory.CurrentStars + num3 >= 5)
+		if (GameMemory.CurrentStars + missionStars >= 5)
 		{
 			Report.Instance.ReportLevelCompleted((GameMemory.CurrentMissionBonus + 1).ToString(), dictionary);
 		}
@@ -4579,25 +4496,25 @@ public class GUINGUIGAME : MonoBehaviour
 
 	public void CoinDifference(int GoldCheck)
 	{
-		int @int = PlayerPrefs.GetInt("Coins");
-		int num = GoldCheck - @int;
-		if (num <= 5000)
+		int coins = PlayerPrefs.GetInt("Coins");
+		int difference = GoldCheck - coins;
+		if (difference <= 5000)
 		{
 			this.BoughtCoinSEVEN();
 		}
-		else if (num <= 25000)
+		else if (difference <= 25000)
 		{
 			this.BoughtCoinTHIRTYTWO();
 		}
-		else if (num <= 60000)
+		else if (difference <= 60000)
 		{
 			this.BoughtCoinSIXTYFOUR();
 		}
-		else if (num <= 350000)
+		else if (difference <= 350000)
 		{
 			this.BoughtCoinHOUNDREDTWENTYEIGHT();
 		}
-		else if (num > 350000)
+		else if (difference > 350000)
 		{
 			this.BoughtCoinTHREETWENTYNINE();
 		}
