@@ -664,10 +664,8 @@ public class GUINGUIMENU : MonoBehaviour
 				StarShown5I.SetActive(true);
 			}
 			RankNumB.text = GameMemory.CurrentMissionBonus.ToString();
-			int[] progress = new int[3];
-			progress = Missionsets.GetProgress();
-			int[] startPoints = new int[3];
-			startPoints = Missionsets.GetStartPoints();
+			int[] progress = Missionsets.GetProgress();
+			int[] startPoints = Missionsets.GetStartPoints();
 			int[] amountNeeded = Missionsets.AmountNeeded;
 			List<Missionsets.MissionTypes> missions = Missionsets.GetMissions();
 			for (int index = 0; index < 3; index++)
@@ -1346,9 +1344,9 @@ public class GUINGUIMENU : MonoBehaviour
 		}
 		else if (GameMemory.TUTORIALENABLED == 1 && GameMemory.BestScore == 0)
 		{
-			Vector3 from2 = TS1.from;
+			Vector3 from = TS1.from;
 			TS1.from = TS1.to;
-			TS1.to = from2;
+			TS1.to = from;
 			TS1.delay = 0f;
 			TS1.method = UITweener.Method.EaseIn;
 			TS1.duration = 0.5f;
@@ -1770,8 +1768,6 @@ public class GUINGUIMENU : MonoBehaviour
 
 	private void completionHandler(string error, object result)
 	{
-		List<object> entries = new List<object>();
-		Dictionary<string, object> response = new Dictionary<string, object>();
 		if (error != null)
 		{
 			FBLoad.SetActive(false);
@@ -1782,10 +1778,10 @@ public class GUINGUIMENU : MonoBehaviour
 			FB1.SetActive(true);
 			return;
 		}
-		response = (result as Dictionary<string, object>);
+		Dictionary<string, object> response = result as Dictionary<string, object>;
 		foreach (KeyValuePair<string, object> pair in response)
 		{
-			entries = (pair.Value as List<object>);
+			List<object> entries = pair.Value as List<object>;
 			if (entries == null || entries.Count <= 0)
 			{
 				continue;
@@ -1796,8 +1792,7 @@ public class GUINGUIMENU : MonoBehaviour
 				string sFBID = string.Empty;
 				string pictureUrl = string.Empty;
 				int sFBScore = 0;
-				Dictionary<string, object> friendData = new Dictionary<string, object>();
-				friendData = (entry as Dictionary<string, object>);
+				Dictionary<string, object> friendData = entry as Dictionary<string, object>;
 				foreach (KeyValuePair<string, object> field in friendData)
 				{
 					if (field.Key.ToString().Equals("name"))
@@ -1813,12 +1808,10 @@ public class GUINGUIMENU : MonoBehaviour
 				{
 					continue;
 				}
-				Dictionary<string, object> pictureData = new Dictionary<string, object>();
-				pictureData = (friendData["picture"] as Dictionary<string, object>);
+				Dictionary<string, object> pictureData = friendData["picture"] as Dictionary<string, object>;
 				foreach (KeyValuePair<string, object> pictureField in pictureData)
 				{
-					Dictionary<string, object> pictureInfo = new Dictionary<string, object>();
-					pictureInfo = (pictureField.Value as Dictionary<string, object>);
+					Dictionary<string, object> pictureInfo = pictureField.Value as Dictionary<string, object>;
 					pictureUrl = pictureInfo["url"].ToString();
 				}
 				if (!FriendsScript.IDlist.Contains(sFBID))
@@ -1854,14 +1847,7 @@ public class GUINGUIMENU : MonoBehaviour
 		}
 		string fIDS = wa.text.ToString();
 		fIDS = fIDS.Substring(1);
-		string[] Fidss = new string[4]
-		{
-			string.Empty,
-			string.Empty,
-			string.Empty,
-			string.Empty
-		};
-		Fidss = fIDS.Split(',');
+		string[] Fidss = fIDS.Split(',');
 		string[] checkS = new string[4]
 		{
 			string.Empty,
@@ -3150,8 +3136,8 @@ public class GUINGUIMENU : MonoBehaviour
 			{
 				GoogleIAB.purchaseProduct("sb12014b");
 				StoreFeedback("Starter Pack B");
-				PurchaseItem item2 = new PurchaseItem("com.OBDARIX.Block_Amok.sb12014b");
-				Report.Instance.ReportPurchaseStarted(item2);
+				PurchaseItem item = new PurchaseItem("com.OBDARIX.Block_Amok.sb12014b");
+				Report.Instance.ReportPurchaseStarted(item);
 			}
 		}
 	}
@@ -3183,8 +3169,8 @@ public class GUINGUIMENU : MonoBehaviour
 			{
 				GoogleIAB.purchaseProduct("adremove2014b");
 				StoreFeedback("Ad Remover B");
-				PurchaseItem item2 = new PurchaseItem("com.OBDARIX.Block_Amok.adremove2014b");
-				Report.Instance.ReportPurchaseStarted(item2);
+				PurchaseItem item = new PurchaseItem("com.OBDARIX.Block_Amok.adremove2014b");
+				Report.Instance.ReportPurchaseStarted(item);
 			}
 		}
 	}
@@ -3206,8 +3192,8 @@ public class GUINGUIMENU : MonoBehaviour
 			{
 				GoogleIAB.purchaseProduct("gdd2014b");
 				StoreFeedback("Coin Doubler B");
-				PurchaseItem item2 = new PurchaseItem("com.OBDARIX.Block_Amok.gdd2014b");
-				Report.Instance.ReportPurchaseStarted(item2);
+				PurchaseItem item = new PurchaseItem("com.OBDARIX.Block_Amok.gdd2014b");
+				Report.Instance.ReportPurchaseStarted(item);
 			}
 		}
 	}
@@ -3229,8 +3215,8 @@ public class GUINGUIMENU : MonoBehaviour
 			{
 				GoogleIAB.purchaseProduct("sgpp2014b");
 				StoreFeedback("7 kr B");
-				PurchaseItem item2 = new PurchaseItem("com.OBDARIX.Block_Amok.sgpp2014b");
-				Report.Instance.ReportPurchaseStarted(item2);
+				PurchaseItem item = new PurchaseItem("com.OBDARIX.Block_Amok.sgpp2014b");
+				Report.Instance.ReportPurchaseStarted(item);
 			}
 		}
 	}
@@ -3252,8 +3238,8 @@ public class GUINGUIMENU : MonoBehaviour
 			{
 				GoogleIAB.purchaseProduct("bgpp2014b");
 				StoreFeedback("32 kr B");
-				PurchaseItem item2 = new PurchaseItem("com.OBDARIX.Block_Amok.bgpp2014b");
-				Report.Instance.ReportPurchaseStarted(item2);
+				PurchaseItem item = new PurchaseItem("com.OBDARIX.Block_Amok.bgpp2014b");
+				Report.Instance.ReportPurchaseStarted(item);
 			}
 		}
 	}
@@ -3275,8 +3261,8 @@ public class GUINGUIMENU : MonoBehaviour
 			{
 				GoogleIAB.purchaseProduct("pgpp2014b");
 				StoreFeedback("65 kr B");
-				PurchaseItem item2 = new PurchaseItem("com.OBDARIX.Block_Amok.pgpp2014b");
-				Report.Instance.ReportPurchaseStarted(item2);
+				PurchaseItem item = new PurchaseItem("com.OBDARIX.Block_Amok.pgpp2014b");
+				Report.Instance.ReportPurchaseStarted(item);
 			}
 		}
 	}
@@ -3298,8 +3284,8 @@ public class GUINGUIMENU : MonoBehaviour
 			{
 				GoogleIAB.purchaseProduct("mgpp2014b");
 				StoreFeedback("128 kr B");
-				PurchaseItem item2 = new PurchaseItem("com.OBDARIX.Block_Amok.mgpp2014b");
-				Report.Instance.ReportPurchaseStarted(item2);
+				PurchaseItem item = new PurchaseItem("com.OBDARIX.Block_Amok.mgpp2014b");
+				Report.Instance.ReportPurchaseStarted(item);
 			}
 		}
 	}
@@ -3321,8 +3307,8 @@ public class GUINGUIMENU : MonoBehaviour
 			{
 				GoogleIAB.purchaseProduct("oggp2014b");
 				StoreFeedback("329 kr B");
-				PurchaseItem item2 = new PurchaseItem("com.OBDARIX.Block_Amok.oggp2014b");
-				Report.Instance.ReportPurchaseStarted(item2);
+				PurchaseItem item = new PurchaseItem("com.OBDARIX.Block_Amok.oggp2014b");
+				Report.Instance.ReportPurchaseStarted(item);
 			}
 		}
 	}
@@ -3344,8 +3330,8 @@ public class GUINGUIMENU : MonoBehaviour
 			{
 				GoogleIAB.purchaseProduct("igac2014b");
 				StoreFeedback("AC1B");
-				PurchaseItem item2 = new PurchaseItem("com.OBDARIX.Block_Amok.igac2014b");
-				Report.Instance.ReportPurchaseStarted(item2);
+				PurchaseItem item = new PurchaseItem("com.OBDARIX.Block_Amok.igac2014b");
+				Report.Instance.ReportPurchaseStarted(item);
 			}
 		}
 	}
@@ -3367,8 +3353,8 @@ public class GUINGUIMENU : MonoBehaviour
 			{
 				GoogleIAB.purchaseProduct("igac2t2014b");
 				StoreFeedback("AC2B");
-				PurchaseItem item2 = new PurchaseItem("com.OBDARIX.Block_Amok.igac2t2014b");
-				Report.Instance.ReportPurchaseStarted(item2);
+				PurchaseItem item = new PurchaseItem("com.OBDARIX.Block_Amok.igac2t2014b");
+				Report.Instance.ReportPurchaseStarted(item);
 			}
 		}
 	}
@@ -3390,8 +3376,8 @@ public class GUINGUIMENU : MonoBehaviour
 			{
 				GoogleIAB.purchaseProduct("igac3t2014b");
 				StoreFeedback("AC3B");
-				PurchaseItem item2 = new PurchaseItem("com.OBDARIX.Block_Amok.igac3t2014b");
-				Report.Instance.ReportPurchaseStarted(item2);
+				PurchaseItem item = new PurchaseItem("com.OBDARIX.Block_Amok.igac3t2014b");
+				Report.Instance.ReportPurchaseStarted(item);
 			}
 		}
 	}
