@@ -166,8 +166,7 @@ public partial class GUIMaster : MonoBehaviour
 				BreifingStar5.SetActive(true);
 			}
 			
-			MissionParameters Mission1Breifing = new MissionParameters ();
-			Mission1Breifing = UpdateMissions(0);
+			MissionParameters Mission1Breifing = UpdateMissions(0);
 			
 			if (Mission1Breifing.ProgressProcent <= 0.05f){
 				MissionProgressBar1.gameObject.SetActive(false);
@@ -198,8 +197,7 @@ public partial class GUIMaster : MonoBehaviour
 				Mission1Star2.SetActive(false);
 			}
 			
-			MissionParameters Mission2Breifing = new MissionParameters ();
-			Mission2Breifing = UpdateMissions(1);
+			MissionParameters Mission2Breifing = UpdateMissions(1);
 			
 			if (Mission2Breifing.ProgressProcent <= 0.05f){
 				MissionProgressBar2.gameObject.SetActive(false);
@@ -230,8 +228,7 @@ public partial class GUIMaster : MonoBehaviour
 				Mission2Star2.SetActive(false);
 			}
 			
-			MissionParameters Mission3Breifing = new MissionParameters ();
-			Mission3Breifing = UpdateMissions(2);
+			MissionParameters Mission3Breifing = UpdateMissions(2);
 			
 			if (Mission3Breifing.ProgressProcent <= 0.05f){
 				MissionProgressBar3.gameObject.SetActive(false);
@@ -346,8 +343,7 @@ public partial class GUIMaster : MonoBehaviour
 				BreifingStar5.SetActive(true);
 			}
 			
-			MissionParameters Mission1Only = new MissionParameters ();
-			Mission1Only = UpdateMissions(0);
+			MissionParameters Mission1Only = UpdateMissions(0);
 			
 			if (Mission1Only.ProgressProcent <= 0.05f){
 				MissionProgressBar1.gameObject.SetActive(false);
@@ -378,8 +374,7 @@ public partial class GUIMaster : MonoBehaviour
 				Mission1Star2.SetActive(false);
 			}
 			
-			MissionParameters Mission2Only = new MissionParameters ();
-			Mission2Only = UpdateMissions(1);
+			MissionParameters Mission2Only = UpdateMissions(1);
 			
 			if (Mission2Only.ProgressProcent <= 0.05f){
 				MissionProgressBar2.gameObject.SetActive(false);
@@ -410,8 +405,7 @@ public partial class GUIMaster : MonoBehaviour
 				Mission2Star2.SetActive(false);
 			}
 			
-			MissionParameters Mission3Only = new MissionParameters ();
-			Mission3Only = UpdateMissions(2);
+			MissionParameters Mission3Only = UpdateMissions(2);
 			
 			if (Mission3Only.ProgressProcent <= 0.05f){
 				MissionProgressBar3.gameObject.SetActive(false);
@@ -933,8 +927,7 @@ public partial class GUIMaster : MonoBehaviour
 				InGameStar5.SetActive (true);
 			}
 			
-			MissionParameters Mission1OptionsInGame = new MissionParameters ();
-			Mission1OptionsInGame = UpdateMissions(0);
+			MissionParameters Mission1OptionsInGame = UpdateMissions(0);
 			
 			if (Mission1OptionsInGame.ProgressProcent <= 0.05f){
 				MissionProgressBar1InGame.gameObject.SetActive(false);
@@ -965,8 +958,7 @@ public partial class GUIMaster : MonoBehaviour
 				Mission1Star2InGame.SetActive(false);
 			}
 			
-			MissionParameters Mission2OptionsInGame = new MissionParameters ();
-			Mission2OptionsInGame = UpdateMissions(1);
+			MissionParameters Mission2OptionsInGame = UpdateMissions(1);
 			
 			if (Mission2OptionsInGame.ProgressProcent <= 0.05f){
 				MissionProgressBar2InGame.gameObject.SetActive(false);
@@ -997,8 +989,7 @@ public partial class GUIMaster : MonoBehaviour
 				Mission2Star2InGame.SetActive(false);
 			}
 			
-			MissionParameters Mission3OptionsInGame = new MissionParameters ();
-			Mission3OptionsInGame = UpdateMissions(2);
+			MissionParameters Mission3OptionsInGame = UpdateMissions(2);
 			
 			if (Mission3OptionsInGame.ProgressProcent <= 0.05f){
 				MissionProgressBar3InGame.gameObject.SetActive(false);
@@ -1227,8 +1218,7 @@ public partial class GUIMaster : MonoBehaviour
 					GameOverStar5.SetActive (true);
 				}
 				
-				MissionParameters Mission1EndGame = new MissionParameters ();
-				Mission1EndGame = UpdateMissions(0);
+				MissionParameters Mission1EndGame = UpdateMissions(0);
 				
 				if (Mission1EndGame.ProgressProcent <= 0.05f){
 					MissionProgressBar1GameOver.gameObject.SetActive(false);
@@ -1275,8 +1265,7 @@ public partial class GUIMaster : MonoBehaviour
 				
 				PriceMissionSkip1.text = (500 * GameMemory.CurrentMissionBonus * Mission1EndGame.StarsGiven).ToString ();
 				
-				MissionParameters Mission2EndGame = new MissionParameters ();
-				Mission2EndGame = UpdateMissions(1);
+				MissionParameters Mission2EndGame = UpdateMissions(1);
 				
 				if (Mission2EndGame.ProgressProcent <= 0.05f){
 					MissionProgressBar2GameOver.gameObject.SetActive(false);
@@ -1323,8 +1312,7 @@ public partial class GUIMaster : MonoBehaviour
 				
 				PriceMissionSkip2.text = (500 * GameMemory.CurrentMissionBonus * Mission2EndGame.StarsGiven).ToString ();
 				
-				MissionParameters Mission3EndGame = new MissionParameters ();
-				Mission3EndGame = UpdateMissions(2);
+				MissionParameters Mission3EndGame = UpdateMissions(2);
 				
 				if (Mission3EndGame.ProgressProcent <= 0.05f){
 					MissionProgressBar3GameOver.gameObject.SetActive(false);

@@ -124,8 +124,7 @@ public partial class GUIMaster : MonoBehaviour
 							GameOverStar5.SetActive(true);
 						}
 
-		MissionParameters MParms1 = new MissionParameters();
-		MParms1 = UpdateMissions(0);
+		MissionParameters MParms1 = UpdateMissions(0);
 		if(MParms1.ProgressProcent<=0.05f)
 		{
 			MissionProgressBar1GameOver.gameObject.SetActive(false);
@@ -171,8 +170,7 @@ public partial class GUIMaster : MonoBehaviour
 
 		PriceMissionSkip1.text = (500*GameMemory.CurrentMissionBonus*MParms1.StarsGiven).ToString();
 
-		MissionParameters MParms2 = new MissionParameters();
-		MParms2 = UpdateMissions(1);
+		MissionParameters MParms2 = UpdateMissions(1);
 		if(MParms2.ProgressProcent<=0.05f)
 		{
 			MissionProgressBar2GameOver.gameObject.SetActive(false);
@@ -218,8 +216,7 @@ public partial class GUIMaster : MonoBehaviour
 
 		PriceMissionSkip2.text = (500*GameMemory.CurrentMissionBonus*MParms2.StarsGiven).ToString();
 
-		MissionParameters MParms3 = new MissionParameters();
-		MParms3 = UpdateMissions(2);
+		MissionParameters MParms3 = UpdateMissions(2);
 		if(MParms3.ProgressProcent<=0.05f)
 		{
 			MissionProgressBar3GameOver.gameObject.SetActive(false);
@@ -288,12 +285,9 @@ public partial class GUIMaster : MonoBehaviour
 	{
 		MissionParameters ReturnParameters = new MissionParameters();
 
-		int[] Progress = new int[3];
-		Progress =Missionsets.GetProgress();
-		int[] StartPoint = new int[3];
-		StartPoint=Missionsets.GetStartPoints();
-		int[] MAmounts = new int[3];
-		MAmounts=Missionsets.AmountNeeded;
+		int[] Progress = Missionsets.GetProgress();
+		int[] StartPoint = Missionsets.GetStartPoints();
+		int[] MAmounts = Missionsets.AmountNeeded;
 
 		// Establish Amount
 		int AmountDone =  Progress[MissionNumber]-StartPoint[MissionNumber];
@@ -838,8 +832,7 @@ public partial class GUIMaster : MonoBehaviour
 			string FIDS= wa.text.ToString();
 			//pop off first character and set the rest to get the FID 
 			FIDS=FIDS.Substring(1);
-			string[] Fidss = new string[]{string.Empty,string.Empty,string.Empty,string.Empty};
-			Fidss = FIDS.Split(',');
+			string[] Fidss = FIDS.Split(',');
 			string[] checkS = new string[]{string.Empty,string.Empty,string.Empty,string.Empty};
 			for(int a = 0; a<Fidss.Length;a++)
 			{
@@ -862,7 +855,7 @@ public partial class GUIMaster : MonoBehaviour
 	private void completionHandler(string error, object result)
 	{
 		
-		Dictionary<string, object> gaagagg = new Dictionary<string, object>();
+		Dictionary<string, object> response;
 
 		// If there was an error, the result could be null!
 		if(error != null )
@@ -886,11 +879,10 @@ public partial class GUIMaster : MonoBehaviour
 		// Yay no errors..
 		else
 		{
-			gaagagg = result as Dictionary<string, object>;
-			foreach( KeyValuePair<string, object> kvp in gaagagg )
+			response = result as Dictionary<string, object>;
+			foreach( KeyValuePair<string, object> kvp in response )
 			{
-				List<object> FriendsList = new List<object>();
-				FriendsList = kvp.Value as List<object>;
+				List<object> FriendsList = kvp.Value as List<object>;
 				if(FriendsList!=null && FriendsList.Count>0)
 				{
 					foreach(object flist in FriendsList)
@@ -900,9 +892,7 @@ public partial class GUIMaster : MonoBehaviour
 						string FPicUrl = string.Empty;
 						int BaconVal = 0;
 
-						Dictionary<string, object> iDList = new Dictionary<string, object>();
-
-						iDList = flist as Dictionary<string, object>;
+						Dictionary<string, object> iDList = flist as Dictionary<string, object>;
 						foreach( KeyValuePair<string, object> kvp2 in iDList )
 						{
 							if(kvp2.Key.ToString().Equals("name"))
@@ -916,12 +906,10 @@ public partial class GUIMaster : MonoBehaviour
 						}
 						if(iDList.ContainsKey("installed"))
 						{
-							Dictionary<string, object> FPic = new Dictionary<string, object>();
-							FPic = iDList["picture"] as Dictionary<string, object>;
+							Dictionary<string, object> FPic = iDList["picture"] as Dictionary<string, object>;
 							foreach( KeyValuePair<string, object> kvpX in FPic )
 							{
-								Dictionary<string, object> FURLHolder = new Dictionary<string, object>();
-								FURLHolder = kvpX.Value as Dictionary<string, object>;
+								Dictionary<string, object> FURLHolder = kvpX.Value as Dictionary<string, object>;
 								FPicUrl = FURLHolder["url"].ToString();
 							}
 
@@ -962,11 +950,11 @@ public partial class GUIMaster : MonoBehaviour
 	}
 	void RankToServer()
 	{
-		WWWForm form2 = new WWWForm();
+		WWWForm form = new WWWForm();
 		
-		form2.AddField("user", GameMemory.MEID);
-		form2.AddField("rank", GameMemory.CurrentMissionBonus);
-		WWW w = new WWW("http://rankserver.example/RankUp.php", form2);
+		form.AddField("user", GameMemory.MEID);
+		form.AddField("rank", GameMemory.CurrentMissionBonus);
+		WWW w = new WWW("http://rankserver.example/RankUp.php", form);
 		
 		StartCoroutine(tryPingRank(w));
 	}

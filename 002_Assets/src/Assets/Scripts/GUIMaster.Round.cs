@@ -209,15 +209,13 @@ public partial class GUIMaster : MonoBehaviour {
                 EndTimerBar.CanCountDown = false;
             }
 
-            int RequiredImpulses = 0;
+            int MissingSupplies = GameMemory.SuppliesNeeded - GameMemory.BallPouch;
 
-            RequiredImpulses = GameMemory.SuppliesNeeded - GameMemory.BallPouch;
-
-            if (RequiredImpulses <= 10) {
+            if (MissingSupplies <= 10) {
 
                 BuyBallPouch ();
 
-            } else if (RequiredImpulses <= 40) {
+            } else if (MissingSupplies <= 40) {
 
                 BuyBallPouchT2 ();
 

@@ -127,9 +127,8 @@ public partial class GUIMaster : MonoBehaviour
 		if ((RPing.isDone && RPing.time > -1) || (TPing.isDone && TPing.time > -1))
 		{
 			Loads.HasInternet = true;
-			string ChosenBrag = string.Empty;
 			FBTrans.GetComponent<Localize>().SetTerm("Other/Facebook/FBmyHighscoreBrag", null);
-			ChosenBrag = FBTrans.text;
+			string ChosenBrag = FBTrans.text;
 			ChosenBrag = ChosenBrag.Replace("{HIGH_SCORE}", GameMemory.BestScore.ToString());
 			string ChosenUrl = "http://game-page.example/BlockAmok";
 			Playscape.Analytics.Report.Instance.ReportSocialSubmitScore(GameMemory.BestScore);
