@@ -3,13 +3,13 @@ using UnityEngine;
 public class DragSelection : MonoBehaviour {
 	
 	public float[] indexes;
-	int currentWag = 0;
+	int currentChar = 0;
 	public PanelSelecedChar PST;
 	
 	bool PressedTrek = false;
 	
 	void Awake(){
-		currentWag = GameMemory.LastCharUsed;
+		currentChar = GameMemory.LastCharUsed;
 	}
 	
 	public void ReleaseDrag(){
@@ -18,30 +18,30 @@ public class DragSelection : MonoBehaviour {
 	
 	void FixedUpdate () {
 
-		if(!PanelSelecedChar.CaseSelected && currentWag != 0){
+		if(!PanelSelecedChar.CaseSelected && currentChar != 0){
 			if(this.transform.localPosition.x > (indexes[0]-15.0f)){
 				if(this.transform.localPosition.x < (indexes[0]+15.0f)){
-					currentWag = 0;
+					currentChar = 0;
 					PST.OnClickWOneD();
 					goto Inked;
 				}
 			}
 		}
 		
-		if(!PanelSelecedChar.CaseSelected && currentWag != 1){
+		if(!PanelSelecedChar.CaseSelected && currentChar != 1){
 			if(this.transform.localPosition.x > indexes[1]-15.0f){
 				if(this.transform.localPosition.x < indexes[1]+15.0f){
-					currentWag = 1;
+					currentChar = 1;
 					PST.OnClickWTwoD();
 					goto Inked;
 				}
 			}
 		}
 		
-		if(!PanelSelecedChar.CaseSelected && currentWag != 2){
+		if(!PanelSelecedChar.CaseSelected && currentChar != 2){
 			if(this.transform.localPosition.x > indexes[2]-15.0f){
 				if(this.transform.localPosition.x < indexes[2]+15.0f){
-					currentWag = 2;
+					currentChar = 2;
 					PST.OnClickWThreeD();
 					goto Inked;
 				}
@@ -49,70 +49,70 @@ public class DragSelection : MonoBehaviour {
 		}
 		
 		
-		if(!PanelSelecedChar.CaseSelected && currentWag != 3){
+		if(!PanelSelecedChar.CaseSelected && currentChar != 3){
 			if(this.transform.localPosition.x > indexes[3]-15.0f){
 				if(this.transform.localPosition.x < indexes[3]+15.0f){
-					currentWag = 3;
+					currentChar = 3;
 					PST.OnClickWFourD();
 					goto Inked;
 				}
 			}
 		}
 		
-		if(!PanelSelecedChar.CaseSelected && currentWag != 4){
+		if(!PanelSelecedChar.CaseSelected && currentChar != 4){
 			if(this.transform.localPosition.x > indexes[4]-15.0f){
 				if(this.transform.localPosition.x < indexes[4]+15.0f){
-					currentWag = 4;
+					currentChar = 4;
 					PST.OnClickWFiveD();
 					goto Inked;
 				}
 			}
 		}
 		
-		if(!PanelSelecedChar.CaseSelected && currentWag != 5){
+		if(!PanelSelecedChar.CaseSelected && currentChar != 5){
 			if(this.transform.localPosition.x > indexes[5]-15.0f){
 				if(this.transform.localPosition.x < indexes[5]+15.0f){
-					currentWag = 5;
+					currentChar = 5;
 					PST.OnClickWSixD();
 					goto Inked;
 				}
 			}
 		}
 		
-		if(!PanelSelecedChar.CaseSelected && currentWag != 6){
+		if(!PanelSelecedChar.CaseSelected && currentChar != 6){
 			if(this.transform.localPosition.x > indexes[6]-15.0f){
 				if(this.transform.localPosition.x < indexes[6]+15.0f){
-					currentWag = 6;
+					currentChar = 6;
 					PST.OnClickWSevenD();
 					goto Inked;
 				}
 			}
 		}	
 		
-		if(!PanelSelecedChar.CaseSelected && currentWag != 7){
+		if(!PanelSelecedChar.CaseSelected && currentChar != 7){
 			if(this.transform.localPosition.x > indexes[7]-15.0f){
 				if(this.transform.localPosition.x < indexes[7]+15.0f){
-					currentWag = 7;
+					currentChar = 7;
 					PST.OnClickWEightD();
 					goto Inked;
 				}
 			}
 		}	
 		
-		if(!PanelSelecedChar.CaseSelected && currentWag != 8){
+		if(!PanelSelecedChar.CaseSelected && currentChar != 8){
 			if(this.transform.localPosition.x > indexes[8]-15.0f){
 				if(this.transform.localPosition.x < indexes[8]+15.0f){
-					currentWag = 8;
+					currentChar = 8;
 					PST.OnClickWNineD();
 					goto Inked;
 				}
 			}
 		}
 		
-		if(!PanelSelecedChar.CaseSelected && currentWag != 9){
+		if(!PanelSelecedChar.CaseSelected && currentChar != 9){
 			if(this.transform.localPosition.x > indexes[9]-15.0f){
 				if(this.transform.localPosition.x < indexes[9]+15.0f){
-					currentWag = 9;
+					currentChar = 9;
 					PST.OnClickWTenD();
 					goto Inked;
 				}
@@ -120,10 +120,10 @@ public class DragSelection : MonoBehaviour {
 		}
 		
 		
-		if(!PanelSelecedChar.CaseSelected && currentWag != 10){
+		if(!PanelSelecedChar.CaseSelected && currentChar != 10){
 			if(this.transform.localPosition.x > indexes[10]-15.0f){
 				if(this.transform.localPosition.x < indexes[10]+15.0f){
-					currentWag = 10;
+					currentChar = 10;
 					PST.OnClickWElevenD();
 				}
 			}

@@ -46,56 +46,56 @@ public class RankUpMenu : MonoBehaviour
 
 	private void hapySheep()
 	{
-		int currentMissionLvl = GameMemory.CurrentMissionLvl - 1;
-		if (currentMissionLvl == 3)
+		int previousMissionLvl = GameMemory.CurrentMissionLvl - 1;
+		if (previousMissionLvl == 3)
 		{
 			BreakPig.RankTrackReward = true;
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[0].SetActive(false);
 		}
-		else if (currentMissionLvl == 5)
+		else if (previousMissionLvl == 5)
 		{
 			BreakPig.RankTrackReward = true;
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[1].SetActive(false);
 		}
-		else if (currentMissionLvl == 7)
+		else if (previousMissionLvl == 7)
 		{
 			BreakPig.RankTrackReward = true;
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[2].SetActive(false);
 		}
-		else if (currentMissionLvl == 9 && GameMemory.FarmerBPaid == 0)
+		else if (previousMissionLvl == 9 && GameMemory.FarmerBPaid == 0)
 		{
 			BreakPig.RankTrackReward = true;
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[3].SetActive(false);
 		}
-		else if (currentMissionLvl == 11)
+		else if (previousMissionLvl == 11)
 		{
 			BreakPig.RankTrackReward = true;
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[4].SetActive(false);
 		}
-		else if (currentMissionLvl == 13)
+		else if (previousMissionLvl == 13)
 		{
 			BreakPig.RankTrackReward = true;
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[5].SetActive(false);
 		}
-		else if (currentMissionLvl == 15)
+		else if (previousMissionLvl == 15)
 		{
 			BreakPig.RankTrackReward = true;
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[6].SetActive(false);
 		}
-		else if (currentMissionLvl == 17)
+		else if (previousMissionLvl == 17)
 		{
 			BreakPig.RankTrackReward = true;
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[7].SetActive(false);
 		}
-		else if (currentMissionLvl == 19)
+		else if (previousMissionLvl == 19)
 		{
 			GameMemory.GMPig++;
 			BreakPig.RankTrackReward = true;
@@ -103,37 +103,37 @@ public class RankUpMenu : MonoBehaviour
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[8].SetActive(false);
 		}
-		else if (currentMissionLvl == 21)
+		else if (previousMissionLvl == 21)
 		{
 			BreakPig.RankTrackReward = true;
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[9].SetActive(false);
 		}
-		else if (currentMissionLvl == 23)
+		else if (previousMissionLvl == 23)
 		{
 			BreakPig.RankTrackReward = true;
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[10].SetActive(false);
 		}
-		else if (currentMissionLvl == 26)
+		else if (previousMissionLvl == 26)
 		{
 			BreakPig.RankTrackReward = true;
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[11].SetActive(false);
 		}
-		else if (currentMissionLvl == 29 && GameMemory.NinjaBPaid == 0)
+		else if (previousMissionLvl == 29 && GameMemory.NinjaBPaid == 0)
 		{
 			BreakPig.RankTrackReward = true;
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[12].SetActive(false);
 		}
-		else if (currentMissionLvl == 32)
+		else if (previousMissionLvl == 32)
 		{
 			BreakPig.RankTrackReward = true;
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[13].SetActive(false);
 		}
-		else if (currentMissionLvl == 34)
+		else if (previousMissionLvl == 34)
 		{
 			GameMemory.GMPig++;
 			BreakPig.RankTrackReward = true;
@@ -141,7 +141,7 @@ public class RankUpMenu : MonoBehaviour
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[14].SetActive(false);
 		}
-		else if (currentMissionLvl == 35)
+		else if (previousMissionLvl == 35)
 		{
 			GameMemory.GMPig++;
 			BreakPig.RankTrackReward = true;
@@ -149,7 +149,7 @@ public class RankUpMenu : MonoBehaviour
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[15].SetActive(false);
 		}
-		else if (currentMissionLvl == 36)
+		else if (previousMissionLvl == 36)
 		{
 			GameMemory.GMPig++;
 			BreakPig.RankTrackReward = true;
@@ -157,37 +157,37 @@ public class RankUpMenu : MonoBehaviour
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[16].SetActive(false);
 		}
-		else if (currentMissionLvl == 38)
+		else if (previousMissionLvl == 38)
 		{
 			BreakPig.RankTrackReward = true;
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[17].SetActive(false);
 		}
-		else if (currentMissionLvl == 40)
+		else if (previousMissionLvl == 40)
 		{
 			BreakPig.RankTrackReward = true;
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[18].SetActive(false);
 		}
-		else if (currentMissionLvl == 42)
+		else if (previousMissionLvl == 42)
 		{
 			BreakPig.RankTrackReward = true;
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[19].SetActive(false);
 		}
-		else if (currentMissionLvl == 44)
+		else if (previousMissionLvl == 44)
 		{
 			BreakPig.RankTrackReward = true;
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[20].SetActive(false);
 		}
-		else if (currentMissionLvl == 46)
+		else if (previousMissionLvl == 46)
 		{
 			BreakPig.RankTrackReward = true;
 			MasterMenu.PiggyBankPanel.SetActive(true);
 			Rewards[21].SetActive(false);
 		}
-		else if (currentMissionLvl == 49 && GameMemory.JugganautPaid == 0)
+		else if (previousMissionLvl == 49 && GameMemory.JugganautPaid == 0)
 		{
 			BreakPig.RankTrackReward = true;
 			MasterMenu.PiggyBankPanel.SetActive(true);

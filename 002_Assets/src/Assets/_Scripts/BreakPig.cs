@@ -153,11 +153,11 @@ public class BreakPig : MonoBehaviour
             bool IsGoldEarned = false;
             GoldGained = 0;
             int GiveExtra = 0;
+            bool IsItemReward = false;
+            bool IsZapperReward = false;
+            bool IsPowerShotReward = false;
+            bool IsSupplyCrateReward = false;
             bool IsFarmerReward = false;
-            bool IsPowerUpSheep = false;
-            bool IsPowerUpSheep2 = false;
-            bool IsFarmerReturn = false;
-            bool IsNinjaReturn = false;
             bool IsNinjaReward = false;
             bool IsTankReward = false;
 
@@ -179,14 +179,14 @@ public class BreakPig : MonoBehaviour
 
             if(GameMemory.CurrentMissionLvl == 4)//Powershot
             {
-                IsFarmerReward = true;
-                IsPowerUpSheep2 = true;
+                IsItemReward = true;
+                IsPowerShotReward = true;
                 GiveExtra = 1;
             }
             else if (GameMemory.CurrentMissionLvl == 6)//Supply Crate
             {
-                IsFarmerReward = true;
-                IsFarmerReturn = true;
+                IsItemReward = true;
+                IsSupplyCrateReward = true;
                 GiveExtra = 1;
             }
             else if (GameMemory.CurrentMissionLvl == 8) //Gold
@@ -196,18 +196,18 @@ public class BreakPig : MonoBehaviour
             }
             else if (GameMemory.CurrentMissionLvl == 10) //Farmer Return
             {
-                IsNinjaReturn = true;
+                IsFarmerReward = true;
             }
             else if (GameMemory.CurrentMissionLvl == 12)//Zapper
             {
-                IsFarmerReward = true;
-                IsPowerUpSheep = true;
+                IsItemReward = true;
+                IsZapperReward = true;
                 GiveExtra = 3;
             }
             else if (GameMemory.CurrentMissionLvl == 14)//Supply Crate
             {
-                IsFarmerReward = true;
-                IsFarmerReturn = true;
+                IsItemReward = true;
+                IsSupplyCrateReward = true;
                 GiveExtra = 2;
             }
             else if (GameMemory.CurrentMissionLvl == 16)//Gold
@@ -217,8 +217,8 @@ public class BreakPig : MonoBehaviour
             }
             else if (GameMemory.CurrentMissionLvl == 18)//Powershot
             {
-                IsFarmerReward = true;
-                IsPowerUpSheep2 = true;
+                IsItemReward = true;
+                IsPowerShotReward = true;
                 GiveExtra = 3;
             }
             else if (GameMemory.CurrentMissionLvl == 20)
@@ -249,14 +249,14 @@ public class BreakPig : MonoBehaviour
             }
             else if (GameMemory.CurrentMissionLvl == 22)//Supply Crate
             {
-                IsFarmerReward = true;
-                IsFarmerReturn = true;
+                IsItemReward = true;
+                IsSupplyCrateReward = true;
                 GiveExtra = 4;
             }
             else if (GameMemory.CurrentMissionLvl == 24)//Zapper
             {
-                IsFarmerReward = true;
-                IsPowerUpSheep = true;
+                IsItemReward = true;
+                IsZapperReward = true;
                 GiveExtra = 8;
             }
             else if (GameMemory.CurrentMissionLvl == 27)//Gold
@@ -270,8 +270,8 @@ public class BreakPig : MonoBehaviour
             }
             else if (GameMemory.CurrentMissionLvl == 33)//Powershot
             {
-                IsFarmerReward = true;
-                IsPowerUpSheep2 = true;
+                IsItemReward = true;
+                IsPowerShotReward = true;
                 GiveExtra = 10;
             }
             else if (GameMemory.CurrentMissionLvl == 35)
@@ -375,8 +375,8 @@ public class BreakPig : MonoBehaviour
             }
             else if (GameMemory.CurrentMissionLvl == 39)//Supply Crate
             {
-                IsFarmerReward = true;
-                IsFarmerReturn = true;
+                IsItemReward = true;
+                IsSupplyCrateReward = true;
                 GiveExtra = 6;
             }
             else if (GameMemory.CurrentMissionLvl == 41)//Gold
@@ -386,21 +386,21 @@ public class BreakPig : MonoBehaviour
             }
             else if (GameMemory.CurrentMissionLvl == 43)//Zapper
             {
-                IsFarmerReward = true;
-                IsPowerUpSheep = true;
+                IsItemReward = true;
+                IsZapperReward = true;
                 GiveExtra = 12;
 
             }
             else if (GameMemory.CurrentMissionLvl == 45)//Powershot
             {
-                IsFarmerReward = true;
-                IsPowerUpSheep2 = true;
+                IsItemReward = true;
+                IsPowerShotReward = true;
                 GiveExtra = 10;
             }
             else if (GameMemory.CurrentMissionLvl == 47) //Supply Crate
             {
-                IsFarmerReward = true;
-                IsFarmerReturn = true;
+                IsItemReward = true;
+                IsSupplyCrateReward = true;
                 GiveExtra = 10;
             }
             else if (GameMemory.CurrentMissionLvl == 50)//Tank Reward
@@ -420,12 +420,12 @@ public class BreakPig : MonoBehaviour
    
                 Invoke("AnimationDone", .5f);
             }
-            else if(IsFarmerReward)
+            else if(IsItemReward)
             {
-                IsFarmerReward = false;
-                if (IsPowerUpSheep)
+                IsItemReward = false;
+                if (IsZapperReward)
                 {
-                    IsPowerUpSheep = false;
+                    IsZapperReward = false;
                     TextPig.GetComponent<Localize>().SetTerm("Items/ShopItems/Zapper");
 
                     ZapperObj.SetActive(true);
@@ -438,9 +438,9 @@ public class BreakPig : MonoBehaviour
 
                     
                 }
-                else if (IsPowerUpSheep2)
+                else if (IsPowerShotReward)
                 {
-                    IsPowerUpSheep2 = false;
+                    IsPowerShotReward = false;
                     TextPig.GetComponent<Localize>().SetTerm("Items/ShopItems/Power Shot");
 
                     PowerAmmoObj.SetActive(true);
@@ -451,9 +451,9 @@ public class BreakPig : MonoBehaviour
                         "none", GiveExtra, "PowerShot", "Piggy Bank", "none", "0", "PowerShot", Playscape.Analytics.Report.WalletResult.Success, string.Empty);
                     MasterMenu.PowerShotsOwned.text = GameMemory.PowerAmmo.ToString();
                 }
-                else if(IsFarmerReturn)
+                else if(IsSupplyCrateReward)
                 {
-                    IsFarmerReturn = false;
+                    IsSupplyCrateReward = false;
                     TextPig.GetComponent<Localize>().SetTerm("Menu/Store/Supply Crates");
                     AmmoCrateObj.SetActive(true);
                     GameMemory.BuyBallPouch(GiveExtra);
@@ -467,9 +467,9 @@ public class BreakPig : MonoBehaviour
                 Invoke("AnimationDone", .5f);
             }
             
-            if(IsNinjaReturn)
+            if(IsFarmerReward)
             {
-                IsNinjaReturn = false;
+                IsFarmerReward = false;
                 TextPig.GetComponent<Localize>().SetTerm("Items/Characters/Sheep Abralamb");
                 FarmerReward.SetActive(true);
 
@@ -825,18 +825,18 @@ public class BreakPig : MonoBehaviour
            
 
             PiggyBank pBank = PigChances.GetComponent<PiggyBank>();
-            float chanceTrash = 0;
+            float chanceGold = 0;
             float chanceItem = 0;
             float chanceToken = 0;
 
             if(GameMemory.GMPig > 5)
             {
-                chanceTrash = pBank.ChanceOfGold;
+                chanceGold = pBank.ChanceOfGold;
                 chanceItem = pBank.ChanceOfItem;
                 chanceToken = pBank.ChanceOfToken;
                 if(isAmmoCrateDaily)
                 {
-                    chanceTrash = 0;
+                    chanceGold = 0;
                     chanceItem = 100;
                     chanceToken = 0;
 
@@ -846,44 +846,44 @@ public class BreakPig : MonoBehaviour
             {
                 if (GameMemory.GMPig == 1)
                 {
-                    chanceTrash = 0;
+                    chanceGold = 0;
                     chanceItem = 100;
                     chanceToken = 0;
                 }
                 if (GameMemory.GMPig == 2)
                 {
-                    chanceTrash = 0;
+                    chanceGold = 0;
                     chanceItem = 100;
                     chanceToken = 0;
                 }
                 if (GameMemory.GMPig == 3)
                 {
-                    chanceTrash = 0;
+                    chanceGold = 0;
                     chanceItem = 100;
                     chanceToken = 0;
                 }
                 if (GameMemory.GMPig == 4)
                 {
-                    chanceTrash = 0;
+                    chanceGold = 0;
                     chanceItem = 0;
                     chanceToken = 100;
                 }
                 if (GameMemory.GMPig == 5)
                 {
-                    chanceTrash = 100;
+                    chanceGold = 100;
                     chanceItem = 0;
                     chanceToken = 0;
                 }
                 if(GameMemory.GMPig == 6)
                 {
-                    chanceTrash = 100;
+                    chanceGold = 100;
                     chanceItem = 0;
                     chanceToken = 0;
                 }
             }
             if(GameMemory.AllTokensCollected == 1)
             {
-                chanceTrash = 85;
+                chanceGold = 85;
                 chanceItem = 15;
                 chanceToken = 0;
             }
@@ -908,11 +908,10 @@ public class BreakPig : MonoBehaviour
                     LadyHatChance = 0;
                 }
 
-                float copiedTokenCount = 100;
-                    copiedTokenCount  = SoldierHatChance + LadyHatChance + PirateHatChance;
+                float tokenChanceTotal = SoldierHatChance + LadyHatChance + PirateHatChance;
 				
                 //Set Chances so it always grabs a token
-                if(copiedTokenCount < 50)
+                if(tokenChanceTotal < 50)
                 {
                     if (SoldierHatChance > 0)
                     {
@@ -927,7 +926,7 @@ public class BreakPig : MonoBehaviour
                         LadyHatChance = 100;
                     }
                 }
-                else if(copiedTokenCount < 90)
+                else if(tokenChanceTotal < 90)
                 {
                     if (SoldierHatChance > 0)
                     {
@@ -1060,7 +1059,7 @@ public class BreakPig : MonoBehaviour
              
                 }
             }
-            else if (PigRandom <= chanceTrash + chanceToken)
+            else if (PigRandom <= chanceGold + chanceToken)
             {
                 TextPig.gameObject.SetActive(true);
                 GoldGained = 0;
@@ -1161,7 +1160,7 @@ public class BreakPig : MonoBehaviour
 
             }
             
-            else if (PigRandom <= chanceTrash + chanceToken + chanceItem)
+            else if (PigRandom <= chanceGold + chanceToken + chanceItem)
             {
                 TextPig.gameObject.SetActive(true);
 

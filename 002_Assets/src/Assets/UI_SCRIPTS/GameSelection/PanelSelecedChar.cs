@@ -236,9 +236,7 @@ public class PanelSelecedChar : MonoBehaviour
 			MyPar.Add("picture", ChosenUrl);
 			MyPar.Add("description", ChosenBrag);
 
-			var parameters = MyPar;
-
-			FacebookAndroid.showDialog("stream.publish", parameters);
+			FacebookAndroid.showDialog("stream.publish", MyPar);
 		}
 	}
 
