@@ -261,7 +261,7 @@ public class CheckingBlocks : MonoBehaviour
 		MasterMenu.AmmoColorTween.ResetToBeginning();
 		MasterMenu.AmmoColorTween.enabled = false;
 		MasterMenu.ShotsLeftLabel.color = new Color(1f, 1f, 1f, 1f);
-		// A stage clear counts down the power shot's and the zapper's cooldown, which the stage-clear screen reads.
+		// A stage clear counts down the power shot's and the zapper's cooldown.
 		if (GameMemory.PowerShotDelay > 0)
 		{
 			GameMemory.PowerShotDelay--;

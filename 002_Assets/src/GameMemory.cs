@@ -81,7 +81,7 @@ public class GameMemory : MonoBehaviour {
 	void Update () {		//a Facebook like (BAFBLiked, ACFBLiked) gets its gold once
 		if (BAFBLiked > GottenBALGold){ Put("GottenBALGold", 1); FreeCoin(400); }
 		if (ACFBLiked > GottenACLGold){ Put("GottenACLGold", 1); FreeCoin(400); }
-		if (AndroidIsSignedIn == 0 && Prime31.PlayGameServices.isSignedIn()) Put("AndroidIsSignedIn", 1);		//a Play Games sign-in is kept, as its success event did
+		if (AndroidIsSignedIn == 0 && Prime31.PlayGameServices.isSignedIn()) Put("AndroidIsSignedIn", 1);		//a Play Games sign-in is kept
 		if (AndroidIsSignedIn == 1 && Prime31.PlayGameServices.isSignedIn() && PlayerPrefs.GetInt("ReadAchievementsOnce") == 0) SendQueuedAchievements();
 	}
 	

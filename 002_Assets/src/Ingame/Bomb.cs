@@ -52,11 +52,10 @@ public class Bomb : MonoBehaviour
 				this.Cow.AddComponent<Rigidbody>();
 			}
 			this.Cow.transform.localScale = this.Cow.transform.localScale * 1.2F;
-			Collider[] array = Physics.OverlapSphere(base.transform.position, this.Radius + 0.3F * GameMemory.ExplosionCowUpgradeLevel);
-			Collider[] array2 = array;
-			for (int i = 0; i < array2.Length; i++)
+			Collider[] hitColliders = Physics.OverlapSphere(base.transform.position, this.Radius + 0.3F * GameMemory.ExplosionCowUpgradeLevel);
+			for (int i = 0; i < hitColliders.Length; i++)
 			{
-				Collider collider = array2[i];
+				Collider collider = hitColliders[i];
 				if (collider.tag.Equals("Cow"))
 				{
 					if (collider.GetComponent<RocketCowHolder>() != null)
@@ -97,7 +96,7 @@ public class Bomb : MonoBehaviour
 					}
 					else
 					{
-						collider.rigidbody.AddExplosionForce(this.Force + 2F * (float)this.DUL, base.transform.position + base.transform.forward * (base.GetComponent<BoxCollider>().size.z / 2F), this.Radius + 0.3F * (float)this.DUL, this.UpwardsForce, ForceMode.Impulse);
+						collider.rigidbody.AddExplosionForce(this.Force + 2F * this.DUL, base.transform.position + base.transform.forward * (base.GetComponent<BoxCollider>().size.z / 2F), this.Radius + 0.3F * this.DUL, this.UpwardsForce, ForceMode.Impulse);
 					}
 				}
 				if (!base.name.Equals("Cube"))
@@ -128,11 +127,10 @@ public class Bomb : MonoBehaviour
 			this.Cow.AddComponent<Rigidbody>();
 			this.Cow.transform.localScale = this.Cow.transform.localScale * 1.2F;
 			UnityEngine.Object.Instantiate(this.BoomSmoke, base.transform.position + Vector3.up * 1.5F, Quaternion.identity);
-			Collider[] array = Physics.OverlapSphere(base.transform.position, this.Radius + 0.3F * GameMemory.ExplosionCowUpgradeLevel);
-			Collider[] array2 = array;
-			for (int i = 0; i < array2.Length; i++)
+			Collider[] hitColliders = Physics.OverlapSphere(base.transform.position, this.Radius + 0.3F * GameMemory.ExplosionCowUpgradeLevel);
+			for (int i = 0; i < hitColliders.Length; i++)
 			{
-				Collider collider = array2[i];
+				Collider collider = hitColliders[i];
 				if (collider.tag.Equals("Cow"))
 				{
 					if (collider.GetComponent<Rocket>() != null)
@@ -173,7 +171,7 @@ public class Bomb : MonoBehaviour
 					}
 					else
 					{
-						collider.rigidbody.AddExplosionForce(this.Force + 2F * (float)this.DUL, base.transform.position + base.transform.forward * (base.GetComponent<BoxCollider>().size.z / 2F), this.Radius + 0.3F * (float)this.DUL, this.UpwardsForce, ForceMode.Impulse);
+						collider.rigidbody.AddExplosionForce(this.Force + 2F * this.DUL, base.transform.position + base.transform.forward * (base.GetComponent<BoxCollider>().size.z / 2F), this.Radius + 0.3F * this.DUL, this.UpwardsForce, ForceMode.Impulse);
 					}
 				}
 			}

@@ -23,8 +23,7 @@ public class GiftCollection : MonoBehaviour
 
     public void SpawnGift(List<Vector3> PlacesToSpawn)
     {
-        List<Vector3> Spots = new List<Vector3>();
-        Spots = PlacesToSpawn;
+        List<Vector3> Spots = PlacesToSpawn;
        
         for (int i = 0; i < GiftList.Count; i++)
         {

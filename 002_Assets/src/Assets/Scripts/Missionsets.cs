@@ -1771,8 +1771,7 @@ public class Missionsets : MonoBehaviour {
 	
 	public static void CurrentMissionSet(int num){
 		if (num == 0){
-			MissionTypes MissionTypT = MissionTypes.MetalToppled;
-			MissionTypT=	GameMemory.Mission1Type;
+			MissionTypes MissionTypT = GameMemory.Mission1Type;
 			
 			if (MissionSet.Count <= 0){
 				MissionSet.Add(MissionTypT);
@@ -1783,8 +1782,7 @@ public class Missionsets : MonoBehaviour {
 			MissionSet [num] = MissionTypT;
 		}
 		else if (num == 1){
-			MissionTypes MissionTypT = MissionTypes.MetalToppled;
-			MissionTypT=	GameMemory.Mission2Type;
+			MissionTypes MissionTypT = GameMemory.Mission2Type;
 			if (MissionSet.Count <= 1){
 				MissionSet.Add(MissionTypT);
 				MissionTexts.Add(string.Empty);
@@ -1794,8 +1792,7 @@ public class Missionsets : MonoBehaviour {
 			MissionSet [num] = MissionTypT;
 		}
 		if (num == 2){
-			MissionTypes MissionTypT = MissionTypes.MetalToppled;
-			MissionTypT=	GameMemory.Mission3Type;
+			MissionTypes MissionTypT = GameMemory.Mission3Type;
 			
 			if (MissionSet.Count <= 2){
 				MissionSet.Add(MissionTypT);
@@ -2201,8 +2198,7 @@ public class Missionsets : MonoBehaviour {
 		GameMemory.ResetMissions(num);
 		
 		if (num == 0){
-			MissionTypes MissionTypT = MissionTypes.MetalToppled;
-			MissionTypT=	GameMemory.Mission1Type;
+			MissionTypes MissionTypT = GameMemory.Mission1Type;
 			
 			if (MissionSet.Count <= 0){
 				MissionSet.Add(MissionTypT);
@@ -2214,8 +2210,7 @@ public class Missionsets : MonoBehaviour {
 			
 		}
 		else if (num == 1){
-			MissionTypes MissionTypT = MissionTypes.MetalToppled;
-			MissionTypT=	GameMemory.Mission2Type;
+			MissionTypes MissionTypT = GameMemory.Mission2Type;
 			if (MissionSet.Count <= 1){
 				MissionSet.Add(MissionTypT);
 				MissionTexts.Add(string.Empty);
@@ -2226,8 +2221,7 @@ public class Missionsets : MonoBehaviour {
 		
 		}
 		if (num == 2){
-			MissionTypes MissionTypT = MissionTypes.MetalToppled;
-			MissionTypT=	GameMemory.Mission3Type;
+			MissionTypes MissionTypT = GameMemory.Mission3Type;
 			
 			if (MissionSet.Count <= 2){
 				MissionSet.Add(MissionTypT);

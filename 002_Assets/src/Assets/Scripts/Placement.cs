@@ -1035,8 +1035,7 @@ public class Placement : MonoBehaviour
             if(!PlayDaily)
             {
                 int CubesLeftToPutIn = 6;
-                int fillAmounts = 0;
-                fillAmounts = UnityEngine.Random.Range(3, 8);
+                int fillAmounts = UnityEngine.Random.Range(3, 8);
                 if(ModulesSpawned > 0)
                 {
                     fillAmounts = fillAmounts + (3 / ModulesSpawned);
@@ -1164,7 +1163,7 @@ public class Placement : MonoBehaviour
     private GameObject ChooseModule()
     {
         float sometemp = Random.Range(0f, 100f);
-        List<GameObject> temp = new List<GameObject>();
+        List<GameObject> temp;
         if (sometemp <= ChanceOfEasy)
         {
             temp = ItemsToSpawnEasy;
@@ -1234,8 +1233,7 @@ public class Placement : MonoBehaviour
 
     public int ReadDaily()
     {
-        GameObject DailySpawn = DailySingleModule;
-        return DailySpawn.GetComponent<DailyModuleInfo>().BallAmount;
+        return DailySingleModule.GetComponent<DailyModuleInfo>().BallAmount;
     }
 
     private void SETBLOCK(GameObject objToSet)

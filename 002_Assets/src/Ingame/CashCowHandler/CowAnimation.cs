@@ -14,7 +14,7 @@ public class CowAnimation : MonoBehaviour
 
 	private void OnCollisionEnter(Collision coll)
 	{
-		Vector3 a = coll.relativeVelocity * 0.75F;
+		Vector3 impulse = coll.relativeVelocity * 0.75F;
 		if (Placement.LevelPlaying && this.firsthit && (coll.relativeVelocity.sqrMagnitude > 4F && !this.ImHit) || (coll.transform.tag.Equals("Cow") && !this.ImHit || (!this.ImHit && coll.transform.tag.Equals("Proj"))))
 		{
 			if ((Placement.LevelPlaying && !Placement.Resetting && !Placement.FloorMoving) || (coll.transform.tag.Equals("Proj") && !Placement.FloorMoving))
@@ -24,7 +24,7 @@ public class CowAnimation : MonoBehaviour
 				GameMemory.GMDefCow++;
         GameMemory.GMDefCow1Run++;
         GameMemory.GMCow1Run++;
-        Vector3 b = coll.contacts[0].point;
+        Vector3 contactPoint = coll.contacts[0].point;
 				if (GameMemory.WhichSheep.Equals("Fluffy"))
 				{
 					GameMemory.GetCoin(2 + Prices.SCowGoldStart + Prices.SCowGoldPerLevel * GameMemory.CashCowUpgradeLevel);
@@ -63,7 +63,7 @@ public class CowAnimation : MonoBehaviour
 				base.transform.parent.gameObject.SetActive(false);
 				this.ImHit = true;
 				base.rigidbody.isKinematic = false;
-				base.rigidbody.AddForceAtPosition(a, b, ForceMode.Impulse);
+				base.rigidbody.AddForceAtPosition(impulse, contactPoint, ForceMode.Impulse);
 			}
 		}
 		if (Placement.LevelPlaying && !this.firsthit)
