@@ -1064,13 +1064,13 @@ public class GUINGUIGAME : MonoBehaviour
 
 	private void completionHandler(string error, object result)
 	{
-		Dictionary<string, object> response = new Dictionary<string, object>();
+		Dictionary<string, object> response;
 		if (error != null)
 		{
 		}
 		else
 		{
-			response = (result as Dictionary<string, object>);
+			response = result as Dictionary<string, object>;
 			foreach (KeyValuePair<string, object> responseEntry in response)
 			{
 				List<object> friends = responseEntry.Value as List<object>;
